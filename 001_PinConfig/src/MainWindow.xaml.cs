@@ -1,0 +1,27 @@
+using Microsoft.Win32;
+using Microsoft.WindowsAPICodePack.Shell;
+using NPOI.HSSF.UserModel;
+using NPOI.POIFS.FileSystem;
+using NPOI.SS.UserModel;
+using NVelocity.App;
+using System.IO.Compression;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+
+namespace PinConfig
+{
+    public partial class MainWindow : Window
+    {
+        ScaleTransform scaleTransform;
+
+        ModuleList selectedModuleList;
+        Brush[] BtnBrushArray;
+
+        /// <summary>
+        /// Static, so it is shared by every MainWindow and holds at most one window reference at a
+        /// time.
+        /// </summary>
+        public static MainWindow mainWindow;
+    }
+}

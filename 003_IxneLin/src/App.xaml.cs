@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace IxneLin
+{
+    public partial class App : Application
+    {
+    }
+}
