@@ -2,8 +2,6 @@ using System.Windows.Shapes;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows;
-using NVelocity;
-using NVelocity.App;
 
 namespace SOCLib
 {
@@ -207,7 +205,7 @@ namespace SOCLib
         /// <param name="path"></param>
         /// <param name="startPoint"></param>
         /// <param name="points"></param>
-        public void ModifyPath(System.Windows.Shapes.Path path, Point startPoint, Point[] points)
+        public void ModifyPath(System.Windows.Shapes.Path path, Point startPoint, params Point[] points)
         {
             // Replaces only Data. The existing stroke and join settings of the path stay as they
             // are.

@@ -114,7 +114,7 @@ namespace SOCLib
         /// place in its parent stay as they are. This lets a symbol be redrawn without re-adding
         /// it.
         /// </summary>
-        public void ModifyPath(Path path, Point startPoint, Point[] points)
+        public void ModifyPath(Path path, Point startPoint, params Point[] points)
         {
             string pointstr = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
             foreach (Point point in points)

@@ -119,7 +119,7 @@ namespace SOCLib
         /// <summary>
         /// Changes only the Data, so the stroke and the path's parent are kept.
         /// </summary>
-        public void ModifyPath(Path path, Point startPoint, Point[] points)
+        public void ModifyPath(Path path, Point startPoint, params Point[] points)
         {
             string pointstr = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
             foreach (Point point in points)

@@ -204,7 +204,7 @@ namespace SOCLib
             return path;
         }
 
-        public void ModifyPath(Path path, Point startPoint, Point[] points)
+        public void ModifyPath(Path path, Point startPoint, params Point[] points)
         {
             string pointstr = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
             foreach (Point point in points)

@@ -95,7 +95,7 @@ namespace SOCLib
         /// <summary>
         /// Updates only the geometry, so the stroke and the path's parent are kept.
         /// </summary>
-        public void ModifyPath(Path path, Point startPoint, Point[] points)
+        public void ModifyPath(Path path, Point startPoint, params Point[] points)
         {
             string pointstr = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
             foreach (Point point in points)

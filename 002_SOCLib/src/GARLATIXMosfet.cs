@@ -174,7 +174,7 @@ namespace SOCLib
         /// <summary>
         /// Rewrites the geometry of an existing path. Stroke and thickness stay as they were.
         /// </summary>
-        public void ModifyPath(Path path, Point startPoint, Point[] points)
+        public void ModifyPath(Path path, Point startPoint, params Point[] points)
         {
             string pathData = $"M {startPoint.X} {startPoint.Y} ";
             foreach (Point point in points)

@@ -215,7 +215,7 @@ namespace SOCLib
 
             return path;
         }
-        public void ModifyPath(Path path, Point startPoint, Point[] points)
+        public void ModifyPath(Path path, Point startPoint, params Point[] points)
         {
             string pathData = $"M {startPoint.X} {startPoint.Y} ";
             foreach (Point point in points)

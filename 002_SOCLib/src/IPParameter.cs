@@ -224,27 +224,34 @@ namespace SOCLib
         }
 
         /// <summary>
-        /// Constructor, Initializes paramter name, value, items,  buffer value and buffer items, double buffered value and buffer items
+        /// Constructor for MCU pin rows (named arguments), Initializes paramter name, pin, pin items, port, port items, double buffered value and enable
         /// </summary>
         /// <param name="name">string, parameter name</param>
-        /// <param name="value">string, parameter value</param>
-        /// <param name="valueItems">ObservableCollection<string> , value items</param>
-        /// <param name="valueBuf">string , value buffer</param>
-        /// <param name="valueBufItems">ObservableCollection<string> , value buffer items</param>
-        /// <param name="valueBufBuf">string , double buffer value</param>
-        /// <param name="valueBufBufEn">bool , double buffer value enable/disable</param>
-        public IPParameter(string name, string value, ObservableCollection<string> valueItems,
-            string valueBuf, ObservableCollection<string> valueBufItems, string valueBufBuf, bool valueBufBufEn)
+        /// <param name="pin">string, pin, stored as value</param>
+        /// <param name="portContent">ObservableCollection<string> , value items</param>
+        /// <param name="port">string , port, stored as value buffer; without a pin it is the value</param>
+        /// <param name="portObCollection">ObservableCollection<string> , value buffer items; the value items when there is no pin or no portContent</param>
+        /// <param name="valueName">string , double buffer value</param>
+        /// <param name="valueEn">bool , value and double buffer value enable/disable</param>
+        public IPParameter(string name, string pin = null, ObservableCollection<string> portContent = null,
+            string port = null, ObservableCollection<string> portObCollection = null, string valueName = null, bool valueEn = true)
             : base()
         {
-            // Same as the form above, except the double buffer enable comes from the caller
-            // instead of being forced true.
-            this.name = name; this.value = value; this.valueItems = valueItems; this.valueBufItems = valueBufItems; valueEn = true;
+            this.name = name; this.valueEn = valueEn;
             Brush = Brushes.Gainsboro;
             ParaToolTip = null;
-            this.valueBuf = valueBuf; this.valueBufEn = System.Windows.Visibility.Visible;
-            this.valueBufBuf = valueBufBuf;
-            ValueBufBufEn = valueBufBufEn;
+            if (pin != null)
+            {
+                this.value = pin; this.valueItems = portContent ?? portObCollection; this.valueBufItems = portContent != null ? portObCollection : null;
+                this.valueBuf = port; this.valueBufEn = port != null ? System.Windows.Visibility.Visible : System.Windows.Visibility.Hidden;
+            }
+            else
+            {
+                // Rows with a port but no pin (LED/IO options) hold the port as their value.
+                this.value = port; this.valueItems = portObCollection; this.valueBufEn = System.Windows.Visibility.Hidden;
+            }
+            this.valueBufBuf = valueName;
+            ValueBufBufEn = valueEn;
         }
 
         /// <summary>

@@ -1,10 +1,4 @@
-using DPACT;
 using Microsoft.Win32;
-using Microsoft.WindowsAPICodePack.Dialogs;
-using NVelocity;
-using NVelocity.App;
-using NVelocity.Context;
-using SOCLib.Model;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -20,8 +14,6 @@ namespace SOCLib
 {
     public partial class MainWindow : Window
     {
-        ScaleTransform scaleTransform;
-
         /// <summary>
         /// Creates (setFlag true) or moves and resizes (setFlag false) an inductor symbol drawn as
         /// a single arc between two connection points at center ± length/6. With length 30 at (100,

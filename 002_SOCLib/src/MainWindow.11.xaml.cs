@@ -1,6 +1,3 @@
-using Core;
-using GARLATIX.Theme;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,24 +1,16 @@
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
 using System.IO;
-using Xceed.Wpf.Toolkit;
-using Xceed.Words.NET;
 using System.Collections.Generic;
 using System.Linq;
 using SaveFileDialog = Microsoft.Win32.SaveFileDialog;
-using NVelocity;
-using NVelocity.App;
 using System.Windows.Documents;
 using UserControl = System.Windows.Controls.UserControl;
 using System.Runtime.Serialization.Formatters.Binary;
-using public_function;
 using System.Windows.Controls.Primitives;
 using Orientation = System.Windows.Controls.Orientation;
-using Kit = Xceed.Wpf.Toolkit;
 using MessageBox = System.Windows.MessageBox;
-using SchematicDesign;
 namespace SOCLib
 {
     /// <summary>

@@ -7,9 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using Microsoft.Win32;
-using NVelocity;
-using NVelocity.App;
-using NVelocity.Runtime;
 using Path = System.Windows.Shapes.Path;
 
 

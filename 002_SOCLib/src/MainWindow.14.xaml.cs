@@ -1,4 +1,3 @@
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,8 +8,6 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using Microsoft.Win32;
 using System.Xml.Linq;
-using NVelocity.App;
-using NVelocity;
 using System.IO.Ports;
 using System.Windows.Threading;
 

@@ -16,8 +16,6 @@ namespace SOCLib
     /// </summary>
     public partial class MainWindow : Window
     {
-        ScaleTransform scaleTransform;
-
         #region グラフィック関連の処理
 
 
@@ -585,15 +583,15 @@ namespace SOCLib
         /// <param name="setFlag">true=新設/false=更新</param>
         /// <param name="canvas"></param>
         /// <param name="sigamaList"></param>
-        public void SetSigama(string name, string textBlock, System.Windows.Point center, double radius, int fontSize, bool setFlag, Canvas canvas, List<HDSCSigama> sigamaList)
+        public void SetSigama(string name, string textBlock, System.Windows.Point center, double radius, int fontSize, bool setFlag, Canvas canvas, List<GARLATIXSigama> sigamaList)
         {
             double x = center.X;
             double y = center.Y;
-            HDSCSigama newSigama;
+            GARLATIXSigama newSigama;
 
             if (setFlag == true)
             {
-                newSigama = new HDSCSigama(name, textBlock, center, radius, fontSize);
+                newSigama = new GARLATIXSigama(name, textBlock, center, radius, fontSize);
 
                 sigamaList.Add(newSigama);
 
@@ -643,15 +641,15 @@ namespace SOCLib
         /// <param name="setFlag">true=新設/false=更新</param>
         /// <param name="canvas"></param>
         /// <param name="sigamaList"></param>
-        public void SetSigamaWithStroke(string name, string textBlock, System.Windows.Point center, double radius, int fontSize, Brush brush, bool setFlag, Canvas canvas, List<HDSCSigama> sigamaList)
+        public void SetSigamaWithStroke(string name, string textBlock, System.Windows.Point center, double radius, int fontSize, Brush brush, bool setFlag, Canvas canvas, List<GARLATIXSigama> sigamaList)
         {
             double x = center.X;
             double y = center.Y;
-            HDSCSigama newSigama;
+            GARLATIXSigama newSigama;
 
             if (setFlag == true)
             {
-                newSigama = new HDSCSigama(name, textBlock, center, radius, fontSize, brush);
+                newSigama = new GARLATIXSigama(name, textBlock, center, radius, fontSize, brush);
 
                 sigamaList.Add(newSigama);
 
@@ -698,15 +696,15 @@ namespace SOCLib
         /// <param name="setFlag">true=新設/false=更新</param>
         /// <param name="canvas"></param>
         /// <param name="sigamaList"></param>
-        public void SetAcDcVac(string name, string textBlock, System.Windows.Point center, double radius, int fontSize, bool setFlag, Canvas canvas, List<HDSCSigama> sigamaList)
+        public void SetAcDcVac(string name, string textBlock, System.Windows.Point center, double radius, int fontSize, bool setFlag, Canvas canvas, List<GARLATIXSigama> sigamaList)
         {
             double x = center.X;
             double y = center.Y;
-            HDSCSigama newSigama;
+            GARLATIXSigama newSigama;
 
             if (setFlag == true)
             {
-                newSigama = new HDSCSigama(name, textBlock, center, radius, fontSize);
+                newSigama = new GARLATIXSigama(name, textBlock, center, radius, fontSize);
 
                 sigamaList.Add(newSigama);
 
@@ -764,15 +762,15 @@ namespace SOCLib
         /// <param name="setFlag">true=新設/false=更新</param>
         /// <param name="canvas"></param>
         /// <param name="sigamaList"></param>
-        public void SetAcDcX(string name, string textBlock, System.Windows.Point center, double radius, int fontSize, Brush brush, bool setFlag, Canvas canvas, List<HDSCSigama> sigamaList)
+        public void SetAcDcX(string name, string textBlock, System.Windows.Point center, double radius, int fontSize, Brush brush, bool setFlag, Canvas canvas, List<GARLATIXSigama> sigamaList)
         {
             double x = center.X;
             double y = center.Y;
-            HDSCSigama newSigama;
+            GARLATIXSigama newSigama;
 
             if (setFlag == true)
             {
-                newSigama = new HDSCSigama(name, textBlock, center, radius, fontSize, brush);
+                newSigama = new GARLATIXSigama(name, textBlock, center, radius, fontSize, brush);
 
                 sigamaList.Add(newSigama);
 

@@ -7,7 +7,6 @@ using Microsoft.Win32;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Xml.Linq;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 
 namespace SOCLib

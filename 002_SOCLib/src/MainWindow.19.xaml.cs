@@ -11,12 +11,11 @@ using System.Windows.Shapes;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.IO.Ports;
-using NVelocity;
-using NVelocity.App;
-using NVelocity.Runtime;
 using System.Xml.Linq;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using Microsoft.Win32;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 using Path = System.Windows.Shapes.Path;
 
 namespace SOCLib
@@ -291,6 +290,27 @@ namespace SOCLib
         {
             XDocument xdoc = new XDocument();
             xdoc.Declaration = new XDeclaration("1.0", "UTF-8", "");
+            xdoc.Add(GetUserConfig());
+            // Only the file write is guarded. Errors raised while building the attributes in
+            // GetUserConfig are not caught here. The return value reports whether the file was
+            // written.
+            try
+            {
+                xdoc.Save(path);
+            }
+            catch (Exception ex)
+            {
+                // The message tells the user to run the program as administrator or pick a
+                // writable folder.
+                MessageBox.Show(ex.Message + "请以管理员身份运行该程序或更换一个可写的目录！");
+                return false;
+            }
+            return true;
+        }
+
+        // SaveAsXml 和 SaveAsExcel 共用的配置内容
+        private XElement GetUserConfig()
+        {
             var UserConfig = new XElement("UserConfig");
 
             //Scheme select
@@ -366,25 +386,61 @@ namespace SOCLib
             ProjectSetting.Add(ddlLoc);
             UserConfig.Add(ProjectSetting);
 
-            xdoc.Add(UserConfig);
-            // Only the file write is guarded. Errors raised while building the attributes above
-            // are not caught here. The return value reports whether the file was written.
+            return UserConfig;
+        }
+
+        /// <summary>
+        /// Writes the same content as SaveAsXml to one sheet: a row per element of UserConfig, then
+        /// a row per attribute (name, value) or per SpecPara (Name, Min, Rate, Max).
+        /// </summary>
+        private void SaveAsExcel(string path)
+        {
+            IWorkbook hssfworkbook = path.ToLower().EndsWith(".xls") ? new HSSFWorkbook() : new XSSFWorkbook();
+            ISheet sheet1 = hssfworkbook.CreateSheet("UserConfig");
+            for (int i = 0; i < 5; i++)
+                sheet1.SetColumnWidth(i, 7680);
+
+            ICellStyle titleRowStyle = hssfworkbook.CreateCellStyle();//设置表头
+            IFont titleRowFont = hssfworkbook.CreateFont();//设置字体
+            titleRowFont.IsBold = true;
+            titleRowStyle.SetFont(titleRowFont);
+
+            int i_row = 0;
+            foreach (XElement element in GetUserConfig().Elements())
+            {
+                IRow titleRow = sheet1.CreateRow(i_row++);
+                titleRow.CreateCell(0).SetCellValue(element.Name.LocalName);
+                titleRow.GetCell(0).CellStyle = titleRowStyle;
+                if (!element.HasElements && !element.HasAttributes)
+                    titleRow.CreateCell(1).SetCellValue(element.Value);
+                int i_col = 1;
+                foreach (XAttribute atr in element.Elements().Take(1).Attributes())
+                    titleRow.CreateCell(i_col++).SetCellValue(atr.Name.LocalName);
+
+                foreach (XAttribute atr in element.Attributes())
+                {
+                    IRow row1 = sheet1.CreateRow(i_row++);
+                    row1.CreateCell(1).SetCellValue(atr.Name.LocalName);
+                    row1.CreateCell(2).SetCellValue(atr.Value);
+                }
+                foreach (XElement para in element.Elements())
+                {
+                    IRow row1 = sheet1.CreateRow(i_row++);
+                    i_col = 1;
+                    foreach (XAttribute atr in para.Attributes())
+                        row1.CreateCell(i_col++).SetCellValue(atr.Value);
+                }
+            }
+
             try
             {
-                xdoc.Save(path);
+                using (FileStream file = new FileStream(path, FileMode.Create))
+                    hssfworkbook.Write(file);
             }
             catch (Exception ex)
             {
-                // The message tells the user to run the program as administrator or pick a
-                // writable folder.
                 MessageBox.Show(ex.Message + "请以管理员身份运行该程序或更换一个可写的目录！");
-                return false;
             }
-            return true;
-        }
-
-        private void SaveAsExcel(string path)
-        {
         }
 
         private void Button_Import_Click(object sender, ExecutedRoutedEventArgs e)
@@ -395,6 +451,203 @@ namespace SOCLib
             {
                 Import(openFileDialog.FileName);
             }
+        }
+
+        /// <summary>
+        /// Inverse of SaveAsXml: selects the saved scheme as a double click does, puts the saved
+        /// values into the rows that have the same name, then builds the pages. Missing elements and
+        /// attributes keep the defaults.
+        /// </summary>
+        private void Import(string path)
+        {
+            try
+            {
+                XElement root = XElement.Load(path);
+                Scheme scheme = FindScheme(schemes, (string)root.Element("selectedSchemeD"));
+                if (scheme == null)
+                    return;
+                scheme.IsSelected = true;
+                SelectScheme(scheme);
+
+                foreach (XElement xlement in root.Elements("SpecParameters").Elements("SpecPara"))
+                {
+                    SchemeParameter para = dabSpecParameters.FirstOrDefault(p => p.Name == (string)xlement.Attribute("Name"));
+                    if (para == null)
+                        continue;
+                    para.Min = (string)xlement.Attribute("Min") ?? para.Min;
+                    para.Rate = (string)xlement.Attribute("Rate") ?? para.Rate;
+                    para.Max = (string)xlement.Attribute("Max") ?? para.Max;
+                }
+                ImportIPConfig(root, dabHWIPConfigOb, '/');
+                ImportIPConfig(root, dabMCUIPConfigOb, '|');
+                ImportIPConfig(root, dabctrlIPConfigOb, '/');
+                ImportIPConfig(root, dabOtherConfigOb, '|');
+                proLoc = (string)root.Element("ProjectSettings")?.Attribute("ProLocation") ?? proLoc;
+                ddlLoc = (string)root.Element("ProjectSettings")?.Attribute("DDLLocation") ?? ddlLoc;
+
+                ShowSchParameters();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Reads one IPConfig element back. The attribute name is the row name up to labelEnd, as
+        /// SaveAsXml writes it. With '/' (HW, control) the attribute is the Value; with '|' (MCU,
+        /// other) it is "Value|ValueBuf|ValueBufBuf" or "Value|ValueBuf".
+        /// </summary>
+        private void ImportIPConfig(XElement root, GARLATIXOb<IPParameter> configOb, char labelEnd)
+        {
+            XElement xlement = root.Element(configOb.Name);
+            if (xlement == null)
+                return;
+            foreach (var p in configOb)
+            {
+                string label = (p.Name.Contains(labelEnd)) ? p.Name.Substring(0, p.Name.IndexOf(labelEnd)) : p.Name;
+                XAttribute atr = xlement.Attribute(label);
+                if (atr == null)
+                    continue;
+                if (labelEnd == '/')
+                {
+                    p.Value = atr.Value;
+                    continue;
+                }
+                string[] values = atr.Value.Split('|');
+                p.Value = values[0];
+                if (values.Length > 1) p.ValueBuf = values[1];
+                if (values.Length > 2) p.ValueBufBuf = values[2];
+            }
+        }
+
+        /// <summary>
+        /// Finds the scheme leaf with this ID and expands its parents, so the tree shows it.
+        /// </summary>
+        private Scheme FindScheme(IEnumerable<Scheme> schemeList, string id)
+        {
+            foreach (Scheme scheme in schemeList)
+            {
+                if (id != null && scheme.ID == id && scheme.Schemes.Count == 0)
+                    return scheme;
+                Scheme found = FindScheme(scheme.Schemes, id);
+                if (found != null)
+                {
+                    scheme.IsExpanded = true;
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        // 单击：显示方案拓扑
+        private void SchemeTreeView_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+            selectedScheme = e.NewValue as Scheme;
+            SetDiagram();
+        }
+
+        // 双击：确认方案，生成所有页面；分组节点只展开/折叠
+        private void SchemeTreeView_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            Scheme scheme = SchemeTreeView.SelectedItem as Scheme;
+            if (scheme == null || scheme.ID == null || scheme.Schemes.Count > 0)
+                return;
+            e.Handled = true;
+            SelectScheme(scheme);
+            ShowSchParameters();
+        }
+
+        /// <summary>
+        /// Makes the scheme the confirmed one (shown in red) and sets up its parameter lists.
+        /// </summary>
+        private void SelectScheme(Scheme scheme)
+        {
+            if (selectedSchemeD != null)
+                selectedSchemeD.ForeBrush = Brushes.Black;
+            selectedScheme = selectedSchemeD = scheme;
+            selectedSchemeD.ForeBrush = Brushes.Red;
+            SchParaInit();
+        }
+
+        /// <summary>
+        /// Builds every page for selectedSchemeD. The scheme diagram comes first because
+        /// ShowSpecParameters zooms it to fit, and the spec page comes before the HW page because
+        /// the HW page reads the calculated values (tbL, tbCbus, tbLr...) the spec page registers.
+        /// </summary>
+        private void ShowSchParameters()
+        {
+            SetDiagram();
+            ShowSpecParameters(selectedSchemeD);
+            ShowHWParameters(selectedSchemeD);
+            ShowMCUParameters(selectedSchemeD);
+            ShowCtrlParameters(selectedSchemeD);
+            ShowOtherParameters(selectedSchemeD);
+        }
+
+        private void Button_Reset_Click(object sender, RoutedEventArgs e)
+        {
+            if (selectedSchemeD == null)
+                return;
+            var cfm = MessageBox.Show("所有参数将被重置到默认值！", "提醒", MessageBoxButton.YesNo, MessageBoxImage.Warning);
+            if (cfm == MessageBoxResult.No)
+                return;
+            DABSpecParaReset();
+            DABHWReset();
+            DABMCUReset();
+            DABCtrlReset();
+            DABOtherReset();
+        }
+        #endregion
+
+        #region 方案框图缩放
+
+        /// <summary>
+        /// Grows or shrinks the scheme frame by scale units on each side and redraws the diagram,
+        /// which scales with the frame width. The running total is clamped at -60.
+        /// </summary>
+        private void Zoom(int scale)
+        {
+            totalScale += scale;
+            if (totalScale < -60)
+            {
+                totalScale = -60;
+                return;
+            }
+            if (scheFrameRec.Width + scale * 2 > 0)
+            {
+                scheFrameRec.Width += scale * 2;
+                scheFrameRec.Height = scheFrameRec.Width * 414 / 644;
+                SetSchDiagram(false);
+            }
+        }
+
+        private void Button_ZoomIn_Click(object sender, RoutedEventArgs e)
+        {
+            Zoom(10);
+        }
+
+        private void Button_ZoomOut_Click(object sender, RoutedEventArgs e)
+        {
+            Zoom(-10);
+        }
+
+        /// <summary>
+        /// Resets the zoom total and sizes the scheme frame (644:414) to fit Canvas_Scheme,
+        /// centred. Also called with null arguments from ShowSpecParameters.
+        /// </summary>
+        private void Button_ZoomFit_Click(object sender, RoutedEventArgs e)
+        {
+            totalScale = 0;
+            double w = Math.Min(Canvas_Scheme.ActualWidth - 20, (Canvas_Scheme.ActualHeight - 20) * 644 / 414);
+            // A canvas not yet measured leaves the layout unchanged.
+            if (w <= 0)
+                return;
+            scheFrameRec.Width = w;
+            scheFrameRec.Height = w * 414 / 644;
+            Canvas.SetLeft(scheFrameRec, (Canvas_Scheme.ActualWidth - w) / 2);
+            Canvas.SetTop(scheFrameRec, (Canvas_Scheme.ActualHeight - scheFrameRec.Height) / 2);
+            SetSchDiagram(false);
         }
         #endregion
 

@@ -1,4 +1,3 @@
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.ConstrainedExecution;

@@ -1,6 +1,4 @@
 using Microsoft.Win32;
-using NVelocity;
-using NVelocity.App;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,3 @@
-using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Shell;
-using NVelocity;
-using NVelocity.App;
-using NVelocity.Runtime;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;

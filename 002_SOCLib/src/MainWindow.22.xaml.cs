@@ -1,6 +1,3 @@
-using Microsoft.WindowsAPICodePack.Dialogs;
-using NVelocity;
-using NVelocity.App;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,9 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Controls.Primitives;
-using NVelocity;
-using NVelocity.Runtime;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Windows.Media;
 using System.Windows.Interop;
 
@@ -21,7 +18,7 @@ namespace SOCLib
     public partial class MainWindow : Window
     {
         private ListView AddTBComboBoxListView(string firstHeaderName, string secondHeaderNaem,
-            string thirdHeaderName,  HDSCOb<IPParameter> lvSrc, bool showHeaderFlag)
+            string thirdHeaderName,  GARLATIXOb<IPParameter> lvSrc, bool showHeaderFlag)
         {
             ListView listView = new ListView();
             listView.Margin = new Thickness(0);
@@ -103,7 +100,7 @@ namespace SOCLib
         }
 
         private ListView AddComboBoxListView(string firstHeaderName, string secondHeaderNaem, string thirdHeaderName, string forthHeaderName,
-            HDSCOb<IPParameter> lvSrc, BindingBase nameBinding, BindingBase valueBinding, BindingBase valueBufBinding)
+            GARLATIXOb<IPParameter> lvSrc, BindingBase nameBinding, BindingBase valueBinding, BindingBase valueBufBinding)
         {
             ListView listView = new ListView();
 
@@ -224,7 +221,7 @@ namespace SOCLib
             return listView;
         }
 
-        private ListView AddComboBoxListView(double height, HDSCOb<IPParameter> lvSrc,
+        private ListView AddComboBoxListView(double height, GARLATIXOb<IPParameter> lvSrc,
             BindingBase nameBinding, BindingBase valueBinding, BindingBase valueBufBinding)
         {
             ListView listView = new ListView();
@@ -307,7 +304,7 @@ namespace SOCLib
             return listView;
         }
 
-        private ListView AddTextBoxListView(double height, HDSCOb<IPParameter> lvSrc, int maxLength,
+        private ListView AddTextBoxListView(double height, GARLATIXOb<IPParameter> lvSrc, int maxLength,
             BindingBase nameBinding, BindingBase valueBinding, BindingBase valueBufBinding)
         {
             ListView listView = new ListView();

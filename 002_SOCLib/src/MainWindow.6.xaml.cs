@@ -5,11 +5,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Collections.Concurrent;
-using NVelocity;
-using NVelocity.App;
-using NVelocity.Context;
 
 
 namespace SOCLib

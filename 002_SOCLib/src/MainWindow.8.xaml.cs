@@ -1,21 +1,12 @@
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using NVelocity;
-using NVelocity.App;
 
 namespace SOCLib
 {
     public partial class MainWindow : Window
     {
-        /// <summary>
-        /// 配置MCU IP TAB
-        /// </summary>
-        GARLATIXOb<IPParameter> dabMCUIPConfigOb;
-        private Scheme selectedSchemeD;
-
         /// <summary>
         /// Fills a seven-row grid: four table rows (0, 2, 4, 6) with 2-pixel splitter rows between
         /// them. dabMCUIPConfigOb must hold at least 18 entries, because indices 0 to 17 are read

@@ -8,8 +8,6 @@ namespace SOCLib
     using System.Windows.Input;
     using System.Windows.Media;
 
-    using NVelocity;
-    using NVelocity.App;
     using Microsoft.WindowsAPICodePack.Dialogs;
     using System.Collections.ObjectModel;
     using System.IO;

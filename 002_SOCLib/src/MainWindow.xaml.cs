@@ -10,9 +10,6 @@ using Microsoft.Win32;
 using System.Collections.ObjectModel;
 using System.Windows.Ink;
 using System.Windows.Controls.Primitives;
-using NVelocity;
-using NVelocity.App;
-using NVelocity.Runtime;
 
 
 namespace SOCLib

@@ -7,7 +7,6 @@ using System.Windows.Media;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Shapes;
-using Microsoft.WindowsAPICodePack.Dialogs;
 namespace SOCLib
 {
     public partial class MainWindow : Window

@@ -3,14 +3,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using NVelocity;
-using NVelocity.App;
-using NVelocity.Runtime;
-using NVelocity.Context;
 using System.Windows.Threading;
 using Microsoft.Win32;
-using Microsoft.WindowsAPICodePack.Shell;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using System.Media;
 
 using System.Windows.Data;

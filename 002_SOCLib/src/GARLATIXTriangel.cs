@@ -9,7 +9,7 @@ namespace SOCLib
     /// <summary>
     /// Equilateral triangle of side Length, centred on its centroid, with three connection points.
     /// </summary>
-    public class HDSCTriangel
+    public class GARLATIXTriangel
     {
         public string Name { get; set; }
         public Point Center { get; set; }
@@ -20,7 +20,7 @@ namespace SOCLib
         public TextBlock TBlock { get; set; }
         public Path Path1 { get; set; }
 
-        public HDSCTriangel()
+        public GARLATIXTriangel()
         {
 
         }
@@ -29,7 +29,7 @@ namespace SOCLib
         /// other value leaves Path1 null and all connectors at (0,0). A null tbContent leaves
         /// TBlock null.
         /// </summary>
-        public HDSCTriangel(string name, string direction, string tbContent, Point center, double length)
+        public GARLATIXTriangel(string name, string direction, string tbContent, Point center, double length)
         {
             this.Name = name;
             this.Center = center;
@@ -92,7 +92,7 @@ namespace SOCLib
         /// Same geometry and connectors as the other constructor, but the outline uses the given
         /// brush instead of black.
         /// </summary>
-        public HDSCTriangel(string name, string direction, string tbContent, Point center, double length, Brush brush)
+        public GARLATIXTriangel(string name, string direction, string tbContent, Point center, double length, Brush brush)
         {
             this.Name = name;
             this.Center = center;
@@ -184,7 +184,7 @@ namespace SOCLib
         /// <summary>
         /// Replaces only the geometry; the stroke brush and thickness are kept.
         /// </summary>
-        public void ModifyPath(Path path, Point startPoint, Point[] points)
+        public void ModifyPath(Path path, Point startPoint, params Point[] points)
         {
             string abs = "M " + startPoint.X.ToString() + " " + startPoint.Y.ToString() + " ";
             foreach (Point item in points)

@@ -10,7 +10,7 @@ namespace SOCLib
     /// Length. Nothing is added to a canvas here, so the caller places each non-null shape and
     /// TBlock.
     /// </summary>
-    public class HDSCTransformer
+    public class GARLATIXTransformer
     {
         public string Name { get; set; }
         public Point Center { get; set; }
@@ -35,7 +35,7 @@ namespace SOCLib
         public Ellipse RightE1 { get; set; }
         public Point RMConnecter { get; set; }
 
-        public HDSCTransformer()
+        public GARLATIXTransformer()
         {
 
         }
@@ -44,7 +44,7 @@ namespace SOCLib
         /// lines between them. Example: center (100,100), length 60 gives LU (80,70), LD (80,130),
         /// RU (120,70), RD (120,130).
         /// </summary>
-        public HDSCTransformer(string name, Point center, double length)
+        public GARLATIXTransformer(string name, Point center, double length)
         {
             this.Name = name;
             this.Center = center;
@@ -79,7 +79,7 @@ namespace SOCLib
         /// Only type 1 draws any shapes; any other type still sets the connectors and text but
         /// leaves every Path and Ellipse null. Here Path7 and Path8 are arcs, not core lines.
         /// </summary>
-        public HDSCTransformer(string name, Point center, double length, int type)
+        public GARLATIXTransformer(string name, Point center, double length, int type)
         {
             this.Name = name;
             this.Center = center;
@@ -177,7 +177,7 @@ namespace SOCLib
         /// <summary>
         /// Replaces only the geometry; stroke settings stay as they were.
         /// </summary>
-        public void ModifyPath(Path path, Point startPoint, Point[] points)
+        public void ModifyPath(Path path, Point startPoint, params Point[] points)
         {
             string abs = "M " + startPoint.X.ToString() + " " + startPoint.Y.ToString() + " ";
             foreach (Point item in points)
