@@ -7,5 +7,6 @@ namespace PinConfig
     /// </summary>
     public partial class App : Application
     {
+        public App() { System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance); }
     }
 }

@@ -2,7 +2,6 @@ using System.Linq;
 using System.Resources;
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using System.Windows.Media.Animation;

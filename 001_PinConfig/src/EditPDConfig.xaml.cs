@@ -5,7 +5,6 @@ using System.Windows.Documents;
 using NPOI.SS.UserModel;
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.ComponentModel;
 using System.Windows.Threading;
 

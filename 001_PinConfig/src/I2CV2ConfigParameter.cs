@@ -145,6 +145,45 @@ namespace PinConfig
 
 
     /// <summary>
+    /// Background for a slave address or mask: values[0] picks the limit (true: 0x3FF, false:
+    /// 0x7F) and values[1] is the hexadecimal text. Red when the text is not hex or is above the
+    /// limit, the same tests as M010I2CSLRToolTipMultiBindingConverter.
+    /// </summary>
+    class M010I2CSLRBackgroundMultiBindingConverter : System.Windows.Data.IMultiValueConverter
+    {
+        public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+        {
+            double number = 0;
+            try
+            {
+                number = System.Convert.ToInt32((string)values[1], 16);
+            }
+            catch
+            {
+                return System.Windows.Media.Brushes.Red;
+            }
+
+            if (System.Convert.ToBoolean(values[0]))
+            {
+                if (number > 0x3FF)
+                    return System.Windows.Media.Brushes.Red;
+            }
+            else
+            {
+                if (number > 0x7F)
+                    return System.Windows.Media.Brushes.Red;
+            }
+            return System.Windows.Media.Brushes.LightBlue;
+        }
+
+        public object[] ConvertBack(object value, Type[] targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+
+
+    /// <summary>
     /// Builds the warning tooltip for a slave address. values[0] is read as a boolean that picks
     /// the limit. values[1] must be the address as hexadecimal text. Returns null when the address
     /// is in range, so no tooltip appears.

@@ -557,6 +557,70 @@ namespace PinConfig
     }
 
     /// <summary>
+    /// Background for the RTC compensation value: hexadecimal text, at most 0x1FF (9 bits). Red
+    /// when invalid or too large, light blue otherwise.
+    /// </summary>
+    internal class M010RTCCOMPENBackgroundBindingConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            ulong v = 0;
+            try
+            {
+                v = System.Convert.ToUInt64((string)value, 16);
+            }
+            catch
+            {
+                return Brushes.Red;
+            }
+            if (v > 0x1FF)
+                return Brushes.Red;
+            return Brushes.LightBlue;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+    /// <summary>
+    /// Companion of M010RTCCOMPENBackgroundBindingConverter: a ToolTip exactly when the background
+    /// is red, null otherwise.
+    /// </summary>
+    internal class M010RTCCOMPENToolTipBindingConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            ulong v = 0;
+            ToolTip toolTip = new ToolTip();
+            try
+            {
+                toolTip.Style = (Style)MainWindow.mainWindow.FindResource("ClockToolTipStyle");
+            }
+            catch
+            {
+            }
+            toolTip.Content = "The value must be <= 0x1FF";
+            try
+            {
+                v = System.Convert.ToUInt64((string)value, 16);
+            }
+            catch
+            {
+                return toolTip;
+            }
+            if (v > 0x1FF)
+                return toolTip;
+            return null;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+
+    /// <summary>
     /// Decides whether CAN FD is offered. values[0] is a flag, values[1] the peripheral name and
     /// values[2] the selected MCU name. The MCU is matched by substring and the first matching
     /// branch wins, so adding a family whose name contains an existing one changes the result.
@@ -592,6 +656,127 @@ namespace PinConfig
                     return true;
                 else
                     return false;
+            }
+        }
+
+        public object[] ConvertBack(object value, Type[] targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+
+    /// <summary>
+    /// Visibility from two flags, e.g. (the unit's check box, En1): Visible only when both are
+    /// true, otherwise Collapsed.
+    /// </summary>
+    internal class M010VisibilityMultiBindingConverter : IMultiValueConverter
+    {
+        public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+        {
+            try
+            {
+                if (System.Convert.ToBoolean(values[0]) && System.Convert.ToBoolean(values[1]))
+                    return Visibility.Visible;
+            }
+            catch
+            {
+            }
+            return Visibility.Collapsed;
+        }
+
+        public object[] ConvertBack(object value, Type[] targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+
+    /// <summary>
+    /// Three-flag form of M010VisibilityMultiBindingConverter.
+    /// </summary>
+    internal class M010VisibilityTriBindingConverter : IMultiValueConverter
+    {
+        public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+        {
+            try
+            {
+                if (System.Convert.ToBoolean(values[0]) && System.Convert.ToBoolean(values[1]) && System.Convert.ToBoolean(values[2]))
+                    return Visibility.Visible;
+            }
+            catch
+            {
+            }
+            return Visibility.Collapsed;
+        }
+
+        public object[] ConvertBack(object value, Type[] targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+
+    /// <summary>
+    /// Four-flag form of M010VisibilityMultiBindingConverter.
+    /// </summary>
+    internal class M010VisibilityQuarBindingConverter : IMultiValueConverter
+    {
+        public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+        {
+            try
+            {
+                if (System.Convert.ToBoolean(values[0]) && System.Convert.ToBoolean(values[1]) && System.Convert.ToBoolean(values[2]) && System.Convert.ToBoolean(values[3]))
+                    return Visibility.Visible;
+            }
+            catch
+            {
+            }
+            return Visibility.Collapsed;
+        }
+
+        public object[] ConvertBack(object value, Type[] targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+
+    /// <summary>
+    /// Enables the DVP sync-code panel: values[0] is the DVP check box, values[1] the sync mode.
+    /// True only when the box is checked and the mode is "SW" (embedded sync codes).
+    /// </summary>
+    internal class M020DvpSWEnMultiBindingConverter : IMultiValueConverter
+    {
+        public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+        {
+            try
+            {
+                return System.Convert.ToBoolean(values[0]) && System.Convert.ToString(values[1]) == "SW";
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        public object[] ConvertBack(object value, Type[] targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+
+    /// <summary>
+    /// Enables the DVP crop panel: values[0] is the DVP check box, values[1] the crop setting.
+    /// True only when the box is checked and cropping is "ENABLE".
+    /// </summary>
+    internal class M020DvpCropEnMultiBindingConverter : IMultiValueConverter
+    {
+        public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+        {
+            try
+            {
+                return System.Convert.ToBoolean(values[0]) && System.Convert.ToString(values[1]) == "ENABLE";
+            }
+            catch
+            {
+                return false;
             }
         }
 

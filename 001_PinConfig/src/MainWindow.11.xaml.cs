@@ -8,10 +8,6 @@ using System.IO.Compression;
 
 // for hsp code gen
 using NPOI.XSSF.UserModel;
-using NVelocity;
-using NVelocity.Context;
-using NVelocity.App;
-using Microsoft.WindowsAPICodePack.Dialogs;
 namespace PinConfig
 {
 	/// <summary>

@@ -12,10 +12,6 @@ namespace PinConfig
     /// </summary>
     public partial class MainWindow : Window
     {
-        private FootPrint selectedFootPrint;
-        private List<GARLATIXOb<IPParameter>> ipConfigObList;
-        private List<M010TIMERAConfigParameter> m010TIMERAConfigParametersList;
-        private GARLATIXOb<IPParameter> timerAConfigOb;
 
         private void GetM010TimerAConfigParametersList()
         {

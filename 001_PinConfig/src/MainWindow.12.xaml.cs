@@ -1,8 +1,4 @@
-using Daik.ComFile;
-using Daik.ComProject;
 using NPOI.SS.Formula.Functions;
-using NVelocity;
-using NVelocity.Runtime;
 using System;
 using System.IO.Compression;
 using System.Linq;

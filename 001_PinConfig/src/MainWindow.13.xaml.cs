@@ -4,12 +4,9 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using PinConfig.Properties;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Linq;
 using System.Collections.ObjectModel;
 using NPOI.SS.UserModel;
-using static PinConfig.PinConfigManager;
 
 using NPOI.XSSF.UserModel;
 using System.Security.Permissions;
@@ -28,14 +25,7 @@ namespace PinConfig
     /// </summary>
     public partial class MainWindow : Window
     {
-        public static MainWindow mainWindow = null;
-        private FootPrint selectedFootPrint;
-        private List<GARLATIXOb<IPParameter>> ipConfigObList;
 
-        private ObservableCollection<MCANFilter> mcan1StdFCongfigOb;
-        private ObservableCollection<MCANFilter> mcan1ExtFCongfigOb;
-        private ObservableCollection<MCANFilter> mcan2StdFCongfigOb;
-        private ObservableCollection<MCANFilter> mcan2ExtFCongfigOb;
         string[] F448DBRP = new string[] { "7", "6", "5", "4", "3", "2", "1" };
 
         /// <summary>

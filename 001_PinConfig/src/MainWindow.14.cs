@@ -1,4 +1,3 @@
-using PinConfig.Properties;
 using System;
 using System.Linq;
 using System.Windows;
@@ -7,6 +6,9 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Shapes;
 using System.Windows.Markup;
+using System.Windows.Media;
+using System.Collections.Generic;
+using System.Globalization;
 using PinConfig;
 
 namespace PinConfig
@@ -63,6 +65,303 @@ namespace PinConfig
             }
 
         }
+
+        #region 时钟关系图的绘图元素
+        // Every Set helper below creates its element and registers it (its list and Canvas_Clock)
+        // when setFlag is true; with false it finds the element by name in its list and only
+        // moves it, as SetMux3..SetMux6 do. Sizes follow the height passed in, so a zoom or move
+        // (SetCLKDiagram(false)) redraws the same elements.
+
+        /// <summary>
+        /// A black polyline from startPoint through points.
+        /// </summary>
+        private void SetPath(string name, Point startPoint, Point[] points, bool setFlag)
+        {
+            Path newPath;
+
+            if (setFlag == true)
+            {
+                newPath = new Path
+                {
+                    Name = name,
+                    Stroke = Brushes.Black,
+                    StrokeThickness = 2,
+                    StrokeLineJoin = PenLineJoin.Round,
+                };
+                PathList.Add(newPath);
+                Canvas_Clock.Children.Add(newPath);
+            }
+            else
+            {
+                newPath = PathList.Where(pt => pt.Name == name).First();
+            }
+
+            // Invariant digits, because Geometry.Parse reads '.' as the decimal separator.
+            string content = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
+            foreach (Point p in points)
+            {
+                content = content + "L " + p.X.ToString(CultureInfo.InvariantCulture) + " " + p.Y.ToString(CultureInfo.InvariantCulture) + " ";
+            }
+            newPath.Data = Geometry.Parse(content);
+        }
+
+        /// <summary>
+        /// A black arrow from startPoint to endPoint; ModifyArrowLine draws the shaft and the head.
+        /// </summary>
+        private void SetArrowLineBlack(string name, Point startPoint, Point endPoint, bool setFlag)
+        {
+            Polygon newPolygon;
+
+            if (setFlag == true)
+            {
+                newPolygon = new Polygon
+                {
+                    Name = name,
+                    Stroke = Brushes.Black,
+                    StrokeThickness = 2,
+                    StrokeLineJoin = PenLineJoin.Round,
+                    Fill = Brushes.Black,
+                };
+                ArrowLineList.Add(newPolygon);
+                Canvas_Clock.Children.Add(newPolygon);
+            }
+            else
+            {
+                newPolygon = ArrowLineList.Where(al => al.Name == name).First();
+            }
+            ModifyArrowLine(newPolygon, startPoint, endPoint);
+        }
+
+        /// <summary>
+        /// A filled junction dot w wide, centred on center.
+        /// </summary>
+        private void SetPoint(string name, Point center, double w, bool setFlag)
+        {
+            Ellipse newEllipse;
+
+            if (setFlag == true)
+            {
+                newEllipse = new Ellipse
+                {
+                    Name = name,
+                    Fill = Brushes.Black,
+                };
+                PointList.Add(newEllipse);
+                Canvas_Clock.Children.Add(newEllipse);
+            }
+            else
+            {
+                newEllipse = PointList.Where(pt => pt.Name == name).First();
+            }
+            newEllipse.Width = w;
+            newEllipse.Height = w;
+            Canvas.SetLeft(newEllipse, center.X - w / 2);
+            Canvas.SetTop(newEllipse, center.Y - w / 2);
+        }
+
+        /// <summary>
+        /// Places a value box of the clock diagram with its top-left corner at (left, top). Like
+        /// the mux controls (designed at height 30), the box is built 20 high and widthK * 20 wide
+        /// and scaled by height / 20; the label, when given, sits just above the box. The boxes
+        /// are kept above the wires that run into them.
+        /// </summary>
+        private void SetCLKBoxPosition(Control box, TextBlock label, double left, double top, double height, double widthK)
+        {
+            TransformGroup transformGroup = new TransformGroup();
+            transformGroup.Children.Add(new ScaleTransform(height / 20, height / 20));
+
+            box.Width = widthK * 20;
+            box.Height = 20;
+            box.Padding = new Thickness(1, 0, 1, 0);
+            box.VerticalContentAlignment = VerticalAlignment.Center;
+            box.RenderTransform = transformGroup;
+            Panel.SetZIndex(box, 1);
+            Canvas.SetLeft(box, left);
+            Canvas.SetTop(box, top);
+
+            if (label != null)
+            {
+                label.RenderTransform = transformGroup;
+                Canvas.SetLeft(label, left);
+                Canvas.SetTop(label, top - height * 0.85);
+            }
+        }
+
+        /// <summary>
+        /// A clock source whose value is typed in: a TextBox 4 heights wide ending at center (its
+        /// connector), with the name above. text is the initial value; setBold marks a fixed source.
+        /// </summary>
+        private void SetCLKInputWithTB(string name, double height, Point center, string text, bool setBold, bool setFlag)
+        {
+            HDSCCLKInput input;
+
+            if (setFlag == true)
+            {
+                input = new HDSCCLKInput(name, center, height);
+                input.TBox = new TextBox
+                {
+                    Text = text,
+                    FontSize = 12.0,
+                    FontWeight = setBold ? FontWeights.Bold : FontWeights.Normal,
+                };
+                CLKInputList.Add(input);
+                Canvas_Clock.Children.Add(input.TB);
+                Canvas_Clock.Children.Add(input.TBox);
+            }
+            else
+            {
+                input = CLKInputList.Where(ip => ip.Name == name).First();
+                input.CenterPoint = center;
+                input.Height = height;
+            }
+            SetCLKBoxPosition(input.TBox, input.TB, center.X - height * 4, center.Y - height / 2, height, 4);
+        }
+
+        /// <summary>
+        /// A clock source chosen from items: as SetCLKInputWithTB, with a ComboBox that starts at
+        /// selectedIndex.
+        /// </summary>
+        private void SetCLKInputWithCB(string name, double height, Point center, List<string> items, int selectedIndex, bool setFlag)
+        {
+            HDSCCLKInput input;
+
+            if (setFlag == true)
+            {
+                input = new HDSCCLKInput(name, center, height);
+                input.CBox = new ComboBox
+                {
+                    FontSize = 12.0,
+                };
+                foreach (string item in items)
+                {
+                    input.CBox.Items.Add(item);
+                }
+                input.CBox.SelectedIndex = selectedIndex;
+                CLKInputList.Add(input);
+                Canvas_Clock.Children.Add(input.TB);
+                Canvas_Clock.Children.Add(input.CBox);
+            }
+            else
+            {
+                input = CLKInputList.Where(ip => ip.Name == name).First();
+                input.CenterPoint = center;
+                input.Height = height;
+            }
+            SetCLKBoxPosition(input.CBox, input.TB, center.X - height * 4, center.Y - height / 2, height, 4);
+        }
+
+        /// <summary>
+        /// A computed clock: a read-only TextBox widthK heights wide starting at center (its
+        /// connector). With showName it is an output of the tree, centred on the wire with its name
+        /// above; without, it only shows the value of the wire at center, hanging just below it.
+        /// </summary>
+        private void SetCLKOutput(string name, double height, Point center, double widthK, bool showName, bool setFlag)
+        {
+            HDSCCLKOutput output;
+
+            if (setFlag == true)
+            {
+                output = new HDSCCLKOutput(name, center, height);
+                CLKOutputList.Add(output);
+                if (showName)
+                {
+                    Canvas_Clock.Children.Add(output.TB);
+                }
+                Canvas_Clock.Children.Add(output.TBox);
+            }
+            else
+            {
+                output = CLKOutputList.Where(op => op.Name == name).First();
+                output.CenterPoint = center;
+                output.Height = height;
+            }
+            if (showName)
+            {
+                SetCLKBoxPosition(output.TBox, output.TB, center.X, center.Y - height / 2, height, widthK);
+            }
+            else
+            {
+                SetCLKBoxPosition(output.TBox, null, center.X, center.Y + height * 0.6, height, widthK);
+            }
+        }
+
+        /// <summary>
+        /// A divider (or selector): a ComboBox of items centred on center, widthK heights wide,
+        /// starting at indexSel.
+        /// </summary>
+        private void SetCLKDiv(string name, double height, double widthK, Point center, List<string> items, int indexSel, bool setFlag)
+        {
+            HDSCCLKDiv div;
+
+            if (setFlag == true)
+            {
+                div = new HDSCCLKDiv();
+                div.Name = name;
+                foreach (string item in items)
+                {
+                    div.CBox.Items.Add(item);
+                }
+                div.CBox.SelectedIndex = indexSel;
+                CLKDivList.Add(div);
+                Canvas_Clock.Children.Add(div.CBox);
+            }
+            else
+            {
+                div = CLKDivList.Where(dv => dv.Name == name).First();
+            }
+            div.CenterPoint = center;
+            div.Height = height;
+            div.WidthK = widthK;
+            SetCLKBoxPosition(div.CBox, null, center.X - widthK * height / 2, center.Y - height / 2, height, widthK);
+        }
+
+        /// <summary>
+        /// Creates or repositions a two input selector, as SetMux3 does. ShowInput checks input 1
+        /// when creating (else input 2), so the mux always shows a selection; ShowDescripton shows
+        /// the name above it.
+        /// </summary>
+        private void SetMux2(string name, double height, Point center, bool ShowInput, bool ShowDescripton, bool setFlag)
+        {
+            double width = center.X;
+            double centerY = center.Y;
+            GARLATIXMux2 mux;
+
+            if (setFlag)
+            {
+                mux = new GARLATIXMux2(name, center, height);
+                MuxList.Add(mux);
+                Canvas_Clock.Children.Add(mux.Trapzoid);
+                Canvas_Clock.Children.Add(mux.TB);
+                Canvas_Clock.Children.Add(mux.RadioButton1);
+                Canvas_Clock.Children.Add(mux.RadioButton2);
+                if (ShowInput) mux.RadioButton1.IsChecked = true;
+                else mux.RadioButton2.IsChecked = true;
+                if (!ShowDescripton) mux.TB.Visibility = Visibility.Collapsed;
+            }
+            else
+            {
+                mux = (GARLATIXMux2)MuxList.Where(rec => rec.Name == name).First();
+                mux.CenterPoint = center;
+                mux.Height = height;
+                mux.ModifyTrapzoid(mux.Trapzoid, width, centerY, height, 2, Math.PI / 3.0);
+            }
+
+            scaleTransform = new ScaleTransform(height / 30, height / 30);
+            TransformGroup transformGroup = new TransformGroup();
+            transformGroup.Children.Add(scaleTransform);
+            mux.TB.RenderTransform = transformGroup;
+            mux.RadioButton1.RenderTransform = transformGroup;
+            mux.RadioButton2.RenderTransform = transformGroup;
+
+            // The trapezoid's long edge spans about 3.2 heights, so the name goes 2.1 heights up.
+            Canvas.SetLeft(mux.TB, width - height / 2);
+            Canvas.SetTop(mux.TB, centerY - 2.1 * height);
+            Canvas.SetLeft(mux.RadioButton1, width - height / 4);
+            Canvas.SetTop(mux.RadioButton1, mux.GetInput1().Y - height / 5);
+            Canvas.SetLeft(mux.RadioButton2, width - height / 4);
+            Canvas.SetTop(mux.RadioButton2, mux.GetInput2().Y - height / 5);
+        }
+        #endregion
 
         private void TcMain_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {

@@ -1,4 +1,3 @@
-using DeviceConfig;
 using System;
 using System.Linq;
 using System.Windows;

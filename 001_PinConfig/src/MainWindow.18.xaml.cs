@@ -1,11 +1,5 @@
-using GarlatixCodeGenerator;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using NPOI.SS.Formula.Functions;
 using NPOI.XSSF.Model;
-using NVelocity;
-using NVelocity.App;
-using NVelocity.Context;
-using PinConfig.Properties;
 using System;
 using System.IO.Compression;
 using System.Linq;

@@ -1,9 +1,6 @@
 #region Using Directives
-using Copyright;
 using Microsoft.Win32;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using NPOI.XSSF.UserModel;
-using NVelocity;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -15,13 +12,9 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using NPOI.XSSF.Util;
 using System.Windows.Media.Effects;
-using FootPrintNode;
 using System.Windows.Threading;
 using System.Windows.Interop;
-using ShellSelectOption;
-using ConvertAndVerifyPin;
 using System.Windows.Controls.Primitives;
-using pdftools;
 using System.Windows.Media.TextFormatting;
 #endregion
 
@@ -33,8 +26,6 @@ namespace PinConfig
     /// </summary>
     public partial class MainWindow : Window
     {
-        FootPrint selectedFootPrint;
-        List<GARLATIXOb<IPParameter>> ipConfigObList;
 
 
 

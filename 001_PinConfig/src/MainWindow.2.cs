@@ -1,6 +1,3 @@
-using HC32F334_Config.Instument_Library;
-using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Shell;
 using NPOI.HSSF.Util;
 using NPOI.OpenXmlFormats.Spreadsheet;
 using NPOI.SS.UserModel;
@@ -12,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media;
-using static HC32F334_Config.Instument_Library.IPParameter;
 namespace PinConfig
 {
     /// <summary>

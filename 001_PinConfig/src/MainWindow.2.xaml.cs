@@ -8,8 +8,6 @@ namespace PinConfig
     using System.Windows.Controls;
     using System.Windows.Documents;
     using System.Windows.Media;
-    using Microsoft.WindowsAPICodePack.Shell;
-    using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
     using NPOI.HSSF.UserModel;
     using NPOI.SS.UserModel;
 

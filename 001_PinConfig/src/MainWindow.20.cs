@@ -1,11 +1,6 @@
-using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Shell;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
-using NVelocity;
-using NVelocity.App;
-using NVelocity.Runtime;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

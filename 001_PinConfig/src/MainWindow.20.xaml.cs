@@ -14,9 +14,6 @@ namespace PinConfig
     /// </summary>
     public partial class MainWindow : Window
     {
-        private FootPrint selectedFootPrint;
-        private List<GARLATIXOb<IPParameter>> ipConfigObList;
-        private List<M010TIMER4ConfigParameter> m010TIMER4ConfigParametersList;
         /// <summary>
         /// Copies the user's entries from ipConfigObList into each timer in
         /// m010TIMER4ConfigParametersList, changing those objects in place. selectedFootPrint and

@@ -1,8 +1,6 @@
 using Microsoft.Win32;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.Formula.Functions;
-using NVelocity;
-using NVelocity.App;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,7 +18,6 @@ namespace PinConfig
     /// </summary>
     public partial class MainWindow : Window
     {
-        public static MainWindow mainWindow;
 
         #region 文件夹拷贝
         /// <summary>
@@ -63,6 +60,36 @@ namespace PinConfig
                 MainWindow.mainWindow.LogInfo(ex.Message, Brushes.Red);
             }
 
+        }
+
+        /// <summary>
+        /// 拷贝文件夹内的全部文件和子文件夹
+        /// </summary>
+        /// <param name="sourceDirPath">源文件夹路径</param>
+        /// <param name="SaveDirPath">拷贝到文件夹路径</param>
+        public static void CopyDirectory(string sourceDirPath, string SaveDirPath)
+        {
+            try
+            {
+                if (!Directory.Exists(SaveDirPath))
+                {
+                    Directory.CreateDirectory(SaveDirPath);
+                }
+
+                foreach (var file in Directory.GetFiles(sourceDirPath))
+                {
+                    File.Copy(file, SaveDirPath + "\\" + System.IO.Path.GetFileName(file), true);
+                }
+
+                foreach (var dir in Directory.GetDirectories(sourceDirPath))
+                {
+                    CopyDirectory(dir, SaveDirPath + "\\" + System.IO.Path.GetFileName(dir));
+                }
+            }
+            catch (Exception ex)
+            {
+                MainWindow.mainWindow.LogInfo(ex.Message, Brushes.Red);
+            }
         }
         #endregion
 

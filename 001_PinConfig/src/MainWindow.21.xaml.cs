@@ -6,15 +6,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
-using HSPinConfig.AutoManageMoudle;
-using PinConfig.Common;
-using PinConfig.Util;
-using PinConfig.Model;
-using PinConfig.ViewModel;
-using PinConfig.SRXML;
-using HSTools;
-using PreviewControl;
-using PinConfig.DrvLIB_XLSParse;
 
 
 namespace PinConfig

@@ -1,6 +1,4 @@
 using Microsoft.Win32;
-using NVelocity;
-using NVelocity.App;
 using System;
 using System.IO.Compression;
 using System.IO.Ports;
@@ -424,6 +422,39 @@ namespace PinConfig
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Shared handler for the combo boxes of the USART page, as for SPI and I2C: the unit box
+        /// ("USART1".."USART10") puts that unit's settings on the page, the mode box (row 0)
+        /// lists the unit's settings, "TIMEOUT使能" shows the timeout box through En1, and an
+        /// interrupt setting that every unit has switches its source while the unit is enabled.
+        /// </summary>
+        private void USARTConfigSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            var obj = sender as ComboBox;
+            if (obj.SelectedItem == null) return;
+            string value = obj.SelectedItem.ToString();
+            if (obj.Name == usartxConfigOb[0].Name)
+            {
+                var unit = ipConfigObList.Where(ip => ip.Name == "USARTx_" + value.Substring(5)).First();
+                (FindName("dockPanel_Usart") as DockPanel).DataContext = unit;
+                (FindName("listView_UsartMode") as ListView).ItemsSource = new GARLATIXOb<IPParameter>() { unit[0] };
+                (FindName("listView_Usart") as ListView).ItemsSource = new GARLATIXOb<IPParameter>() { unit[1] };
+                return;
+            }
+            var usart = (FindName("dockPanel_Usart") as DockPanel).DataContext as GARLATIXOb<IPParameter>;
+            if (obj.Name == usart[0].Name)
+            {
+                GARLATIXOb<IPParameter> rows = new GARLATIXOb<IPParameter>();
+                foreach (IPParameter p in usart.Skip(1)) rows.Add(p);
+                (FindName("listView_Usart") as ListView).ItemsSource = rows;
+            }
+            if (obj.Name == "TIMEOUT使能") usart.En1 = value == "ENABLE";
+            string src = obj.Name == "发送数据寄存器空中断使能" ? "_TI" : obj.Name == "发送完成中断使能" ? "_TCI" : obj.Name == "接收数据寄存器满中断使能" ? "_RI"
+                : obj.Name == "接受错误中断使能" ? "_EI" : obj.Name == "发送完成可软件清除中断使能" ? "_TENDI" : null;
+            if (src != null && usart.En)
+                UpdateINTCConfigOB("INT_SRC_USART" + usart.Name.Substring(usart.Name.IndexOf("USARTx_") + 7) + src, value == "ENABLE");
         }
         #endregion
         #endregion

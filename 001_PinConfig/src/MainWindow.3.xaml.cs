@@ -4,9 +4,7 @@ using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Windows.Markup;
-using HDSCSOFT.Xml;
 
 namespace PinConfig
 {

@@ -10,10 +10,6 @@ namespace PinConfig
     using System.Security.Permissions;
     using System.Xml.Linq;
     using Microsoft.Win32;
-    using Microsoft.WindowsAPICodePack.Dialogs;
-    using NVelocity;
-    using NVelocity.App;
-    using NVelocity.Runtime;
     using System.Windows.Threading;
 
     using NPOI;

@@ -88,7 +88,7 @@ namespace PinConfig
                 var muxName = "CKSW";
                 // The mux has to exist in MuxList before the cast and lookup on the next line.
                 // First() throws if no mux with this name was added.
-                SetMux6(muxName, cWidth / 30, new Point(Canvas.GetLeft(clkFrameRec) + cWidth * 196 / 360, Canvas.GetTop(clkFrameRec) + cWidth * 3 / 5 * 81 / 140), MuxSymberSide: 1, ShowDescripton: true, setFlag: setFlag);
+                SetMux6(muxName, cWidth / 30, new Point(Canvas.GetLeft(clkFrameRec) + cWidth * 196 / 360, Canvas.GetTop(clkFrameRec) + cWidth * 3 / 5 * 81 / 140), 1, true, setFlag);
             }
             // The cast assumes SetMux6 stored a GARLATIXMux6 under this name. RadioButton1..5 and
             // GetInput1..6 below are members of that type.

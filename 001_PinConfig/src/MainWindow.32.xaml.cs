@@ -4,15 +4,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media;
-using WF = System.Windows.Forms;
 
 using System.Xml.Linq;
-using NVelocity.App;
-using NVelocity;
 using System.Security.Policy;
 using System.Security.AccessControl;
 using System.Windows.Threading;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;

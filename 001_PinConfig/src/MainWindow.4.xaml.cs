@@ -1,5 +1,3 @@
-using ControlSetting;
-using HRPWMConfig;
 using Microsoft.Win32;
 using NPOI.SS.Formula.Functions;
 using NPOI.SS.UserModel;

@@ -12,7 +12,6 @@ using System.Windows.Shapes;
 using Path = System.Windows.Shapes.Path;
 using System.Windows.Threading;
 using System.Xml.XPath;
-using TELVITO_SolleDex;
 
 namespace PinConfig
 {
@@ -21,21 +20,6 @@ namespace PinConfig
     /// </summary>
     public partial class MainWindow : Window
     {
-        Rectangle clkFrameRec;
-        List<GARLATIXMuxN> MuxList;
-        /// <summary>
-        /// 时钟输入
-        /// </summary>
-        List<HDSCCLKInput> CLKInputList;
-        /// <summary>
-        /// 时钟输出
-        /// </summary>
-        List<HDSCCLKOutput> CLKOutputList;
-        /// <summary>
-        /// 分频器
-        /// </summary>
-        List<HDSCCLKDiv> CLKDivList;
-        FootPrint selectedFootPrint;
 
         private void SetCLKDiagramL12x(bool setFlag)
         {

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Microsoft.WindowsAPICodePack.Dialogs;
-using GARLATIX.PreCfg;
 using System.Windows;
 using System.Windows.Data;
 
@@ -17,9 +15,6 @@ namespace PinConfig
     public partial class MainWindow : Window
     {   
         #region M010 系列的ADC,OPA IP参数
-        List<GARLATIXOb<IPParameter>> ipConfigObList;
-        GARLATIXOb<IPParameter> selectedIPConfigOb;
-        GARLATIXOb<IPParameter> adc1SyncConfigOb;//M010 adc sync参数单独配置
 
         //M010 系列的ADC入参配置
         private void ShowM010ADCParameterConfig(string adcip, bool adcSync)
@@ -158,7 +153,6 @@ namespace PinConfig
         #endregion
 
         #region M010
-        ObservableCollection<ADCCH> adc1ChCongfigOb, adc2ChCongfigOb, adc3ChCongfigOb;
 
         /*M010 seq b*/ 
         private void UpdateADCChSeqBEnOB(ObservableCollection<ADCCH> adcChCongfigOb, bool seqBEn)

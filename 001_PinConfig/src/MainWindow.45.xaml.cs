@@ -1,6 +1,3 @@
-using DataTableEdit;
-using User_Usefull_Functions;
-using M080_DebugHelper;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using System;

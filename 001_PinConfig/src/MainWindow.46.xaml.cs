@@ -1,9 +1,4 @@
-using Microsoft.WindowsAPICodePack.Dialogs;
 using NPOI.HSSF.UserModel;
-using NVelocity;
-using NVelocity.App;
-using NVelocity.Runtime;
-using NVelocity.Runtime.Resource.Loader;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
@@ -17,11 +12,6 @@ namespace PinConfig
     /// </summary>
     public partial class MainWindow : Window
     {
-        GARLATIXOb<IPParameter> adcConfigOb;
-        GARLATIXOb<IPParameter> btim3ConfigOb;
-        GARLATIXOb<IPParameter> btim4ConfigOb;
-        GARLATIXOb<IPParameter> btim5ConfigOb;
-        GARLATIXOb<IPParameter> ctrimConfigOb;
 
         /// <summary>
         /// Builds the ADC parameter set from the adcConfigOb settings. It returns null and logs an

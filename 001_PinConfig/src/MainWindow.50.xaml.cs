@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NVelocity;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -17,7 +16,6 @@ using System.ComponentModel;
 using System.Windows.Threading;
 using System.Timers;
 using ButtonBase = System.Windows.Controls.Primitives.ButtonBase;
-using System.Runtime.Remoting.Lifetime;
 
 namespace PinConfig
 {

@@ -1,6 +1,4 @@
 using NPOI.POIFS.FileSystem;
-using NVelocity;
-using NVelocity.App;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -4,8 +4,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using JALMEFEN;
-using MiriTra;
 using System.Security.Cryptography.X509Certificates;
 using Application = System.Windows.Application;
 using MessageBox = System.Windows.MessageBox;

@@ -1,5 +1,4 @@
 using System;
-using Logic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;

@@ -1,10 +1,7 @@
-using Microsoft.WindowsAPICodePack.Dialogs;
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
-using NVelocity;
-using NVelocity.App;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
@@ -14,8 +11,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Shapes;
 using System.Windows.Threading;
-using SolleDex.TELVITO.Projectx.Handlers.Creator;
-using SolleDex.TELVITO.Projectx.Handlers.Intent;
 using Microsoft.Win32;
 using MessageBox = System.Windows.MessageBox;
 using Application = System.Windows.Application;
@@ -594,7 +589,6 @@ namespace PinConfig
         string[] F448NTSEG1 = new string[255];
         string[] F448NTSEG2 = new string[127];
         string[] F448NSJW = new string[128];
-        string[] F448DBRP = new string[32];
         string[] F448DTSEG1 = new string[32];
         string[] F448DTSEG2 = new string[15];
         string[] F448DSJW = new string[16];

@@ -1,5 +1,3 @@
-using Microsoft.WindowsAPICodePack.Dialogs;
-using PinConfig.YmlTool;
 using System;
 using System.Linq;
 using System.Windows;

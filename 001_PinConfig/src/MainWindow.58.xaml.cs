@@ -8,7 +8,6 @@ using System.Diagnostics.PerformanceData;
 using System.Security.Policy;
 using System.Windows.Markup;
 using System.Windows.Interop;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using PinConfig;
 
 namespace PinConfig
@@ -18,11 +17,6 @@ namespace PinConfig
     /// </summary>
     public partial class MainWindow : Window
     {
-        /// <summary>
-        /// Interrupt source table for the chip. Each entry is built from a source name, the IRQn
-        /// name it raises, and the handler function name, in that argument order.
-        /// </summary>
-        List<F448INTC> F334INTCs;
         /// <summary>
         /// Rebuilds the table in a fixed order, which is the order the entries are added below.
         /// Many sources share one IRQn and one handler, so IRQn and handler names repeat across

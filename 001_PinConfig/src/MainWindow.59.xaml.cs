@@ -6,12 +6,9 @@ using System.Windows.Media;
 using System.Xml.Serialization;
 using System.Linq;
 using System.Security;
-using NVelocity;
-using NVelocity.App;
 using System.Windows.Threading;
 using Microsoft.Win32.SafeHandles;
 
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 namespace PinConfig
 {

@@ -1,22 +1,10 @@
-using PinConfig.Properties;
-using PinConfigData;
 using System;
 using System.Collections.Concurrent;
 using System.IO.Compression;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using NVelocity.App;
-using NVelocity.Runtime;
-using PinConfig.dialog;
-using PinConfig.PeripheralsAppArrangement;
-using PinConfig.AnalysisHelper;
 using System.Windows.Threading;
-using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Shell;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
-using PinConfig.CustomControl;
-using PinConfig.AttributeData;
 
 namespace PinConfig {
     /// <summary>
@@ -1175,6 +1163,7 @@ namespace PinConfig {
                     ipConfigObList.Add(moduleConfigOb);
                 }
             }
+            if (selectedFootPrint.Name.Contains("HC32F002")) L022IPParameterIni();
             // Stores quick references to the entries that later code uses directly. Each field is
             // assigned only when an entry with that exact name exists. A field whose name is
             // absent keeps the value it held before this call, because nothing here clears it.
@@ -1555,6 +1544,17 @@ namespace PinConfig {
             {
 
             }
+            // Cortex-M4 参数行与DMA通道（MainWindow.77.xaml.cs），每个代码生成分组一行
+            if (selectedFootPrint.Name.Contains("HC32F460") || selectedFootPrint.Name.Contains("HC32A460"))
+                M4IPParameterIni("F460");
+            else if (selectedFootPrint.Name.Contains("HC32F4A0") || selectedFootPrint.Name.Contains("HC32A4A0") || selectedFootPrint.Name.Contains("HC32F4A2") || selectedFootPrint.Name.Contains("HC32F467"))
+                M4IPParameterIni("F4A0");
+            else if (selectedFootPrint.Name.Contains("HC32F448") || selectedFootPrint.Name.Contains("HC32M441") || selectedFootPrint.Name.Contains("HC32A448"))
+                M4IPParameterIni("F448");
+            else if (selectedFootPrint.Name.Contains("HC32F334"))
+                M4IPParameterIni("F334");
+            else if (selectedFootPrint.Name.Contains("HC32F4A8") || selectedFootPrint.Name.Contains("HC32A4A8"))
+                M4IPParameterIni("F4A8");
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Text;
-using System.Windows.Forms;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -14,11 +13,9 @@ using System.Windows.Shapes;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.Xml.Serialization;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using MessageBox = System.Windows.MessageBox;
 using Button = System.Windows.Controls.Button;
 using TextBox = System.Windows.Controls.TextBox;
-using Forms = System.Windows.Forms;
 using Label = System.Windows.Controls.Label;
 using Path = System.Windows.Shapes.Path;
 using Separator = System.Windows.Controls.Separator;
@@ -66,6 +63,57 @@ namespace PinConfig
             // Re-runs the part-number filter on the current text so the candidate list reflects
             // the newly loaded footprints.
             TBoxPn_TextChanged(TBoxPn.Text);
+        }
+
+        private void TBoxPn_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            TBoxPn_TextChanged(TBoxPn.Text);
+        }
+
+        //候选型号列表中选中的型号写入输入框
+        private void ListBox_PartNo_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (ListBox_PartNo.SelectedItem != null) TBoxPn.Text = ListBox_PartNo.SelectedItem.ToString();
+        }
+
+        /// <summary>
+        /// Filters the candidate list by the typed text. When the text names a loaded footprint
+        /// exactly, that footprint and the module list of its series (the 8 characters before the
+        /// package, e.g. "HC32F002") become the selection, and the pins, module tree, module
+        /// settings and clock diagram are rebuilt for them. Empty or partial text changes nothing
+        /// else.
+        /// </summary>
+        private void TBoxPn_TextChanged(string partNo)
+        {
+            ListBox_PartNo.ItemsSource = MCUPartNoList.Where(pn => pn.Contains(partNo)).ToList();
+            if (!MCUPartNoList.Contains(partNo)) return;
+            ModuleList moduleList = MCUModuleList.Where(ml => ml.Name == partNo.Substring(0, 8)).FirstOrDefault();
+            if (moduleList == null) return;
+
+            selectedFootPrint = MCUFootPrintList[MCUPartNoList.IndexOf(partNo)];
+            selectedModuleList = moduleList;
+            // 上一个芯片的引脚配置记录作废
+            gpioCongfigOb.Clear();
+            eirqCongfigOb.Clear();
+            tclkConfigOb.Clear();
+            intcCongfigOb.Clear();
+            stackPanel_ModuleConfig.Children.Clear();
+
+            SetModuleTreeView(partNo);
+            SetFootPrint();
+            // Wnd_MouseLeftButtonUp paints every pin from BtnBrushArray, so it must hold the new
+            // pins' colours before the first click.
+            SavePinOriginalBackground();
+            IPConfigObListIni();
+            SetClockDiagram();
+            SetSchemeList();
+            if (ideOB.Count == 0)
+            {
+                ideOB.Add("EWARM V8");
+                ideOB.Add("MDK");
+                ideOB.Add("Eclipse");
+            }
+            Button_ZoomFit_Click(null, null);
         }
 
         #region 几种封装设置函数

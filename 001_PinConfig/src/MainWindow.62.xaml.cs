@@ -1,4 +1,3 @@
-using BomStrictEngine;
 using System;
 using System.Linq;
 using System.Text;

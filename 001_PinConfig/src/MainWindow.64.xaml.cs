@@ -1,10 +1,6 @@
-using Microsoft.WindowsAPICodePack.Dialogs;
 using Microsoft.Win32;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
-using NVelocity;
-using NVelocity.App;
-using NVelocity.Runtime;
 using System;
 using System.Collections.Generic;
 using System.IO.Compression;
@@ -40,6 +36,7 @@ namespace PinConfig
                 XElement userConfig = new XElement("UserConfig");
                 userConfig.Add(new XElement("SelectedPartNo", TBoxPn.Text));
                 userConfig.Add(new XElement("isScheme", isScheme));
+                userConfig.Add(new XElement("selectedScheme", selectedScheme));
                 XElement configPins = new XElement("ConfiguredPins");
                 for (int i = 0; i < totalPins; i++)
                 {

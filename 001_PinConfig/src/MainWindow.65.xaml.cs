@@ -7,7 +7,6 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.Util;
 using NPOI.XSSF.UserModel;
-using System.Runtime.InteropServices.WindowsRuntime;
 using System.Windows.Media.Media3D;
 using static System.Net.Mime.MediaTypeNames;
 using System.Windows.Controls;
@@ -111,6 +110,28 @@ namespace PinConfig
         }
 
 
+
+        private void Button_SaveAs_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        {
+            // Both savers read the selected part, so saving waits until a part number is chosen.
+            if (selectedModuleList == null)
+            {
+                MessageBox.Show("请先选择芯片型号！", "提醒", MessageBoxButton.OK);
+            }
+            else
+            {
+                Microsoft.Win32.SaveFileDialog saveFileDialog = new Microsoft.Win32.SaveFileDialog();
+                saveFileDialog.Filter = "xml file (*.xml)|*.xml|excel 2007 file (*.xlsx)|*.xlsx|excel 2003 file (*.xls)|*.xls";
+                if (saveFileDialog.ShowDialog() == true)
+                {
+                    string pathName = saveFileDialog.FileName;
+                    if (pathName.Substring(pathName.LastIndexOf(".") + 1) == "xml")
+                        SaveAsXml(pathName);
+                    else
+                        SaveAsExcel(pathName);
+                }
+            }
+        }
 
         /*INPORT TEMPLATE*/
         private void Button_Import_Click(object sender, RoutedEventArgs e)

@@ -19,7 +19,6 @@ using PinConfig;
 using NPOI.XSSF.UserModel;
 using NPOI.SS.UserModel;
 using System.Windows.Shell;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 namespace PinConfig
 {
@@ -47,11 +46,13 @@ namespace PinConfig
                 // An older file without isScheme makes Element return null and the access throw.
                 // The catch then defaults to false.
                 isScheme = Convert.ToBoolean(configXml.Element("isScheme").Value);
+                selectedScheme = configXml.Element("selectedScheme").Value;
             }
             catch
             {
                 isScheme = false;
             }
+            CBox_Scheme.SelectedItem = selectedScheme;
 
             // Only these families store interrupt settings. Entries are appended to intcCongfigOb,
             // and this method does not clear it first.

@@ -15,15 +15,8 @@ namespace PinConfig
     /// </summary>
     public partial class MainWindow : Window
     {
-        private ModuleList selectedModuleList;
-        private Brush[] BtnBrushArray;    //保存引脚按钮复用配置前的背景色
-        private FootPrint selectedFootPrint;    //选中封装保存在此
-        private string ConfiguredMenuItem;
 
         //管理pin,label,menu列表
-        private List<Button> pinList;   //管理封装中引脚按钮
-        private List<TextBox> labelList;    //管理封装中引脚顶层标签
-        private List<ContextMenu> contextMenuList;  //管理封装中引脚上下文菜单
 
         /// <summary>
         /// 鼠标单击事件，弹出引脚可配置功能列表，或完成替换要求的引脚配置
@@ -624,6 +617,18 @@ namespace PinConfig
             foreach (MenuItem mi in contextMenu.Items)
             {
                 mi.Background = Brushes.Transparent;
+            }
+        }
+
+        /// <summary>
+        /// 重置封装上所有已配置的引脚(ResetPin同时清除其菜单标记)
+        /// </summary>
+        private void ResetAllPins()
+        {
+            foreach (Button pin in pinList.Where(p => p.Background == Brushes.LightSeaGreen).ToList())
+            {
+                ResetPin(pin);
+                CheckModulePin();
             }
         }
 

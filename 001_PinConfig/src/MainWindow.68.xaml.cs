@@ -20,8 +20,9 @@ namespace PinConfig {
             ModulePins selectedTreeViewPins = this.ModuleTreeView.SelectedItem as ModulePins;
 
             // Only top-level module nodes rebuild the panel. Pin and function nodes carry a
-            // ParentName, so selecting one leaves the current panel as it is.
-            if (selectedTreeViewPins.ParentName != null)
+            // ParentName, so selecting one leaves the current panel as it is. Replacing the tree's
+            // items for another part clears the selection and raises this with no item.
+            if (selectedTreeViewPins == null || selectedTreeViewPins.ParentName != null)
                 return;
 
             this.TextBlock_ModuleConfig.Text = selectedTreeViewPins.Name + "模块配置";

@@ -1,13 +1,9 @@
-using Microsoft.WindowsAPICodePack.Dialogs;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using NPOI.XSSF.UserModel;
 using NVelocity;
 using NVelocity.App;
-using PinConfig.FSBB;
-using PinConfig.LLC_IL;
-using PinConfig.POWER;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -14,13 +14,11 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using NPOI.SS.Formula;
 using NPOI.SS.Formula.Functions;
-using NVelocity.Runtime.Directive;
 using NPOI.HSSF.UserModel;
 using NPOI.POIFS.FileSystem;
 using NPOI.XSSF.UserModel;
 using NVelocity.App;
 using NVelocity;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 
 namespace PinConfig

@@ -11,7 +11,6 @@ using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using NVelocity;
 using NVelocity.App;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 namespace PinConfig
 {

@@ -6,7 +6,6 @@ using System.Timers;
 using System.Windows;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
-using SolleDex;
 using static System.Collections.Specialized.BitVector32;
 
 namespace PinConfig

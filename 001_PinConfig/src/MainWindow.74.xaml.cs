@@ -1,4 +1,3 @@
-using PinConfig.Utils;
 using System.Windows;
 using System.Windows.Controls;
 namespace PinConfig

@@ -1,12 +1,8 @@
 using Microsoft.Win32;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.Util;
 using NPOI.XSSF.UserModel;
-using NVelocity;
-using NVelocity.App;
-using NVelocity.Runtime;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -8,8 +8,6 @@ namespace PinConfig
 {
     public partial class MainWindow : Window
     {
-        private FootPrint selectedFootPrint;
-        private List<GARLATIXOb<IPParameter>> ipConfigObList;
 
         // EMB 组件由用户选择的单元末尾数字控制 多选框级联 初始化或者单元选择发生改变时调用
         private void EMBM010ConfigSelectionChanged(object sender, SelectionChangedEventArgs e)

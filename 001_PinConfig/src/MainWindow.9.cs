@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using NPOI.SS.Formula.Functions;
-using NVelocity;
-using NVelocity.App;
-using NVelocity.Runtime;
 
 namespace PinConfig
 {

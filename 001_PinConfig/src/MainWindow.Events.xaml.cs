@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using EVNODOR.ATSGenerator.DB;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -9,10 +8,7 @@ namespace PinConfig
 {
     public partial class MainWindow : Window
     {
-        private FootPrint selectedFootPrint;
 
-        private List<GARLATIXOb<IPParameter>> ipConfigObList;
-        private List<M010I2CConfigParameter> m010I2CConfigParametersList;
         #region I2C配置界面响应函数
         private void I2CM010ConfigSelectionChanged(object sender, SelectionChangedEventArgs e)
         {

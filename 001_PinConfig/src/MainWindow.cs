@@ -1,4 +1,3 @@
-using HC.Configuration;
 
 namespace PinConfig
 {

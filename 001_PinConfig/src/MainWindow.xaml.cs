@@ -1,9 +1,7 @@
 using Microsoft.Win32;
-using Microsoft.WindowsAPICodePack.Shell;
 using NPOI.HSSF.UserModel;
 using NPOI.POIFS.FileSystem;
 using NPOI.SS.UserModel;
-using NVelocity.App;
 using System.IO.Compression;
 using System.Windows;
 using System.Windows.Controls;

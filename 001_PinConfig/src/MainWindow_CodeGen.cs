@@ -7,7 +7,6 @@ namespace PinConfig
 {
     public partial class MainWindow : System.Windows.Window
     {
-        public static MainWindow mainWindow;
 
         /// <summary>
         /// Handles TextChanged for the HRPWM hex boxes, dispatching on the control's Name. Each

@@ -6,7 +6,6 @@ using System.Windows.Input;
 using System.Windows.Data;
 using System.Globalization;
 using System.Windows.Media;
-using XCore;
 
 namespace PinConfig
 {

@@ -1,7 +1,4 @@
 using System.Linq;
-using Core.Services;
-using SOLRATRO.DSL.IPTempTable;
-using SOLRATRO.DSL.Model;
 
 namespace PinConfig
 {

@@ -477,6 +477,88 @@ namespace PinConfig
         }
     }
 
+    /// <summary>
+    /// Two-input clock check used for PCLK2 and the ADC clocks: values[0] is the clock and
+    /// values[1] is HCLK, both in kHz. The clock may not exceed the limit given to the
+    /// constructor, nor HCLK.
+    /// </summary>
+    class L020PCLK2BackGroundMultiBindingConverter : IMultiValueConverter
+    {
+        public double Max { get; set; }
+        public L020PCLK2BackGroundMultiBindingConverter(int max)
+        {
+            Max = max;
+        }
+        public object Convert(object[] values, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            double hclk = 0;
+            double pclk2 = 0;
+            try
+            {
+                pclk2 = System.Convert.ToDouble(values[0].ToString());
+                hclk = System.Convert.ToDouble(values[1].ToString());
+            }
+            catch
+            {
+            }
+            if (pclk2 > Max || pclk2 > hclk)
+            {
+                return Brushes.Red;
+            }
+            return Brushes.Gainsboro;
+        }
+
+        public object[] ConvertBack(object value, System.Type[] targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new System.NotImplementedException();
+        }
+    }
+
+
+    /// <summary>
+    /// Tooltip version of the two-input clock check, with the same value order and tests.
+    /// </summary>
+    class L020PCLK2ToolTipMultiBindingConverter : IMultiValueConverter
+    {
+        public double Max { get; set; }
+        public L020PCLK2ToolTipMultiBindingConverter(int max)
+        {
+            Max = max;
+        }
+        public object Convert(object[] values, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            double hclk = 0;
+            double pclk2 = 0;
+            try
+            {
+                pclk2 = System.Convert.ToDouble(values[0].ToString());
+                hclk = System.Convert.ToDouble(values[1].ToString());
+            }
+            catch
+            {
+            }
+            ToolTip retTip = new ToolTip();
+            try
+            {
+                retTip.Style = (System.Windows.Style)MainWindow.mainWindow.FindResource("ClockToolTipStyle");
+            }
+            catch
+            {
+            }
+            retTip.Content = "The Value must be <= " + Max.ToString() + "KHz and <= HCLK";
+            if (pclk2 > Max || pclk2 > hclk)
+            {
+                return retTip;
+            }
+            return null;
+        }
+
+        public object[] ConvertBack(object value, System.Type[] targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new System.NotImplementedException();
+        }
+    }
+
 
     /// <summary>
     /// Background converter for PCLK3. It reads the same three inputs in the same order as the
@@ -1026,6 +1108,111 @@ namespace PinConfig
                     retTip.Style = (System.Windows.Style)MainWindow.mainWindow.FindResource("ClockToolTipStyle");
                     retTip.Content = "The Value must be <= " + Max.ToString() + "KHz";
 
+                }
+                catch
+                {
+                }
+                return retTip;
+            }
+            return null;
+        }
+        public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new System.NotImplementedException();
+        }
+    }
+
+
+    /// <summary>
+    /// CANCLK follows the crystal: the XTAL text in MHz becomes kHz text, e.g. "8" gives
+    /// "8000.000". Text that is not a number gives "".
+    /// </summary>
+    public class L010CANCLKBindingConverter : System.Windows.Data.IValueConverter
+    {
+        public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            try
+            {
+                double clkvalue = System.Convert.ToDouble(value) * 1000;
+                return clkvalue.ToString("F3");
+            }
+            catch
+            {
+                return "";
+            }
+        }
+
+        public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new System.NotImplementedException();
+        }
+    }
+
+
+    /// <summary>
+    /// Background converter for the I2C baud rate text in bit/s. It must be a number above 0 and
+    /// no more than Max (1000000 by default).
+    /// </summary>
+    public class L010I2CBRRBackgroundBindingConverter : System.Windows.Data.IValueConverter
+    {
+        public double Max { get; set; }
+        public L010I2CBRRBackgroundBindingConverter()
+        {
+            Max = 1000000;
+        }
+
+        public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            double brr = 0;
+            try
+            {
+                brr = System.Convert.ToDouble(value);
+            }
+            catch
+            {
+            }
+            if (brr <= 0 || brr > Max)
+            {
+                return Brushes.Red;
+            }
+            return Brushes.LightBlue;
+        }
+
+        public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new System.NotImplementedException();
+        }
+    }
+
+
+    /// <summary>
+    /// Tooltip version of the I2C baud rate check, with the same Max and tests.
+    /// </summary>
+    public class L010I2CBRRToolTipBindingConverter : System.Windows.Data.IValueConverter
+    {
+        public double Max { get; set; }
+        public L010I2CBRRToolTipBindingConverter()
+        {
+            Max = 1000000;
+        }
+
+        public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            double brr = 0;
+            try
+            {
+                brr = System.Convert.ToDouble(value);
+            }
+            catch
+            {
+            }
+            if (brr <= 0 || brr > Max)
+            {
+                ToolTip retTip = new ToolTip();
+                try
+                {
+                    retTip.Style = (System.Windows.Style)MainWindow.mainWindow.FindResource("ClockToolTipStyle");
+                    retTip.Content = "The Value must be > 0 and <= " + Max.ToString();
                 }
                 catch
                 {

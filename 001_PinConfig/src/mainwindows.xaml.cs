@@ -9,9 +9,6 @@ using System.Windows.Media;
 using System.Text.RegularExpressions;
 using System.Text;
 using System.Linq;
-using Microsoft.WindowsAPICodePack.Dialogs;
-using NVelocity.App;
-using NVelocity;
 using System.Windows.Shapes;
 using Line = System.Windows.Shapes.Line;
 using System.Xml.Linq;
@@ -811,7 +808,7 @@ namespace PinConfig
                 {
                     Button_CodeGen.IsEnabled = true;
                     if (MessageBox.Show("IAR工程生成成功！打开工程目录？", "SolleDex", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
-                        System.Diagnostics.Process.Start(TBox_ProjectLocation.Text + "\\" + TBox_ProjectName.Text + "\\" + CBox_ProjectIDE.Text);
+                        System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(TBox_ProjectLocation.Text + "\\" + TBox_ProjectName.Text + "\\" + CBox_ProjectIDE.Text) { UseShellExecute = true });
                 }
                 catch
                 {
@@ -821,6 +818,144 @@ namespace PinConfig
             ));
 
 
+        }
+
+        /// <summary>
+        /// Runs on a worker thread, as GeneratorIARPro does: sources and drivers first, then the
+        /// MDK files from the library, the XTAL define, the project from the templates.
+        /// </summary>
+        private void GeneratorMDKPro(Object proSettings)
+        {
+            ProjectSettings pro = proSettings as ProjectSettings;
+            if (!CopyProjectSources(pro))
+                return;
+
+            var mdkInfo = GenerateMDKFile(pro);
+            if (mdkInfo == null || !SetProjectXTALDef(pro))
+                return;
+            GenerateMDK(pro.Location, mdkInfo, pro, driverCList);
+            Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.SystemIdle, new System.Action(
+            () =>
+            {
+                try
+                {
+                    Button_CodeGen.IsEnabled = true;
+                    if (MessageBox.Show("MDK工程生成成功！打开工程目录？", "SolleDex", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
+                        System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(TBox_ProjectLocation.Text + "\\" + TBox_ProjectName.Text + "\\" + CBox_ProjectIDE.Text) { UseShellExecute = true });
+                }
+                catch
+                {
+                    return;
+                }
+            }
+            ));
+        }
+
+        /// <summary>
+        /// Runs on a worker thread, as GeneratorIARPro does. GenerateGCCFile only names the
+        /// HC32F002 files, so its GCC folder and common sources are copied here, as GenerateIARFile
+        /// copies the EWARM folder.
+        /// </summary>
+        private void GeneratorEclipsePro(Object proSettings)
+        {
+            ProjectSettings pro = proSettings as ProjectSettings;
+            if (!CopyProjectSources(pro))
+                return;
+
+            if (selectedFootPrint.Name.Contains("HC32F002"))
+            {
+                CopyDirectory(pro.DDLLocation + "\\mcu\\Eclipse", pro.Location);
+                CopyDirectory(pro.DDLLocation + "\\mcu\\common", pro.Location + "\\common");
+            }
+            var gccInfo = GenerateGCCFile(pro);
+            if (gccInfo == null || !SetProjectXTALDef(pro))
+                return;
+            GenerateEclipse(pro.Location, gccInfo, pro);
+            Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.SystemIdle, new System.Action(
+            () =>
+            {
+                try
+                {
+                    Button_CodeGen.IsEnabled = true;
+                    if (MessageBox.Show("Eclipse工程生成成功！打开工程目录？", "SolleDex", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
+                        System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(TBox_ProjectLocation.Text + "\\" + TBox_ProjectName.Text + "\\" + CBox_ProjectIDE.Text) { UseShellExecute = true });
+                }
+                catch
+                {
+                    return;
+                }
+            }
+            ));
+        }
+
+        /// <summary>
+        /// The first half of GeneratorIARPro for the MDK and Eclipse projects: clears or creates
+        /// the project folder, copies the generated sources and the needed driver .c/.h files and
+        /// patches the HRC define. Returns false after logging when the library is incomplete.
+        /// </summary>
+        private bool CopyProjectSources(ProjectSettings pro)
+        {
+            string location = pro.Location;    //工程目录
+            DirectoryInfo folder = new DirectoryInfo(location);
+            if (folder.Exists == false)
+                folder.Create();
+            else
+                deleteDirFiles(location);
+            string DDLocation = pro.DDLLocation;
+            if (!new DirectoryInfo(DDLocation).Exists)
+            {
+                LogProjectSettingErrorInfo("驱动库(DDL)不正确，请至官网(www.telvito.com.cn)下载最新的DDL!", Brushes.Red);
+                return false;
+            }
+
+            CopyDirectory(pro.SourceLocation, "main", location);
+
+            string driverSrcPath, driverIncPath;
+            List<string> hFileList = new List<string>();
+            foreach (var driverC in driverCList)
+                hFileList.Add(driverC.Remove(driverC.IndexOf(".")) + ".h");
+            if (selectedFootPrint.Name.Contains("HC32F002"))
+            {
+                driverSrcPath = "\\driver\\src";
+                driverIncPath = "\\driver\\inc";
+            }
+            else
+            {
+                driverSrcPath = "\\drivers\\hc32_ll_driver\\src";
+                driverIncPath = "\\drivers\\hc32_ll_driver\\inc";
+                hFileList.Add("hc32_ll_def.h");
+            }
+            if (!Directory.Exists(DDLocation + driverSrcPath) || !Directory.Exists(DDLocation + driverIncPath))
+            {
+                LogProjectSettingErrorInfo("驱动库(DDL)不正确，未找到" + driverSrcPath + "或" + driverIncPath + "，请至官网(www.telvito.com.cn)下载最新的DDL!", Brushes.Red);
+                return false;
+            }
+            CopyFiles(DDLocation + driverSrcPath, driverCList, location + "\\driver\\src");
+            CopyFiles(DDLocation + driverIncPath, hFileList, location + "\\driver\\inc");
+
+            if (!selectedFootPrint.Name.Contains("HC32F002") && !SetICGHFile(location + "\\driver\\inc\\hc32_ll_icg.h", pro.HRC))
+            {
+                LogProjectSettingErrorInfo("程序不完整，未找到" + location + "\\driver\\inc\\hc32_ll_icg.h，请至官网(www.telvito.com.cn)下载最新的APP!", Brushes.Red);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The XTAL step of GeneratorIARPro: the M4 parts get the XTAL value in the copied system
+        /// header. Returns false after logging when the header is missing.
+        /// </summary>
+        private bool SetProjectXTALDef(ProjectSettings pro)
+        {
+            if (selectedFootPrint.Name.Contains("HC32F002"))
+                return true;
+            string systemH = pro.Location + "\\common\\system_" + selectedFootPrint.Name.Substring(0, 8).ToLower() + ".h";
+            if (!SetXTALDef(systemH, pro.XTAL + "UL"))
+            {
+                LogProjectSettingErrorInfo("程序不完整，未找到" + systemH + "，请至官网(www.telvito.com.cn)下载最新的APP!", Brushes.Red);
+                return false;
+            }
+            return true;
         }
     }
 }

@@ -1,8 +1,6 @@
 using Microsoft.Win32;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
-using NVelocity;
-using NVelocity.App;
 using System;
 using System.Diagnostics;
 using System.IO.Compression;
@@ -18,7 +16,6 @@ using MessageBox = System.Windows.MessageBox;
 using ContextMenu = System.Windows.Controls.ContextMenu;
 using MenuItem = System.Windows.Controls.MenuItem;
 using System.Diagnostics.Eventing.Reader;
-using Microsoft.WindowsAPICodePack.Shell;
 using System.Xaml;
 
 namespace PinConfig
