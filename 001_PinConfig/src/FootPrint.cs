@@ -7,8 +7,9 @@ namespace PinConfig
     /// </summary>
     public class FootPrint
     {
-        /// <summary>Part number and package, e.g. HC32F460KETA-LQFP64.</summary>
-        public string Name { get; set; }
+        /// <summary>Part number and package, e.g. HC32F460KETA-LQFP64; empty before a part is chosen,
+        /// so the family tests (Name.Contains) find no family.</summary>
+        public string Name { get; set; } = "";
 
         /// <summary>Layout: 0 = BGA grid, 2 = two sides, 4 = four sides, 14 = fixed 14 pins, -1 = WLCSP grid.</summary>
         public int Side { get; set; }

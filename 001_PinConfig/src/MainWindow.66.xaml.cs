@@ -43,7 +43,7 @@ namespace PinConfig
             TBoxPn_TextChanged(TBoxPn.Text);
             try
             {
-                // An older file without isScheme makes Element return null and the access throw.
+                // An older file without isScheme or selectedScheme makes Element return null and the access throw.
                 // The catch then defaults to false.
                 isScheme = Convert.ToBoolean(configXml.Element("isScheme").Value);
                 selectedScheme = configXml.Element("selectedScheme").Value;
