@@ -296,7 +296,7 @@ namespace PinConfig
 
         /// <summary>
         /// CMP（HC32F460组）：cmpxConfigOb[0]为单元选择；"CMPx_n"：[0]工作模式，单次模式显示[1..5][8..10]，
-        /// 扫描模式显示[11]扫描输入（多选）与[12][2..10]。其余分组的CMP行（正端/负端输入等）未建。
+        /// 扫描模式显示[11]扫描输入（多选）与[12][2..10]。其余分组见M4CMPM020IPParameterIni（不建记录）。
         /// </summary>
         private void M4CMPIPParameterIni(string series)
         {
@@ -305,7 +305,10 @@ namespace PinConfig
             cmpxConfigOb.Clear();
             cmpxConfigOb.Add(new IPParameter("模块单元", "CMP1", new ObservableCollection<string>(units.Select(ob => "CMP" + ob.Name.Substring(ob.Name.IndexOf("_") + 1)))));
             if (series != "F460")
+            {
+                M4CMPM020IPParameterIni(series, units);
                 return;
+            }
             foreach (GARLATIXOb<IPParameter> ob in units)
             {
                 string n = ob.Name.Substring(ob.Name.IndexOf("_") + 1);
@@ -365,13 +368,61 @@ namespace PinConfig
 
         /// <summary>
         /// CAN/MCAN：canxConfigOb[0]为单元选择；HC32F334的[1..3]为消息RAM设置（GetF334CanRamConfigParameter
-        /// 按名称读取）。各单元"CANx_n"的行（can1ConfigOb[0..38]）未建。
+        /// 按名称读取）。HC32F460组与HC32F4A0组的"CANx_n"：[0..13]基本、[14..23]中断、[24..30]TTCAN、[31..37]CAN FD、
+        /// [38]通讯时钟，StrList[0..2]为参考消息ID与触发时间；HC32F448组与HC32F334的MCAN单元行未建。
         /// </summary>
         private void M4CANBaseIPParameterIni(string series)
         {
             List<GARLATIXOb<IPParameter>> units = ipConfigObList.Where(ob => ob.Name.StartsWith("CANx_") || ob.Name.StartsWith("CAN_")).ToList();
             canxConfigOb.Clear();
             canxConfigOb.Add(new IPParameter("模块单元", "CAN1", new ObservableCollection<string>(units.Select(ob => "CAN" + ob.Name.Substring(ob.Name.IndexOf("_") + 1)))));
+            if (series == "F460" || series == "F4A0")
+            {
+                m010CANConfigParametersList.Clear();
+                foreach (GARLATIXOb<IPParameter> ob in units)
+                {
+                    ob.Clear();
+                    ob.Add(new IPParameter("预分频设定", "1", M4Numbers(1, 256)));
+                    ob.Add(new IPParameter("位段1时间设定", "14", M4Numbers(2, 65)));
+                    ob.Add(new IPParameter("位段2时间设定", "5", M4Numbers(1, 8)));
+                    ob.Add(new IPParameter("再同步补偿宽度时间设定", "4", M4Numbers(1, 16)));
+                    ob.Add(new IPParameter("接收筛选使能", "DISABLE", M4OnOff()));
+                    ob.Add(new IPParameter("工作模式", "CAN_WORK_MD_NORMAL", M4Items("CAN_WORK_MD_NORMAL", "CAN_WORK_MD_SILENT", "CAN_WORK_MD_ILB", "CAN_WORK_MD_ELB", "CAN_WORK_MD_ELB_SILENT")));
+                    ob.Add(new IPParameter("PTB单次传输", "DISABLE", M4OnOff()));
+                    ob.Add(new IPParameter("STB单次传输", "DISABLE", M4OnOff()));
+                    ob.Add(new IPParameter("STB发送优先级模式开启", "DISABLE", M4OnOff()));
+                    ob.Add(new IPParameter("接收BUF将满报警阈值", "10", M4Numbers(1, 15)));
+                    ob.Add(new IPParameter("错误报警阈值", "16", M4Numbers(1, 16)));
+                    ob.Add(new IPParameter("接收BUF存储所有数据帧", "DISABLE", M4OnOff()));
+                    ob.Add(new IPParameter("接收BUF上溢时新数据处理", "CAN_RX_OVF_DISCARD_NEW", M4Items("CAN_RX_OVF_DISCARD_NEW", "CAN_RX_OVF_SAVE_NEW")));
+                    ob.Add(new IPParameter("自应答", "DISABLE", M4OnOff()));
+                    // [14..23]中断许可，GetM010CANConfigParametersList按位置读取
+                    foreach (string irq in new string[] { "接收中断使能", "接收BUF上溢中断使能", "接收BUF满中断使能", "接收BUF将满中断使能", "PTB发送完成中断使能", "STB发送完成中断使能", "错误中断使能", "总线错误中断使能", "仲裁失败中断使能", "错误被动中断使能" })
+                        ob.Add(new IPParameter(irq, "DISABLE", M4OnOff()));
+                    // [24..30]TTCAN
+                    ob.Add(new IPParameter("参考消息IDE位", "CAN_ID_STD", M4Items("CAN_ID_STD", "CAN_ID_EXT")));
+                    ob.Add(new IPParameter("计数器预分频", "CAN_TTC_NTU_PRESCALER1", M4Items("CAN_TTC_NTU_PRESCALER1", "CAN_TTC_NTU_PRESCALER2", "CAN_TTC_NTU_PRESCALER4", "CAN_TTC_NTU_PRESCALER8")));
+                    ob.Add(new IPParameter("发送BUF模式", "CAN_TTC_TX_BUF_MD_CAN", M4Items("CAN_TTC_TX_BUF_MD_CAN", "CAN_TTC_TX_BUF_MD_TTCAN")));
+                    ob.Add(new IPParameter("发送使能窗口", "1", M4Numbers(1, 16)));
+                    ob.Add(new IPParameter("触发类型", "CAN_TTC_TRIG_IMMED_TRIG", M4Items("CAN_TTC_TRIG_IMMED_TRIG", "CAN_TTC_TRIG_TIME_TRIG", "CAN_TTC_TRIG_SINGLESHOT_TX_TRIG", "CAN_TTC_TRIG_TX_START_TRIG", "CAN_TTC_TRIG_TX_STOP_TRIG")));
+                    ob.Add(new IPParameter("看门触发中断使能", "DISABLE", M4OnOff()));
+                    ob.Add(new IPParameter("时间触发中断使能", "DISABLE", M4OnOff()));
+                    // [31..37]CAN FD
+                    ob.Add(new IPParameter("FD预分频设定", "1", M4Numbers(1, 256)));
+                    ob.Add(new IPParameter("FD位段1时间设定", "16", M4Numbers(2, 65)));
+                    ob.Add(new IPParameter("FD位段2时间设定", "4", M4Numbers(1, 16)));
+                    ob.Add(new IPParameter("FD再同步补偿宽度时间设定", "4", M4Numbers(1, 16)));
+                    ob.Add(new IPParameter("FD模式", "CAN_FD_MD_BOSCH", M4Items("CAN_FD_MD_BOSCH", "CAN_FD_MD_ISO")));
+                    ob.Add(new IPParameter("TDC使能", "DISABLE", M4OnOff()));
+                    ob.Add(new IPParameter("TDC辅助采样点位置设定位", "0", M4Numbers(0, 127)));
+                    // [38]通讯时钟选择（HC32F4A0组显示在首行）
+                    ob.Add(new IPParameter("通讯时钟选择", "CAN_CLK_SRC_PCLK", M4Items("CAN_CLK_SRC_PCLK", "CAN_CLK_SRC_XTAL")));
+                    ob.StrList = new List<string> { "0", "0", "0" };
+                    M010CANConfigParameter can = new M010CANConfigParameter();
+                    can.Name = ob.Name.Substring(ob.Name.IndexOf("_") + 1);
+                    m010CANConfigParametersList.Add(can);
+                }
+            }
             if (series == "F334")
             {
                 canxConfigOb.Add(new IPParameter("消息RAM的ECC校验模式", "MCAN_RAM_ECC_DISABLE", M4Items("MCAN_RAM_ECC_DISABLE", "MCAN_RAM_ECC_ENABLE")));
@@ -521,6 +572,51 @@ namespace PinConfig
                 ob.Add(new IPParameter("端口输出使能", "ENABLE", M4OnOff()));
                 ob.Add(new IPParameter("输出放大器使能", "DISABLE", M4OnOff()));
                 ob.StrList = new List<string> { "0" };
+            }
+        }
+
+        /// <summary>
+        /// CMP（HC32F4A0组、HC32F448组、HC32F334）："CMPx_n"：[0]工作模式（Normal/Window，HC32F448组另有Scan）、
+        /// [1..5]输入与输出设置、[6..8]窗口源（多选）/有效极性/输出电平（HC32F4A0组为定时器窗口，其余为空白窗口）、
+        /// [9][10]窗口模式负端电压、[11..13]输出与中断许可；HC32F448组与HC32F334另有[14..16]空白窗口模式/边沿/宽度、
+        /// [17]窗口正端电压（HC32F334为迟滞电压）、[18..21]输入扫描设置（[19]多选）。
+        /// </summary>
+        private void M4CMPM020IPParameterIni(string series, List<GARLATIXOb<IPParameter>> units)
+        {
+            bool m020 = series == "F4A0";
+            string win = m020 ? "定时器窗口" : "空白窗口";
+            foreach (GARLATIXOb<IPParameter> ob in units)
+            {
+                ob.Clear();
+                ob.Add(new IPParameter("工作模式选择", "Normal", m020 ? M4Items("Normal", "Window") : M4Items("Normal", "Window", "Scan")));
+                ob.Add(new IPParameter("正端输入选择", "CMP_POSITIVE_INP1", M4Items("CMP_POSITIVE_NONE", "CMP_POSITIVE_INP1", "CMP_POSITIVE_INP2", "CMP_POSITIVE_INP3", "CMP_POSITIVE_INP4")));
+                ob.Add(new IPParameter("负端输入选择", "CMP_NEGATIVE_INM1", M4Items("CMP_NEGATIVE_NONE", "CMP_NEGATIVE_INM1", "CMP_NEGATIVE_INM2", "CMP_NEGATIVE_INM3", "CMP_NEGATIVE_INM4")));
+                ob.Add(new IPParameter("输出极性反转", "CMP_OUT_INVT_OFF", M4Items("CMP_OUT_INVT_OFF", "CMP_OUT_INVT_ON")));
+                ob.Add(new IPParameter("比较结果有效边沿选择", "CMP_DETECT_EDGS_NONE", M4Items("CMP_DETECT_EDGS_NONE", "CMP_DETECT_EDGS_RISING", "CMP_DETECT_EDGS_FALLING", "CMP_DETECT_EDGS_BOTH")));
+                ob.Add(new IPParameter("滤波采样选择", "DIV1", M4Items("DIV1", "DIV2", "DIV4", "DIV8", "DIV16", "DIV32", "DIV64")));
+                ob.Add(new IPParameter(win + "源选择", "", new ObservableCollection<string>(), M4Items("TMR6_1", "TMR6_2", "TMR6_3", "TMR6_4", "TMR4_1", "TMR4_2", "TMR4_3")));
+                ob.Add(new IPParameter(win + "有效极性选择", "CMP_BLANKWIN_VALID_LVL_HIGH", M4Items("CMP_BLANKWIN_VALID_LVL_HIGH", "CMP_BLANKWIN_VALID_LVL_LOW")));
+                ob.Add(new IPParameter(win + "输出电平选择", "CMP_BLANKWIN_OUTPUT_LVL_LOW", M4Items("CMP_BLANKWIN_OUTPUT_LVL_LOW", "CMP_BLANKWIN_OUTPUT_LVL_HIGH", "CMP_BLANKWIN_OUTPUT_LVL_HOLD")));
+                ob.Add(new IPParameter("窗口比较模式下限负端电压", "CMP_NEGATIVE_INM1", M4Items("CMP_NEGATIVE_INM1", "CMP_NEGATIVE_INM2", "CMP_NEGATIVE_INM3", "CMP_NEGATIVE_INM4")));
+                ob.Add(new IPParameter("窗口比较模式上限负端电压", "CMP_NEGATIVE_INM2", M4Items("CMP_NEGATIVE_INM1", "CMP_NEGATIVE_INM2", "CMP_NEGATIVE_INM3", "CMP_NEGATIVE_INM4")));
+                ob.Add(new IPParameter("比较器输出许可", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("VCOUT输出许可", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("比较中断许可", "DISABLE", M4OnOff()));
+                if (!m020)
+                {
+                    ob.Add(new IPParameter("空白窗口模式选择", "CMP_BLANKWIN_MD_LVL", M4Items("CMP_BLANKWIN_MD_LVL", "CMP_BLANKWIN_MD_EDGE")));
+                    ob.Add(new IPParameter("空白窗口有效边沿选择", "CMP_BLANKWIN_VALID_EDGE_RISING", M4Items("CMP_BLANKWIN_VALID_EDGE_RISING", "CMP_BLANKWIN_VALID_EDGE_FALLING", "CMP_BLANKWIN_VALID_EDGE_BOTH")));
+                    ob.Add(new IPParameter("空白窗口有效宽度", "0", M4Numbers(0, 255)));
+                    if (series == "F334")
+                        ob.Add(new IPParameter("迟滞电压选择", "CMP_HYSTERESIS_NONE", M4Items("CMP_HYSTERESIS_NONE", "CMP_HYSTERESIS_LOW", "CMP_HYSTERESIS_MID", "CMP_HYSTERESIS_HIGH")));
+                    else
+                        ob.Add(new IPParameter("窗口比较模式正端电压", "CMP_POSITIVE_INP1", M4Items("CMP_POSITIVE_INP1", "CMP_POSITIVE_INP2", "CMP_POSITIVE_INP3", "CMP_POSITIVE_INP4")));
+                    ob.Add(new IPParameter("输入扫描模式", "CMP_SCAN_MD_INVD", M4Items("CMP_SCAN_MD_INVD", "CMP_SCAN_MD_CONT")));
+                    ob.Add(new IPParameter("输入扫描输入选择", "", new ObservableCollection<string>(), M4Items("INP1", "INP2", "INP3", "INP4")));
+                    ob.Add(new IPParameter("输入扫描输出稳定时间", "0", M4Numbers(0, 63)));
+                    ob.Add(new IPParameter("输入扫描输入切换周期", "0", M4Numbers(0, 255)));
+                }
+                ob.StrList = new List<string> { "" };
             }
         }
 
