@@ -313,7 +313,7 @@ namespace PinConfig
                 try
                 {
                     int h = System.Convert.ToInt32(value);
-                    return h - Offset > 0 ? h - Offset : 0;
+                    return (double)(h - Offset > 0 ? h - Offset : 0);
                 }
                 catch
                 {

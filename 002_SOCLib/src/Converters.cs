@@ -90,7 +90,7 @@ namespace SOCLib
                 // going to even, and null becomes 0. Example with Offset 20: 55.7 becomes 56 and
                 // returns 36; 15 returns 0, not -5.
                 var height = System.Convert.ToInt32(value);
-                return ((height - Offset) > 0) ? (height - Offset) : 0;
+                return (double)(((height - Offset) > 0) ? (height - Offset) : 0);
             }
             catch { return 0; }
         }

@@ -553,6 +553,9 @@ namespace SOCLib
             Scheme scheme = SchemeTreeView.SelectedItem as Scheme;
             if (scheme == null || scheme.ID == null || scheme.Schemes.Count > 0)
                 return;
+            // 只有DAB、CCM、全桥LLC、四开关buck/boost有页面；其余叶节点（SRDAB、半桥LLC、单向/双向buck、boost、三相等）没有
+            if (!(scheme.ID == "隔离DC/DC: DAB" || scheme.ID.Contains("AC<->DC: CCM: ") || scheme.ID.Contains("隔离DC/DC: 全桥LLC: ") || scheme.ID == "非隔离DC/DC: 四开关buck/boost"))
+                return;
             e.Handled = true;
             SelectScheme(scheme);
             ShowSchParameters();
