@@ -371,10 +371,10 @@ namespace PinConfig
 
                         }
                     }
-                    else if (cb.SelectedItem.ToString() == "持续转换")
+                    else if (cb.SelectedItem.ToString() == "持续转换" && !selectedIPConfigOb.Any(adc => adc.Name == "采样频率"))
                     {
                         // The sampling frequency entry is inserted directly after the sampling
-                        // cycle. Choosing continuous conversion again adds one more copy.
+                        // cycle, once: reopening the panel selects continuous conversion again.
                         int imdex = selectedIPConfigOb.IndexOf(samplingCycle);
                         selectedIPConfigOb.Insert(imdex + 1, new IPParameter("采样频率", "1", new ObservableCollection<string>() { "1", "2", "3", "4" }));
                     }

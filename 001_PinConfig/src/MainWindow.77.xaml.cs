@@ -252,9 +252,11 @@ namespace PinConfig
             List<GARLATIXOb<IPParameter>> units = ipConfigObList.Where(ob => ob.Name.StartsWith("EMB_")).ToList();
             embxConfigOb.Clear();
             embxConfigOb.Add(new IPParameter("模块单元", "EMB0", new ObservableCollection<string>(units.Select(ob => "EMB" + ob.Name.Substring(4)))));
-            // 行按HC32F460组排列；其余分组的EMB行（端口1..4、CMP4、HRPWM等）未建
             if (series != "F460")
+            {
+                M4EMBM020IPParameterIni(series, units);
                 return;
+            }
             ObservableCollection<string> level = M4Items("EMB_DETECT_LVL_HIGH", "EMB_DETECT_LVL_LOW");
             foreach (GARLATIXOb<IPParameter> ob in units)
             {
@@ -288,6 +290,75 @@ namespace PinConfig
                 }
                 ob.Add(new IPParameter("PWM短路输出中断使能", "DISABLE", M4OnOff()));
                 ob.Add(new IPParameter("软件控制输出使能", "DISABLE", M4OnOff()));
+                M010EMBConfigParameter emb = new M010EMBConfigParameter();
+                emb.Name = ob.Name.Substring(4);
+                m010EMBConfigParametersList.Add(emb);
+            }
+        }
+
+        /// <summary>
+        /// EMB（HC32F4A0组、HC32F448组、HC32F334）："EMB_n"的行位置由EMBM010ConfigSelectionChanged与
+        /// EMBM010EnCheckChanged读取：HC32F4A0组[0][1]振荡器停止、[2..6]CMP1..4与其中断（HC32F467无CMP4），
+        /// HC32F448组/HC32F334为[0]振荡器停止、[1..4]系统错误源、[5]系统错误中断、其后CMP（HC32F334无CMP4）；
+        /// 接着端口1..4（HC32F334为1..5，另加滤波次数）各5行，再是短路输出源各2行（HC32F4A0组单元0..3为
+        /// TIMER6_1..8（HC32F467为1..3），HC32F448组单元0为TIMER6_1..2，HC32F334单元0..5为HRPWM_1..6、单元6..7为
+        /// TIMER6_1..4，其余单元为TIMER4 U/V/W（HC32F4A0组）或U/V/W/X）、PWM短路输出中断，末尾为软件控制与
+        /// GetM010EMBConfigParametersList按名称读取的释放方式。
+        /// </summary>
+        private void M4EMBM020IPParameterIni(string series, List<GARLATIXOb<IPParameter>> units)
+        {
+            bool f467 = selectedFootPrint.Name.Contains("HC32F467");
+            bool sys = series != "F4A0";
+            int ports = series == "F334" ? 5 : 4;
+            ObservableCollection<string> level = M4Items("EMB_DETECT_LVL_HIGH", "EMB_DETECT_LVL_LOW");
+            ObservableCollection<string> release = M4Items("FLAG", "STAT");
+            foreach (GARLATIXOb<IPParameter> ob in units)
+            {
+                int n = int.Parse(ob.Name.Substring(4));
+                ob.Clear();
+                ob.Add(new IPParameter("振荡器停止输出控制使能", "DISABLE", M4OnOff()));
+                if (sys)
+                {
+                    ob.Add(new IPParameter("SramECC校验错误控制使能", "DISABLE", M4OnOff()));
+                    ob.Add(new IPParameter(series == "F334" ? "Ram奇偶校验错误控制使能" : "Sram奇偶校验错误控制使能", "DISABLE", M4OnOff()));
+                    ob.Add(new IPParameter("LockUp控制使能", "DISABLE", M4OnOff()));
+                    ob.Add(new IPParameter("PVD检测控制使能", "DISABLE", M4OnOff()));
+                    ob.Add(new IPParameter("系统错误控制中断使能", "DISABLE", M4OnOff()));
+                }
+                else
+                    ob.Add(new IPParameter("振荡器停止输出中断使能", "DISABLE", M4OnOff()));
+                for (int i = 1; i <= (series == "F334" || f467 ? 3 : 4); i++)
+                    ob.Add(new IPParameter("CMP" + i + "比较结果控制使能", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("比较器比较结果中断使能", "DISABLE", M4OnOff()));
+                for (int p = 1; p <= ports; p++)
+                {
+                    ob.Add(new IPParameter("端口" + p + "输入控制使能", "DISABLE", M4OnOff()));
+                    ob.Add(new IPParameter("端口" + p + "输入有效电平选择", "EMB_DETECT_LVL_HIGH", level));
+                    ob.Add(new IPParameter("端口" + p + "输入数字滤波使能", "DISABLE", M4OnOff()));
+                    ob.Add(new IPParameter("端口" + p + "输入数字滤波时钟选择", "EMB_PORT_FILTER_DIV1", M4Items("EMB_PORT_FILTER_DIV1", "EMB_PORT_FILTER_DIV8", "EMB_PORT_FILTER_DIV32", "EMB_PORT_FILTER_DIV128")));
+                    ob.Add(new IPParameter("端口" + p + "输入中断使能", "DISABLE", M4OnOff()));
+                }
+                if (series == "F334")
+                    ob.Add(new IPParameter("端口输入滤波次数选择", "EMB_PORT_FILTER_CNT1", M4Units("EMB_PORT_FILTER_CNT", 4)));
+                IEnumerable<string> outs;
+                if (series == "F334" && n <= 5)
+                    outs = M4Units("HRPWM_", 6);
+                else if ((series == "F4A0" && n <= 3) || (series == "F448" && n == 0) || (series == "F334" && n <= 7))
+                    outs = M4Units("TIMER6_", series == "F4A0" ? (f467 ? 3 : 8) : series == "F448" ? 2 : 4);
+                else
+                    outs = (series == "F4A0" ? new string[] { "U", "V", "W" } : new string[] { "U", "V", "W", "X" }).Select(ph => "TIMER4的" + ph + "相位");
+                foreach (string o in outs)
+                {
+                    ob.Add(new IPParameter(o + "短路输出控制使能", "DISABLE", M4OnOff()));
+                    ob.Add(new IPParameter(o + "输出有效电平选择", "EMB_DETECT_LVL_HIGH", level));
+                }
+                ob.Add(new IPParameter("PWM短路输出中断使能", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("软件控制输出使能", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter(sys ? "系统错误控制释放方式选择" : "振荡器停止输出控制释放方式选择", "FLAG", release));
+                ob.Add(new IPParameter("比较器比较结果控制释放方式选择", "FLAG", release));
+                for (int p = 1; p <= ports; p++)
+                    ob.Add(new IPParameter("端口" + p + "输入控制释放方式选择", "FLAG", release));
+                ob.Add(new IPParameter("PWM输出控制释放方式选择", "FLAG", release));
                 M010EMBConfigParameter emb = new M010EMBConfigParameter();
                 emb.Name = ob.Name.Substring(4);
                 m010EMBConfigParametersList.Add(emb);
@@ -369,7 +440,7 @@ namespace PinConfig
         /// <summary>
         /// CAN/MCAN：canxConfigOb[0]为单元选择；HC32F334的[1..3]为消息RAM设置（GetF334CanRamConfigParameter
         /// 按名称读取）。HC32F460组与HC32F4A0组的"CANx_n"：[0..13]基本、[14..23]中断、[24..30]TTCAN、[31..37]CAN FD、
-        /// [38]通讯时钟，StrList[0..2]为参考消息ID与触发时间；HC32F448组与HC32F334的MCAN单元行未建。
+        /// [38]通讯时钟，StrList[0..2]为参考消息ID与触发时间；HC32F448组与HC32F334的MCAN单元行见M4MCANIPParameterIni。
         /// </summary>
         private void M4CANBaseIPParameterIni(string series)
         {
@@ -429,6 +500,72 @@ namespace PinConfig
                 canxConfigOb.Add(new IPParameter("消息RAM错误注入使能", "DISABLE", M4OnOff()));
                 canxConfigOb.Add(new IPParameter("消息RAM错误注入位使能(0x)", "0", "0"));
             }
+            if (series == "F448" || series == "F334")
+                M4MCANIPParameterIni(series, units);
+        }
+
+        /// <summary>
+        /// MCAN（HC32F448组、HC32F334）："CANx_n"的[0..38]为GetM032MCANConfigParametersList按名称读取的设置
+        /// （[11..17]为CAN FD数据段与发送器延迟补偿，MCANConfigSelectionChanged按位置启停），[39..66]为中断线选择
+        /// （按位置读取，HC32F334另有[67][68]ECC中断）；每个单元一条M032MCANConfigParameter记录。
+        /// </summary>
+        private void M4MCANIPParameterIni(string series, List<GARLATIXOb<IPParameter>> units)
+        {
+            m032MCANConfigParametersList.Clear();
+            ObservableCollection<string> dataSize = M4Items("8", "12", "16", "20", "24", "32", "48", "64");
+            ObservableCollection<string> line = M4Items("DISABLE", "LINE0", "LINE1");
+            foreach (GARLATIXOb<IPParameter> ob in units)
+            {
+                ob.Clear();
+                ob.Add(new IPParameter("通讯时钟选择", "MCAN_CLK_SRC_PCLK", M4Items("MCAN_CLK_SRC_PCLK", "MCAN_CLK_SRC_XTAL")));
+                ob.Add(new IPParameter("工作模式", "MCAN_MD_NORMAL", M4Items("MCAN_MD_NORMAL", "MCAN_MD_RESTRICTED", "MCAN_MD_MONITOR", "MCAN_MD_INTERNAL_LOOPBACK", "MCAN_MD_INTERNAL_LOOPBACK_TC", "MCAN_MD_EXTERNAL_LOOPBACK")));
+                ob.Add(new IPParameter("帧格式", "CLASSIC", M4Items("CLASSIC", "FD_NO_BRS", "FD_BRS")));
+                ob.Add(new IPParameter("自动重发", "ENABLE", M4OnOff()));
+                ob.Add(new IPParameter("传输暂停", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("协议异常处理", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("标称比特率预分频", "2", M4Numbers(1, 512)));
+                ob.Add(new IPParameter("采样点之前的标称时间段", "16", M4Numbers(2, 256)));
+                ob.Add(new IPParameter("采样点之后的标称时间段", "4", M4Numbers(1, 128)));
+                ob.Add(new IPParameter("标称同步跳转宽度", "4", M4Numbers(1, 128)));
+                ob.Add(new IPParameter("FD模式选择", "ISO", M4Items("ISO", "BOSCH")));
+                // [11..17]：帧格式为CLASSIC时不可改
+                ob.Add(new IPParameter("数据比特率预分频", "1", new ObservableCollection<string>(F448DBRP), false));
+                ob.Add(new IPParameter("采样点之前的数据时间", "8", M4Numbers(1, 32), false));
+                ob.Add(new IPParameter("采样点之后的数据时间", "2", M4Numbers(1, 16), false));
+                ob.Add(new IPParameter("数据同步跳转宽度", "2", M4Numbers(1, 16), false));
+                ob.Add(new IPParameter("发送器延迟补偿使能", "DISABLE", M4OnOff(), false));
+                ob.Add(new IPParameter("发送器延迟补偿SSP偏移", "0", M4Numbers(0, 127), false));
+                ob.Add(new IPParameter("发送器延迟补偿滤波窗口宽度", "0", M4Numbers(0, 127), false));
+                ob.Add(new IPParameter("消息RAM起始偏移地址", ob.Name.EndsWith("1") ? "0x0" : "0x400", M4Items("0x0", "0x200", "0x400", "0x600")));
+                ob.Add(new IPParameter("标准ID筛选器数", "0", M4Numbers(0, 128)));
+                ob.Add(new IPParameter("扩展ID筛选器数", "0", M4Numbers(0, 64)));
+                foreach (string f in new string[] { "0", "1" })
+                {
+                    ob.Add(new IPParameter("接受FIFO" + f + "数", f == "0" ? "8" : "0", M4Numbers(0, 64)));
+                    ob.Add(new IPParameter("接受FIFO" + f + "水位线", "0", M4Numbers(0, 64)));
+                    ob.Add(new IPParameter("接收FIFO" + f + "工作模式", "BLOCKING", M4Items("BLOCKING", "OVERWRITE")));
+                    ob.Add(new IPParameter("接受FIFO" + f + "数据段大小", "8", dataSize));
+                }
+                ob.Add(new IPParameter("专用接收缓冲区数", "0", M4Numbers(0, 64)));
+                ob.Add(new IPParameter("专用接收缓冲区数据段大小", "8", dataSize));
+                ob.Add(new IPParameter("发送事件FIFO数", "0", M4Numbers(0, 32)));
+                ob.Add(new IPParameter("发送事件FIFO水位线", "0", M4Numbers(0, 32)));
+                ob.Add(new IPParameter("专用发送缓冲区数", "0", M4Numbers(0, 32)));
+                ob.Add(new IPParameter("发送FIFO或队列数", "8", M4Numbers(0, 32)));
+                ob.Add(new IPParameter("发送FIFO或队列模式选择", "FIFO", M4Items("FIFO", "QUEUE")));
+                ob.Add(new IPParameter("发送缓冲区数据段大小", "8", dataSize));
+                ob.Add(new IPParameter("时间戳使能", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("时间戳计数器预分频", "1", M4Numbers(1, 16)));
+                // [39..66]（HC32F334至[68]）：中断线选择，次序即读取次序
+                List<string> irqs = new List<string> { "接收FIFO0新消息", "接收FIFO0水位线", "接收FIFO0满", "接收FIFO0消息丢失", "接收FIFO1新消息", "接收FIFO1水位线", "接收FIFO1满", "接收FIFO1消息丢失", "高优先级消息", "发送完成", "发送取消完成", "发送FIFO空", "发送事件FIFO新数据", "发送事件FIFO水位线", "发送事件FIFO满", "发送事件FIFO丢失", "时间戳回绕", "消息RAM访问失败", "超时", "专用接收缓冲区新消息", "错误日志溢出", "错误被动", "错误警告", "总线关闭", "消息RAM看门狗", "仲裁阶段错误", "数据阶段错误", "保留地址访问" };
+                if (series == "F334")
+                    irqs.AddRange(new string[] { "ECC单比特错误已纠正", "ECC比特错误未纠正" });
+                foreach (string irq in irqs)
+                    ob.Add(new IPParameter(irq + "中断使能", "DISABLE", line));
+                M032MCANConfigParameter mcan = new M032MCANConfigParameter();
+                mcan.Name = ob.Name.Substring(ob.Name.IndexOf("_") + 1);
+                m032MCANConfigParametersList.Add(mcan);
+            }
         }
 
         /// <summary>
@@ -450,30 +587,37 @@ namespace PinConfig
             ob.Add(new IPParameter("窗口裁剪使能", "DISABLE", M4OnOff()));
             foreach (string irq in new string[] { "帧开始中断使能", "行开始中断使能", "行结束中断使能", "帧结束中断使能", "序列出错中断使能", "FIFO出错中断使能" })
                 ob.Add(new IPParameter(irq, "DISABLE", M4OnOff()));
+            // dvpCropCongfigOb：[0]裁剪窗口（行/列偏移与大小）、[1]同步码、[2]掩码，按Name保存与导入
+            dvpCropCongfigOb.Clear();
+            foreach (string[] crop in new string[][] { new string[] { "裁剪窗口", "0", "0", "0", "0" }, new string[] { "同步码", "00", "00", "00", "00" }, new string[] { "掩码", "FF", "FF", "FF", "FF" } })
+                dvpCropCongfigOb.Add(new DVPCrop { Name = crop[0], RowOrFrameStart = crop[1], ColumnOrLineStart = crop[2], RowOrLineEnd = crop[3], ColumnOrFrameEnd = crop[4] });
         }
 
         /// <summary>
         /// HRPWM（HC32F334）：hrpwmConfigOb的行次序即GetM039HRPWMConfigParametersList的读取次序（[24]间隔输出
-        /// 上溢中断由面板按位置读取），[31]外部事件选择、[32]单元选择、[33]通道选择；多选行用SelectedValueItems。
-        /// "HRPWMEE_1".."HRPWMEE_10"为外部事件设置。各单元"HRPWM_n"/"HRPWMCh_nX"的行未建。
+        /// 上溢中断由面板按位置读取），[31]外部事件号、[32]单元选择、[33]通道选择；多选行用SelectedValueItems；
+        /// "同步输出脉冲配置"为"OFF"、"间隔输出模式"为"INVD"时面板禁用其后的行。
+        /// "HRPWMEE_1".."HRPWMEE_10"为外部事件设置；各单元"HRPWM_n"/"HRPWMCh_nX"见M4HRPWMUnitIPParameterIni。
         /// </summary>
         private void M4HRPWMIPParameterIni()
         {
             GARLATIXOb<IPParameter> ob = hrpwmConfigOb;
             ob.Clear();
             ObservableCollection<string> units = M4Units("HRPWM_", 6);
-            ob.Add(new IPParameter("HRPWM全局缓存使能", "", new ObservableCollection<string>(), units));
+            // 多选值由GetFullHWCond直接连接；GenerateMain从"HRPWM_UNITn"取'_'后第5个字符起的单元号
+            ObservableCollection<string> unitBits = M4Units("HRPWM_UNIT", 6);
+            ob.Add(new IPParameter("HRPWM全局缓存使能", "", new ObservableCollection<string>(), unitBits));
             foreach (string sw in new string[] { "启动", "停止", "清零", "刷新" })
-                ob.Add(new IPParameter("HRPWM软件同步" + sw, "", new ObservableCollection<string>(), units));
+                ob.Add(new IPParameter("HRPWM软件同步" + sw, "", new ObservableCollection<string>(), unitBits));
             ObservableCollection<string> flt = M4Items("HRPWM_EVT_FILTER_CLK_DIV1", "HRPWM_EVT_FILTER_CLK_DIV4", "HRPWM_EVT_FILTER_CLK_DIV16", "HRPWM_EVT_FILTER_CLK_DIV64");
             foreach (string t in new string[] { "A", "B", "C", "D" })
                 ob.Add(new IPParameter("TRIG" + t + "输入滤波采样基准时钟选择", flt[0], flt));
             ob.Add(new IPParameter("单元1单次缓存使能", "DISABLE", M4OnOff()));
-            ob.Add(new IPParameter("同步输出脉冲配置", "DISABLE", M4OnOff()));
-            ob.Add(new IPParameter("同步输出脉冲宽度0x", "0", "0"));
+            ob.Add(new IPParameter("同步输出脉冲配置", "OFF", M4Items("OFF", "ON")));
+            ob.Add(new IPParameter("同步输出脉冲宽度0x", "10", "10"));
             ob.Add(new IPParameter("同步输出源", "HRPWM_SYNC_OUT_SRC_U1_OVF", M4Items("HRPWM_SYNC_OUT_SRC_U1_OVF", "HRPWM_SYNC_OUT_SRC_U1_UDF", "HRPWM_SYNC_OUT_SRC_U1_CMP_A", "HRPWM_SYNC_OUT_SRC_U1_CMP_B")));
             ob.Add(new IPParameter("同步源计数方向", "HRPWM_SYNC_OUT_UP", M4Items("HRPWM_SYNC_OUT_UP", "HRPWM_SYNC_OUT_DOWN")));
-            ob.Add(new IPParameter("间隔输出模式", "HRPWM_BM_MD_SINGLE", M4Items("HRPWM_BM_MD_SINGLE", "HRPWM_BM_MD_CONTINUOUS")));
+            ob.Add(new IPParameter("间隔输出模式", "INVD", M4Items("INVD", "HRPWM_BM_MD_SINGLE", "HRPWM_BM_MD_CONTINUOUS")));
             ob.Add(new IPParameter("间隔输出计数时钟选择", "HRPWM_BM_CLK_PCLK0", M4Items("HRPWM_BM_CLK_PCLK0", "HRPWM_BM_CLK_U1_OVF")));
             ob.Add(new IPParameter("间隔输出时钟分频", "HRPWM_BM_CLK_DIV1", M4Items("HRPWM_BM_CLK_DIV1", "HRPWM_BM_CLK_DIV2", "HRPWM_BM_CLK_DIV4", "HRPWM_BM_CLK_DIV8")));
             ob.Add(new IPParameter("间隔输出计数周期值0x", "FFFF", "FFFF"));
@@ -487,9 +631,10 @@ namespace PinConfig
             for (int i = 1; i <= 5; i++)
                 ob.Add(new IPParameter("相位比较值IDX" + i, "0", "0"));
             ob.Add(new IPParameter("相位比较基准值缓存传送条件", "HRPWM_BUF_TRANS_INVD", M4Items("HRPWM_BUF_TRANS_INVD", "HRPWM_BUF_TRANS_OVF", "HRPWM_BUF_TRANS_UDF")));
-            ob.Add(new IPParameter("外部事件选择", "1", M4Numbers(1, 10)));
-            ob.Add(new IPParameter("模块单元", "HRPWM_1", units));
-            ob.Add(new IPParameter("通道", "A", M4Items("A", "B")));
+            // [31..33]的名称即HRPWMConfigSelectionChanged按控件名分派的"外部事件号"/"模块选择"/"通道选择"
+            ob.Add(new IPParameter("外部事件号", "1", M4Numbers(1, 10)));
+            ob.Add(new IPParameter("模块选择", "HRPWM_1", units));
+            ob.Add(new IPParameter("通道选择", "A", M4Items("A", "B")));
             for (int i = 1; i <= 10; i++)
             {
                 GARLATIXOb<IPParameter> ee = ipConfigObList.Where(o => o.Name == "HRPWMEE_" + i).FirstOrDefault();
@@ -508,6 +653,145 @@ namespace PinConfig
                     ee.Add(new IPParameter(e + "滤波选择", "HRPWM_EVT_FILTER_NONE", M4Items("HRPWM_EVT_FILTER_NONE", "HRPWM_EVT_FILTER_CLK_DIV1", "HRPWM_EVT_FILTER_CLK_DIV4")));
                 ee.Add(new IPParameter(e + "生成外部事件检出事件", "DISABLE", M4OnOff()));
             }
+            M4HRPWMUnitIPParameterIni();
+        }
+
+        /// <summary>
+        /// HRPWM各单元（HC32F334）：面板按位置分组显示"HRPWM_n"：[0]计数模式、[1]与[133..139]周期/刷新/比较基准值
+        /// （文本）、[2..24]交换/极性/中断（[17..20]专用计数中断由中断处理按位置配对）、[25]专用匹配事件（多选）、[26]死区使能、
+        /// [27][28]死区时间（文本）、[29..58]与[140]死区/各缓存设置、[59]全局缓存完成标志（多选）、[60..77]延时空闲/间隔输出/
+        /// 有效周期、[78][79]硬件启动/清零（多选）、[80..109]外部事件1..10各3行、[110][111]偏移/窗口值（文本）、
+        /// [112..128]外部事件过滤/偏移窗口缓存/DAC/半波、[129..132]相位；"HRPWMCh_nX"：[0]功能模式、[1]硬件捕获（多选）、
+        /// [2..42]端口状态与EMB。名称即GetM039HRPWMConfigParametersList的读取名称，带缓存值的行显示缓存列。
+        /// 每个单元一条M039HRPWMCMParameter记录，其ChConfigList含A/B两通道。
+        /// </summary>
+        private void M4HRPWMUnitIPParameterIni()
+        {
+            m039HRPWMConfigParameterList.Clear();
+            ObservableCollection<string> trans = M4Items("HRPWM_BUF_TRANS_INVD", "HRPWM_BUF_TRANS_OVF", "HRPWM_BUF_TRANS_UDF");
+            ObservableCollection<string> lvl = M4Items("HRPWM_PWM_LOW", "HRPWM_PWM_HIGH");
+            ObservableCollection<string> pin = M4Items("HRPWM_PWM_LOW", "HRPWM_PWM_HIGH", "HRPWM_PWM_HOLD", "HRPWM_PWM_INVT");
+            ObservableCollection<string> ees = M4Units("EE", 10);
+            for (int u = 1; u <= 6; u++)
+            {
+                GARLATIXOb<IPParameter> ob = ipConfigObList.Where(o => o.Name == "HRPWM_" + u).FirstOrDefault();
+                if (ob == null)
+                    continue;
+                ob.Clear();
+                ob.Add(new IPParameter("计数模式", "HRPWM_MD_SAWTOOTH", M4Items("HRPWM_MD_SAWTOOTH", "HRPWM_MD_TRIANGLE")));
+                ob.Add(new IPParameter("计数周期值0x", "FFC0", "FFC0"));
+                ob.Add(new IPParameter("计数重载", "ENABLE", M4OnOff()));
+                ob.Add(new IPParameter("通道输出交换使能", "DISABLE", M4OnOff(), "DISABLE"));
+                ob.Add(new IPParameter("通道输出交换模式", "HRPWM_SWAP_MD_IMMED", M4Items("HRPWM_SWAP_MD_IMMED", "HRPWM_SWAP_MD_OVF", "HRPWM_SWAP_MD_UDF"), "HRPWM_SWAP_MD_IMMED"));
+                ob.Add(new IPParameter("通道A输出极性取反", "DISABLE", M4OnOff(), "DISABLE"));
+                ob.Add(new IPParameter("通道B输出极性取反", "DISABLE", M4OnOff(), "DISABLE"));
+                List<string> onOffBuf = new string[] { "A", "B", "C", "D", "E", "F" }.Select(c => "计数匹配中断使能" + c).ToList();
+                onOffBuf.AddRange(new string[] { "周期匹配中断使能", "零点匹配中断使能", "捕获中断使能A", "捕获中断使能B" });
+                foreach (string c in new string[] { "中断使能", "输出事件使能" })
+                    foreach (string ab in new string[] { "A", "B" })
+                        onOffBuf.AddRange(new string[] { "专用向上计数" + c + ab, "专用向下计数" + c + ab });
+                foreach (string name in onOffBuf)
+                    ob.Add(new IPParameter(name, "DISABLE", M4OnOff(), "DISABLE"));
+                ob.Add(new IPParameter("HRPWM专用匹配事件A选择", "", new ObservableCollection<string>(), M4Items("OVF", "UDF", "GCMA", "GCMB")));
+                ob.Add(new IPParameter("死区功能使能", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("HRDTU死区时间值0x", "100", "100"));
+                ob.Add(new IPParameter("HRDTD死区时间值0x", "100", "100"));
+                ob.Add(new IPParameter("HRDTUAR和HRDTDAR自动相等", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("HRDTUAR缓存使能", "OFF", M4Items("OFF", "ON")));
+                ob.Add(new IPParameter("HRDTDAR缓存使能", "OFF", M4Items("OFF", "ON")));
+                ob.Add(new IPParameter("死区缓存传送条件", "HRPWM_BUF_TRANS_INVD", trans));
+                ob.Add(new IPParameter("U1单次缓存传送点死区缓存值传送", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("U1单次缓存传送点后死区缓存值传送", "DISABLE", M4OnOff()));
+                // 各缓存使能后3行由面板随其启停，"偏移值"/"窗口值"两组在[117..124]
+                foreach (string b in new string[] { "AE", "BF", "PER", "SPA", "SPB", "CTL" })
+                    M4HRPWMBufRows(ob, b, trans);
+                ob.Add(new IPParameter("HRPWM全局缓存完成标志位置位选择", "", new ObservableCollection<string>(), M4Items("OVF", "UDF")));
+                ob.Add(new IPParameter("延时空闲使能", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("空闲时端口A状态", "HRPWM_PWM_LOW", lvl));
+                ob.Add(new IPParameter("空闲时端口B状态", "HRPWM_PWM_LOW", lvl));
+                ob.Add(new IPParameter("延迟空闲触发源选择", "HRPWM_DLY_TRIG_EE1", M4Units("HRPWM_DLY_TRIG_EE", 10)));
+                ob.Add(new IPParameter("完整周期点选择", "HRPWM_DLY_FULL_PERIOD_OVF", M4Items("HRPWM_DLY_FULL_PERIOD_OVF", "HRPWM_DLY_FULL_PERIOD_UDF"), "HRPWM_DLY_FULL_PERIOD_OVF"));
+                foreach (string name in new string[] { "延时空闲输出A使能", "延时空闲输出B使能", "延时空闲进入中断使能", "间隔输出A使能", "间隔输出B使能", "间隔输出A延迟进入使能", "间隔输出B延迟进入使能", "跟随使能" })
+                    ob.Add(new IPParameter(name, "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("间隔输出计数器控制", "HRPWM_BM_CNT_HOLD", M4Items("HRPWM_BM_CNT_HOLD", "HRPWM_BM_CNT_CLR")));
+                ob.Add(new IPParameter("有效周期计数条件选择", "INVD", M4Items("INVD", "HRPWM_VALID_PERIOD_CNT_COND_VALLEY", "HRPWM_VALID_PERIOD_CNT_COND_PEAK", "HRPWM_VALID_PERIOD_CNT_COND_BOTH")));
+                ob.Add(new IPParameter("有效周期选择", "HRPWM_VALID_PERIOD_CNT1", M4Units("HRPWM_VALID_PERIOD_CNT", 3)));
+                ob.Add(new IPParameter("专用信号A有效周期选择", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("专用信号B有效周期选择", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("硬件启动事件选择", "", new ObservableCollection<string>(), ees));
+                ob.Add(new IPParameter("硬件清零事件选择", "", new ObservableCollection<string>(), ees));
+                for (int e = 1; e <= 10; e++)
+                {
+                    ob.Add(new IPParameter("外部事件" + e + "滤波模式", "HRPWM_EE_FILTER_NONE", M4Items("HRPWM_EE_FILTER_NONE", "HRPWM_EE_FILTER_BLANK", "HRPWM_EE_FILTER_WINDOW")));
+                    ob.Add(new IPParameter("外部事件" + e + "存储功能使能", "DISABLE", M4OnOff()));
+                    ob.Add(new IPParameter("外部事件" + e + "超时功能使能", "DISABLE", M4OnOff()));
+                }
+                ob.Add(new IPParameter("外部事件偏移值0x", "0", "0"));
+                ob.Add(new IPParameter("外部事件窗口值0x", "0", "0"));
+                ObservableCollection<string> dir = M4Items("HRPWM_EE_CNT_UP", "HRPWM_EE_CNT_DOWN");
+                ob.Add(new IPParameter("外部事件偏移值计数方向", "HRPWM_EE_CNT_UP", dir, "HRPWM_EE_CNT_UP"));
+                ob.Add(new IPParameter("外部事件窗口值计数方向", "HRPWM_EE_CNT_UP", dir, "HRPWM_EE_CNT_UP"));
+                ob.Add(new IPParameter("外部事件滤波初始电平", "HRPWM_PWM_LOW", lvl));
+                ob.Add(new IPParameter("外部事件过滤模式选择", "HRPWM_EE_FILTER_BLANK", M4Items("HRPWM_EE_FILTER_BLANK", "HRPWM_EE_FILTER_WINDOW"), "HRPWM_EE_FILTER_BLANK"));
+                ob.Add(new IPParameter("消隐延迟模式使能", "DISABLE", M4OnOff()));
+                M4HRPWMBufRows(ob, "偏移值", trans);
+                M4HRPWMBufRows(ob, "窗口值", trans);
+                ob.Add(new IPParameter("DAC触发源", "INVD", M4Items("INVD", "HRPWM_DAC_TRIG_OVF", "HRPWM_DAC_TRIG_UDF", "HRPWM_DAC_TRIG_GCMA")));
+                ob.Add(new IPParameter("DAC通道1同步源", "HRPWM_DAC_SYNC_OVF", M4Items("HRPWM_DAC_SYNC_OVF", "HRPWM_DAC_SYNC_UDF"), false));
+                ob.Add(new IPParameter("DAC通道2同步源", "HRPWM_DAC_SYNC_OVF", M4Items("HRPWM_DAC_SYNC_OVF", "HRPWM_DAC_SYNC_UDF"), false));
+                ob.Add(new IPParameter("半波模式使能", "DISABLE", M4OnOff(), "DISABLE"));
+                ob.Add(new IPParameter("相位匹配事件选择", "NONE", new ObservableCollection<string>(new string[] { "NONE" }.Concat(M4Units("HRPWM_PHASE_CMP_IDX", 5)))));
+                ob.Add(new IPParameter("相位匹配事件发生输出A强制低使能", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("相位匹配事件发生输出B强制低使能", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("周期链接使能", "DISABLE", M4OnOff(), "DISABLE"));
+                ob.Add(new IPParameter("刷新值0x", "0"));
+                foreach (string c in new string[] { "A", "B", "E", "F" })
+                    ob.Add(new IPParameter("通用比较基准值" + c, "8000", "8000"));
+                ob.Add(new IPParameter("专用比较基准值A", "0", "0"));
+                ob.Add(new IPParameter("专用比较基准值B", "0", "0"));
+                ob.Add(new IPParameter("软件缓存触发", "DISABLE", M4OnOff()));
+
+                M039HRPWMCMParameter cm = new M039HRPWMCMParameter();
+                cm.Name = u.ToString();
+                cm.ChConfigList = new List<M039HRPWMCHParameter>();
+                foreach (string ch in new string[] { "A", "B" })
+                {
+                    GARLATIXOb<IPParameter> chOb = ipConfigObList.Where(o => o.Name == "HRPWMCh_" + u + ch).FirstOrDefault();
+                    if (chOb == null)
+                        continue;
+                    chOb.Clear();
+                    chOb.Add(new IPParameter("功能模式选择", "PWM", M4Items("PWM", "CAPT")));
+                    chOb.Add(new IPParameter("硬件捕获事件选择", "", new ObservableCollection<string>(), ees));
+                    List<string> pins = new List<string> { "计数开始端口状态", "计数停止端口状态", "计数等于周期值端口状态", "计数等于零端口状态" };
+                    foreach (string c in new string[] { "比较值A", "比较值B", "比较值E", "比较值F", "专用比较值A", "专用比较值B" })
+                        pins.AddRange(new string[] { "向上计数且" + c + "匹配端口状态", "向下计数且" + c + "匹配端口状态" });
+                    for (int e = 1; e <= 10; e++)
+                        pins.AddRange(new string[] { "向上计数且外部事件" + e + "发生端口状态", "向下计数且外部事件" + e + "发生端口状态" });
+                    foreach (string name in pins)
+                        chOb.Add(new IPParameter(name, name.StartsWith("计数") ? "HRPWM_PWM_LOW" : "HRPWM_PWM_HOLD", pin, name.StartsWith("计数") ? "HRPWM_PWM_LOW" : "HRPWM_PWM_HOLD"));
+                    chOb.Add(new IPParameter("强制端口状态", "HRPWM_PWM_FORCE_INVD", M4Items("HRPWM_PWM_FORCE_INVD", "HRPWM_PWM_FORCE_LOW", "HRPWM_PWM_FORCE_HIGH"), "HRPWM_PWM_FORCE_INVD"));
+                    chOb.Add(new IPParameter("输出使能", "DISABLE", M4OnOff(), "DISABLE"));
+                    // EMB事件通道选择为"NONE"时面板禁用其后2行
+                    chOb.Add(new IPParameter("EMB事件通道选择", "NONE", new ObservableCollection<string>(new string[] { "NONE" }.Concat(M4Units("HRPWM_EMB_EVT_CH", 6))), "NONE"));
+                    chOb.Add(new IPParameter("EMB释放方式选择", "HRPWM_EMB_RELEASE_IMMED", M4Items("HRPWM_EMB_RELEASE_IMMED", "HRPWM_EMB_RELEASE_OVF", "HRPWM_EMB_RELEASE_UDF", "HRPWM_EMB_RELEASE_OVF_UDF"), "HRPWM_EMB_RELEASE_IMMED", false));
+                    chOb.Add(new IPParameter("EMB事件时端口状态设定", "NORMAL", M4Items("NORMAL", "HIZ", "LOW", "HIGH"), "NORMAL", false));
+                    M039HRPWMCHParameter chPara = new M039HRPWMCHParameter();
+                    chPara.Name = ch;
+                    cm.ChConfigList.Add(chPara);
+                }
+                m039HRPWMConfigParameterList.Add(cm);
+            }
+        }
+
+        /// <summary>
+        /// HRPWM某项缓存的4行：b + "缓存使能"、传送条件、U1单次缓存传送点及其后的缓存值传送
+        /// </summary>
+        private static void M4HRPWMBufRows(GARLATIXOb<IPParameter> ob, string b, ObservableCollection<string> trans)
+        {
+            ob.Add(new IPParameter(b + "缓存使能", "DISABLE", M4OnOff()));
+            ob.Add(new IPParameter(b + "缓存传送条件", "HRPWM_BUF_TRANS_INVD", trans, false));
+            ob.Add(new IPParameter("U1单次缓存传送点" + b + "缓存值传送", "DISABLE", M4OnOff(), false));
+            ob.Add(new IPParameter("U1单次缓存传送点后" + b + "缓存值传送", "DISABLE", M4OnOff(), false));
         }
 
         /// <summary>
