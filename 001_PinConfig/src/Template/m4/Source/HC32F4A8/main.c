@@ -9,6 +9,12 @@
 /* USER CODE BEGIN Includes */
 /* USER CODE END Includes */
 
+/* Modules in use:
+#foreach($ip in $IPList)
+ *   ${ip.Name}
+#end
+ */
+
 #define LL_PERIPH_SEL   (LL_PERIPH_GPIO | LL_PERIPH_FCG | LL_PERIPH_PWC_CLK_RMU | LL_PERIPH_EFM | LL_PERIPH_SRAM)
 
 #foreach($intc in $intcCongfigOb)
@@ -46,6 +52,11 @@ static void SystemClockConfig(void)
     (void)CLK_PLLInit(&stcPLLHInit);
 
     CLK_SetSysClockSrc(CLK_SYSCLK_SRC_${ClockConfigure.CKSW});
+#if($ClockConfigure.UPLLM)
+    /* UPLL: M ${ClockConfigure.UPLLM}, N ${ClockConfigure.UPLLN}, P ${ClockConfigure.UPLLPS}, Q ${ClockConfigure.UPLLQS}, R ${ClockConfigure.UPLLRS} */
+#end
+    /* Clock settings: En $!{ClockConfigure.En}, TPIUCKS $!{ClockConfigure.TPIUCKS}, PERICKS $!{ClockConfigure.PERICKS}, USBCKS $!{ClockConfigure.USBCKS}, I2SnCKS $!{ClockConfigure.I2SnCKS} */
+    /* CANnCKS $!{ClockConfigure.CANnCKS}, MCANnCKS $!{ClockConfigure.MCANnCKS}, XtalSuperDrv $!{ClockConfigure.XtalSuperDrv}, Xtal32Drv $!{ClockConfigure.Xtal32Drv}, Xtal32Filter $!{ClockConfigure.Xtal32Filter} */
 #if($ClockConfigure.MCO1E == "ENABLE")
     CLK_MCOConfig(CLK_MCO1, ${ClockConfigure.MCO1Src}, ${ClockConfigure.MCO1Div});
     CLK_MCOCmd(CLK_MCO1, ENABLE);
@@ -79,6 +90,21 @@ static void GpioConfig(void)
 #if($gpio.ExtI == "ON")
     stcGpioInit.u16ExtInt = PIN_EXTINT_ON;
 #end
+#if($gpio.PD == "ON")
+    stcGpioInit.u16PullDown = PIN_PD_ON;
+#end
+#if($gpio.Latch == "ON")
+    stcGpioInit.u16Latch = PIN_LATCH_ON;
+#end
+#if($gpio.Invt == "ON")
+    stcGpioInit.u16Invert = PIN_INVT_ON;
+#end
+#if($gpio.InputMode == "SMT" || $gpio.InputMode == "CMOS")
+    stcGpioInit.u16PinInputType = PIN_IN_TYPE_${gpio.InputMode};
+#end
+#if($gpio.PinAe == "ON")
+    /* ${gpio.Name}: PinAe ON */
+#end
 #if($gpio.DDIS == "ANALOG")
     stcGpioInit.u16PinAttr = PIN_ATTR_ANALOG;
 #end
@@ -99,6 +125,9 @@ static void ExtIntConfig(void)
 #if($eirq.FilterB)
     stcExtIntInit.u32FilterB = EXTINT_FILTER_B_${eirq.FilterB};
     stcExtIntInit.u32FilterBClock = EXTINT_FBCLK_${eirq.FilBClk};
+#if($eirq.FilWidth)
+    stcExtIntInit.u32FilterBTime = ${eirq.FilWidth};
+#end
 #end
     (void)EXTINT_Init(${eirq.CH}, &stcExtIntInit);
 #end
@@ -107,10 +136,16 @@ static void ExtIntConfig(void)
 /* $intcCongfigObNum interrupt source(s) */
 static void IntcConfig(void)
 {
+#if($intcConfigObNoneShareExist)
     stc_irq_signin_config_t stcIrqSignConfig;
+#end
 
 #foreach($intc in $intcCongfigOb)
-#if($intc.IRQnType == "Share")
+#if($intc.IRQnType == "Indep")
+    NVIC_ClearPendingIRQ((IRQn_Type)${intc.IRQn});
+    NVIC_SetPriority((IRQn_Type)${intc.IRQn}, ${intc.Priority});
+    NVIC_EnableIRQ((IRQn_Type)${intc.IRQn});
+#elseif($intc.IRQnType == "Share")
     INTC_ShareIrqCmd(${intc.IntSrc}, ENABLE);
 #else
     stcIrqSignConfig.enIntSrc = ${intc.IntSrc};
@@ -132,6 +167,18 @@ static void IntcConfig(void)
 static void DmaConfig(void)
 {
     stc_dma_init_t stcDmaInit;
+#if($dmaEn.RptEn)
+    stc_dma_repeat_init_t stcDmaRptInit;
+#end
+#if($dmaEn.NsEn)
+    stc_dma_nonseq_init_t stcDmaNsInit;
+#end
+#if($dmaEn.LlpEn)
+    stc_dma_llp_init_t stcDmaLlpInit;
+#end
+#if($dmaEn.Dma1RcEn || $dmaEn.Dma2RcEn)
+    stc_dma_reconfig_init_t stcDmaRcInit;
+#end
 
 #if($dmaEn.Dma1En)
     FCG_Fcg0PeriphClockCmd(FCG0_PERIPH_DMA1 | FCG0_PERIPH_AOS, ENABLE);
@@ -154,8 +201,44 @@ static void DmaConfig(void)
     stcDmaInit.u32IntEn = DMA_INT_ENABLE;
 #end
     (void)DMA_Init(${dma.DmaX}, ${dma.ChX}, &stcDmaInit);
+    /* interrupts: block ${dma.BcInt}, transfer ${dma.TcInt}, error ${dma.ErrInt} */
+#if($dma.SrptEn || $dma.DrptEn)
+    (void)DMA_RepeatStructInit(&stcDmaRptInit);
+    stcDmaRptInit.u32Mode = DMA_RPT_${dma.RptMode};
+    stcDmaRptInit.u32SrcCount = ${dma.Srpt}UL;
+    stcDmaRptInit.u32DestCount = ${dma.Drpt}UL;
+    (void)DMA_RepeatInit(${dma.DmaX}, ${dma.ChX}, &stcDmaRptInit);
+#end
+#if($dma.SnsEn || $dma.DnsEn)
+    (void)DMA_NonSeqStructInit(&stcDmaNsInit);
+    stcDmaNsInit.u32Mode = DMA_NON_SEQ_${dma.NsMode};
+    stcDmaNsInit.u32SrcCount = ${dma.Snscnt}UL;
+    stcDmaNsInit.u32SrcOffset = ${dma.Soffset}UL;
+    stcDmaNsInit.u32DestCount = ${dma.Dnscnt}UL;
+    stcDmaNsInit.u32DestOffset = ${dma.Doffset}UL;
+    (void)DMA_NonSeqInit(${dma.DmaX}, ${dma.ChX}, &stcDmaNsInit);
+#end
+#if($dma.LlpEn)
+    (void)DMA_LlpStructInit(&stcDmaLlpInit);
+    stcDmaLlpInit.u32State = DMA_LLP_ENABLE;
+    stcDmaLlpInit.u32Mode = DMA_LLP_${dma.LlpMode};
+    stcDmaLlpInit.u32Addr = 0x${dma.Llp}UL;
+    (void)DMA_LlpInit(${dma.DmaX}, ${dma.ChX}, &stcDmaLlpInit);
+    /* next descriptor: channel $!{dma.LlpCh}, source $!{dma.LlpSar}, destination $!{dma.LlpDar}, data $!{dma.LlpDt}, repeat $!{dma.LlpRpt}, non-sequence $!{dma.LlpSns} $!{dma.LlpDns} */
+#end
+#if($dma.RcEn)
+    (void)DMA_ReconfigStructInit(&stcDmaRcInit);
+    stcDmaRcInit.u32CountMode = DMA_RC_CNT_${dma.RcCnt};
+    stcDmaRcInit.u32SrcAddrMode = DMA_RC_SRC_ADDR_${dma.RcSar};
+    stcDmaRcInit.u32DestAddrMode = DMA_RC_DEST_ADDR_${dma.RcDar};
+    (void)DMA_ReconfigInit(${dma.DmaX}, ${dma.ChX}, &stcDmaRcInit);
+    /* reconfiguration trigger $!{dma.RcTri} */
+#end
     (void)DMA_ChCmd(${dma.DmaX}, ${dma.ChX}, ENABLE);
 #end
+#end
+#if($dmaEn.Dma1RcEn || $dmaEn.Dma2RcEn)
+    DMA_SetReconfigTriggerSrc(${dmaEn.RcTri});
 #end
 #if($dmaEn.Dma1En)
     DMA_Cmd(CM_DMA1, ENABLE);

@@ -10,21 +10,1081 @@
 /* USER CODE BEGIN Includes */
 /* USER CODE END Includes */
 
+/* Modules in use:
+#foreach($ip in $IPList)
+ *   ${ip.Name}
+#end
+ */
+
+#define LL_PERIPH_SEL   (LL_PERIPH_GPIO | LL_PERIPH_FCG | LL_PERIPH_PWC_CLK_RMU | LL_PERIPH_EFM | LL_PERIPH_SRAM)
+
+#foreach($intc in $intcCongfigOb)
+#if($intc.CallBackEn)
+void ${intc.CallBack}(void);
+#end
+#end
+
+/* Clock: XTAL ${ClockConfigure.XTAL} MHz, HRC ${ClockConfigure.HRC} MHz, PLL source ${ClockConfigure.PLLSRC}, system clock ${ClockConfigure.CKSW}, HCLK ${ClockConfigure.HCLK} */
+static void SystemClockConfig(void)
+{
+    stc_clock_xtal_init_t stcXtalInit;
+    stc_clock_pll_init_t stcPLLHInit;
+
+    (void)CLK_XtalStructInit(&stcXtalInit);
+    stcXtalInit.u8State = CLK_XTAL_ON;
+    stcXtalInit.u8Drv = ${ClockConfigure.XtalDrv};
+    stcXtalInit.u8Mode = ${ClockConfigure.XtalMode};
+    stcXtalInit.u8StableTime = ${ClockConfigure.XtalStableTime};
+    (void)CLK_XtalInit(&stcXtalInit);
+
+    CLK_SetClockDiv(CLK_BUS_CLK_ALL, CLK_HCLK_${ClockConfigure.HCLKS} | CLK_EXCLK_${ClockConfigure.EXCKS} |
+                    CLK_PCLK0_${ClockConfigure.PCLK0S} | CLK_PCLK1_${ClockConfigure.PCLK1S} | CLK_PCLK2_${ClockConfigure.PCLK2S} |
+                    CLK_PCLK3_${ClockConfigure.PCLK3S} | CLK_PCLK4_${ClockConfigure.PCLK4S});
+
+    (void)CLK_PLLStructInit(&stcPLLHInit);
+    stcPLLHInit.u8PLLState = CLK_PLL_ON;
+    stcPLLHInit.PLLCFGR = 0UL;
+    stcPLLHInit.PLLCFGR_f.PLLSRC = CLK_PLL_SRC_${ClockConfigure.PLLSRC};
+    stcPLLHInit.PLLCFGR_f.PLLM = ${ClockConfigure.MPLLM}UL - 1UL;
+    stcPLLHInit.PLLCFGR_f.PLLN = ${ClockConfigure.MPLLN}UL - 1UL;
+    stcPLLHInit.PLLCFGR_f.PLLP = ${ClockConfigure.MPLLPS}UL - 1UL;
+    stcPLLHInit.PLLCFGR_f.PLLQ = ${ClockConfigure.MPLLQS}UL - 1UL;
+    stcPLLHInit.PLLCFGR_f.PLLR = ${ClockConfigure.MPLLRS}UL - 1UL;
+    (void)CLK_PLLInit(&stcPLLHInit);
+
+    CLK_SetSysClockSrc(CLK_SYSCLK_SRC_${ClockConfigure.CKSW});
+#if($ClockConfigure.UPLLM)
+    /* UPLL: M ${ClockConfigure.UPLLM}, N ${ClockConfigure.UPLLN}, P ${ClockConfigure.UPLLPS}, Q ${ClockConfigure.UPLLQS}, R ${ClockConfigure.UPLLRS} */
+#end
+    /* Clock settings: En $!{ClockConfigure.En}, TPIUCKS $!{ClockConfigure.TPIUCKS}, PERICKS $!{ClockConfigure.PERICKS}, USBCKS $!{ClockConfigure.USBCKS}, I2SnCKS $!{ClockConfigure.I2SnCKS} */
+    /* CANnCKS $!{ClockConfigure.CANnCKS}, MCANnCKS $!{ClockConfigure.MCANnCKS}, XtalSuperDrv $!{ClockConfigure.XtalSuperDrv}, Xtal32Drv $!{ClockConfigure.Xtal32Drv}, Xtal32Filter $!{ClockConfigure.Xtal32Filter} */
+#if($ClockConfigure.MCO1E == "ENABLE")
+    CLK_MCOConfig(CLK_MCO1, ${ClockConfigure.MCO1Src}, ${ClockConfigure.MCO1Div});
+    CLK_MCOCmd(CLK_MCO1, ENABLE);
+#end
+#if($ClockConfigure.MCO2E == "ENABLE")
+    CLK_MCOConfig(CLK_MCO2, ${ClockConfigure.MCO2Src}, ${ClockConfigure.MCO2Div});
+    CLK_MCOCmd(CLK_MCO2, ENABLE);
+#end
+}
+
+/* $gpioCongfigObNum pin(s) configured */
 static void GpioConfig(void)
 {
     stc_gpio_init_t stcGpioInit;
 
-    (void)GPIO_StructInit(&stcGpioInit);
+#if($m4PC1415Selected)
+    /* PC14/PC15 carry a pin function, so the XTAL32 oscillator stays off */
+    (void)CLK_Xtal32Cmd(DISABLE);
+#end
 #foreach($func in $PinFuncList)
     $func
+#end
+#foreach($gpio in $gpioCongfigOb)
+    /* $gpio.Name: $gpio.Signal $!gpio.UserLabel */
+    (void)GPIO_StructInit(&stcGpioInit);
+#if($gpio.Dir == "OUT")
+    stcGpioInit.u16PinDir = PIN_DIR_OUT;
+    stcGpioInit.u16PinState = PIN_STAT_${gpio.OutputLevel};
+    stcGpioInit.u16PinOutputType = PIN_OUT_TYPE_${gpio.OutputMode};
+    stcGpioInit.u16PinDrv = PIN_${gpio.Drive}_DRV;
+#end
+#if($gpio.PU == "ON")
+    stcGpioInit.u16PullUp = PIN_PU_ON;
+#end
+#if($gpio.ExtI == "ON")
+    stcGpioInit.u16ExtInt = PIN_EXTINT_ON;
+#end
+#if($gpio.PD == "ON")
+    stcGpioInit.u16PullDown = PIN_PD_ON;
+#end
+#if($gpio.Latch == "ON")
+    stcGpioInit.u16Latch = PIN_LATCH_ON;
+#end
+#if($gpio.Invt == "ON")
+    stcGpioInit.u16Invert = PIN_INVT_ON;
+#end
+#if($gpio.InputMode == "SMT" || $gpio.InputMode == "CMOS")
+    stcGpioInit.u16PinInputType = PIN_IN_TYPE_${gpio.InputMode};
+#end
+#if($gpio.PinAe == "ON")
+    /* ${gpio.Name}: PinAe ON */
+#end
+#if($gpio.DDIS == "ANALOG")
+    stcGpioInit.u16PinAttr = PIN_ATTR_ANALOG;
+#end
+    (void)GPIO_Init(GPIO_PORT_${gpio.Port}, GPIO_PIN_${gpio.PinNum}, &stcGpioInit);
+#end
+}
+
+/* $eirqCongfigObNum external interrupt channel(s) */
+static void ExtIntConfig(void)
+{
+    stc_extint_init_t stcExtIntInit;
+
+#foreach($eirq in $eirqCongfigOb)
+    (void)EXTINT_StructInit(&stcExtIntInit);
+    stcExtIntInit.u32Filter = EXTINT_FILTER_${eirq.Filter};
+    stcExtIntInit.u32FilterClock = EXTINT_FCLK_${eirq.FilClk};
+    stcExtIntInit.u32Edge = EXTINT_TRIG_${eirq.Trigger};
+#if($eirq.FilterB)
+    stcExtIntInit.u32FilterB = EXTINT_FILTER_B_${eirq.FilterB};
+    stcExtIntInit.u32FilterBClock = EXTINT_FBCLK_${eirq.FilBClk};
+#if($eirq.FilWidth)
+    stcExtIntInit.u32FilterBTime = ${eirq.FilWidth};
+#end
+#end
+    (void)EXTINT_Init(${eirq.CH}, &stcExtIntInit);
+#end
+}
+
+/* $intcCongfigObNum interrupt source(s) */
+static void IntcConfig(void)
+{
+#if($intcConfigObNoneShareExist)
+    stc_irq_signin_config_t stcIrqSignConfig;
+#end
+
+#foreach($intc in $intcCongfigOb)
+#if($intc.IRQnType == "Indep")
+    /* ${intc.IntSrc}: independent vector ${intc.IRQnStr} */
+#elseif($intc.IRQnType == "Share")
+    INTC_ShareIrqCmd(${intc.IntSrc}, ENABLE);
+#else
+    stcIrqSignConfig.enIntSrc = ${intc.IntSrc};
+    stcIrqSignConfig.enIRQn = INT${intc.IRQn}_IRQn;
+    stcIrqSignConfig.pfnCallback = &${intc.CallBack};
+    (void)INTC_IrqSignIn(&stcIrqSignConfig);
+    NVIC_ClearPendingIRQ(INT${intc.IRQn}_IRQn);
+    NVIC_SetPriority(INT${intc.IRQn}_IRQn, ${intc.Priority});
+    NVIC_EnableIRQ(INT${intc.IRQn}_IRQn);
+#end
+#end
+#foreach($indep in $indepIntOb)
+    NVIC_ClearPendingIRQ(${indep.IRQnStr});
+    NVIC_SetPriority(${indep.IRQnStr}, ${indep.Priority});
+    NVIC_EnableIRQ(${indep.IRQnStr});
+#end
+}
+
+static void DmaConfig(void)
+{
+    stc_dma_init_t stcDmaInit;
+#if($dmaEn.RptEn)
+    stc_dma_repeat_init_t stcDmaRptInit;
+#end
+#if($dmaEn.NsEn)
+    stc_dma_nonseq_init_t stcDmaNsInit;
+#end
+#if($dmaEn.LlpEn)
+    stc_dma_llp_init_t stcDmaLlpInit;
+#end
+#if($dmaEn.Dma1RcEn || $dmaEn.Dma2RcEn)
+    stc_dma_reconfig_init_t stcDmaRcInit;
+#end
+
+#if($dmaEn.Dma1En)
+    FCG_Fcg0PeriphClockCmd(FCG0_PERIPH_DMA1 | FCG0_PERIPH_AOS, ENABLE);
+#end
+#if($dmaEn.Dma2En)
+    FCG_Fcg0PeriphClockCmd(FCG0_PERIPH_DMA2 | FCG0_PERIPH_AOS, ENABLE);
+#end
+#foreach($dma in $dmaCongfigOb)
+#if($dma.En)
+    /* ${dma.Ch}: start trigger ${dma.StartTri} */
+    (void)DMA_StructInit(&stcDmaInit);
+    stcDmaInit.u32SrcAddr = 0x${dma.Sar}UL;
+    stcDmaInit.u32DestAddr = 0x${dma.Dar}UL;
+    stcDmaInit.u32DataWidth = DMA_DATAWIDTH_${dma.DataWidth};
+    stcDmaInit.u32BlockSize = ${dma.Bc}UL;
+    stcDmaInit.u32TransCount = ${dma.Tc}UL;
+    stcDmaInit.u32SrcAddrInc = DMA_SRC_ADDR_${dma.SrcInc};
+    stcDmaInit.u32DestAddrInc = DMA_DEST_ADDR_${dma.DesInc};
+#if($dma.TcInt || $dma.BcInt)
+    stcDmaInit.u32IntEn = DMA_INT_ENABLE;
+#end
+    (void)DMA_Init(${dma.DmaX}, ${dma.ChX}, &stcDmaInit);
+    /* interrupts: block ${dma.BcInt}, transfer ${dma.TcInt}, error ${dma.ErrInt} */
+#if($dma.SrptEn || $dma.DrptEn)
+    (void)DMA_RepeatStructInit(&stcDmaRptInit);
+    stcDmaRptInit.u32Mode = DMA_RPT_${dma.RptMode};
+    stcDmaRptInit.u32SrcCount = ${dma.Srpt}UL;
+    stcDmaRptInit.u32DestCount = ${dma.Drpt}UL;
+    (void)DMA_RepeatInit(${dma.DmaX}, ${dma.ChX}, &stcDmaRptInit);
+#end
+#if($dma.SnsEn || $dma.DnsEn)
+    (void)DMA_NonSeqStructInit(&stcDmaNsInit);
+    stcDmaNsInit.u32Mode = DMA_NON_SEQ_${dma.NsMode};
+    stcDmaNsInit.u32SrcCount = ${dma.Snscnt}UL;
+    stcDmaNsInit.u32SrcOffset = ${dma.Soffset}UL;
+    stcDmaNsInit.u32DestCount = ${dma.Dnscnt}UL;
+    stcDmaNsInit.u32DestOffset = ${dma.Doffset}UL;
+    (void)DMA_NonSeqInit(${dma.DmaX}, ${dma.ChX}, &stcDmaNsInit);
+#end
+#if($dma.LlpEn)
+    (void)DMA_LlpStructInit(&stcDmaLlpInit);
+    stcDmaLlpInit.u32State = DMA_LLP_ENABLE;
+    stcDmaLlpInit.u32Mode = DMA_LLP_${dma.LlpMode};
+    stcDmaLlpInit.u32Addr = 0x${dma.Llp}UL;
+    (void)DMA_LlpInit(${dma.DmaX}, ${dma.ChX}, &stcDmaLlpInit);
+    /* next descriptor: channel $!{dma.LlpCh}, source $!{dma.LlpSar}, destination $!{dma.LlpDar}, data $!{dma.LlpDt}, repeat $!{dma.LlpRpt}, non-sequence $!{dma.LlpSns} $!{dma.LlpDns} */
+#end
+#if($dma.RcEn)
+    (void)DMA_ReconfigStructInit(&stcDmaRcInit);
+    stcDmaRcInit.u32CountMode = DMA_RC_CNT_${dma.RcCnt};
+    stcDmaRcInit.u32SrcAddrMode = DMA_RC_SRC_ADDR_${dma.RcSar};
+    stcDmaRcInit.u32DestAddrMode = DMA_RC_DEST_ADDR_${dma.RcDar};
+    (void)DMA_ReconfigInit(${dma.DmaX}, ${dma.ChX}, &stcDmaRcInit);
+    /* reconfiguration trigger $!{dma.RcTri} */
+#end
+    (void)DMA_ChCmd(${dma.DmaX}, ${dma.ChX}, ENABLE);
+#end
+#end
+#if($dmaEn.Dma1RcEn || $dmaEn.Dma2RcEn)
+    DMA_SetReconfigTriggerSrc(${dmaEn.RcTri});
+#end
+#if($dmaEn.Dma1En)
+    DMA_Cmd(CM_DMA1, ENABLE);
+#end
+#if($dmaEn.Dma2En)
+    DMA_Cmd(CM_DMA2, ENABLE);
+#end
+}
+
+static void AdcConfig(void)
+{
+    stc_adc_init_t stcAdcInit;
+
+#if($m010Adc1ConfigParameter)
+    /* ADC1: ${m010Adc1ConfigParameter.WorkMode} mode */
+    (void)ADC_StructInit(&stcAdcInit);
+    stcAdcInit.u16ScanMode = ${m010Adc1ConfigParameter.SanMode};
+    stcAdcInit.u16Resolution = ${m010Adc1ConfigParameter.Resolution};
+    stcAdcInit.u16DataAlign = ${m010Adc1ConfigParameter.Alignment};
+    (void)ADC_Init(CM_ADC1, &stcAdcInit);
+    /* ADC1 sequences: AutoClr $!{m010Adc1ConfigParameter.AutoClr}, SeqATri $!{m010Adc1ConfigParameter.SeqATri}, SeqARst $!{m010Adc1ConfigParameter.SeqARst}, SeqBTri $!{m010Adc1ConfigParameter.SeqBTri}, Tri0Src $!{m010Adc1ConfigParameter.Tri0Src} */
+    /* Tri1Src $!{m010Adc1ConfigParameter.Tri1Src}, Irq $!{m010Adc1ConfigParameter.Irq}, SeqACh $!{m010Adc1ConfigParameter.SeqACh}, SeqBCh $!{m010Adc1ConfigParameter.SeqBCh}, ExtendedCh $!{m010Adc1ConfigParameter.ExtendedCh} */
+    /* ADC1 average and window: AvgEn $!{m010Adc1ConfigParameter.AvgEn}, AvgCnt $!{m010Adc1ConfigParameter.AvgCnt}, AvgCh $!{m010Adc1ConfigParameter.AvgCh}, AwdEn $!{m010Adc1ConfigParameter.AwdEn}, AwdModel $!{m010Adc1ConfigParameter.AwdModel} */
+    /* AwdMode $!{m010Adc1ConfigParameter.AwdMode}, AwdIrq $!{m010Adc1ConfigParameter.AwdIrq}, AwdCh $!{m010Adc1ConfigParameter.AwdCh}, Awd1En $!{m010Adc1ConfigParameter.Awd1En}, Awd1Model $!{m010Adc1ConfigParameter.Awd1Model} */
+    /* Awd1Mode $!{m010Adc1ConfigParameter.Awd1Mode}, Awd1Ch $!{m010Adc1ConfigParameter.Awd1Ch}, AwdCombMode $!{m010Adc1ConfigParameter.AwdCombMode} */
+    /* ADC1 PGA: PgaEn $!{m010Adc1ConfigParameter.PgaEn}, PgaModel $!{m010Adc1ConfigParameter.PgaModel}, PgaGain $!{m010Adc1ConfigParameter.PgaGain}, PgaVss $!{m010Adc1ConfigParameter.PgaVss}, PgaCh $!{m010Adc1ConfigParameter.PgaCh} */
+    /* Pga2En $!{m010Adc1ConfigParameter.Pga2En}, Pga2Model $!{m010Adc1ConfigParameter.Pga2Model}, Pga2Gain $!{m010Adc1ConfigParameter.Pga2Gain}, Pga2Vss $!{m010Adc1ConfigParameter.Pga2Vss}, Pga3En $!{m010Adc1ConfigParameter.Pga3En} */
+    /* Pga3Model $!{m010Adc1ConfigParameter.Pga3Model}, Pga3Gain $!{m010Adc1ConfigParameter.Pga3Gain}, Pga3Vss $!{m010Adc1ConfigParameter.Pga3Vss}, Pga4En $!{m010Adc1ConfigParameter.Pga4En}, Pga4Model $!{m010Adc1ConfigParameter.Pga4Model} */
+    /* Pga4Gain $!{m010Adc1ConfigParameter.Pga4Gain}, Pga4Vss $!{m010Adc1ConfigParameter.Pga4Vss} */
+    /* ADC1 sample-hold and oversampling: Sh1En $!{m010Adc1ConfigParameter.Sh1En}, Sh2En $!{m010Adc1ConfigParameter.Sh2En}, Sh3En $!{m010Adc1ConfigParameter.Sh3En}, ShSST $!{m010Adc1ConfigParameter.ShSST}, OVSMode $!{m010Adc1ConfigParameter.OVSMode} */
+    /* OVSS $!{m010Adc1ConfigParameter.OVSS} */
+#foreach($ch in $adc1ChCongfigOb)
+#if($ch.En && $ch.CbEn)
+    /* ${ch.Ch} $!{ch.CbName} $!{ch.PinName} ($!{ch.PinNameX} $!{ch.PinNameNum}): sequence A ${ch.SeqA}, sequence B ${ch.SeqB}, average ${ch.Avg}, AWD0 ${ch.Awd}, AWD1 ${ch.Awd1} */
+#if($ch.SeqA)
+    ADC_ChCmd(CM_ADC1, ADC_SEQ_A, ${ch.Ch}, ENABLE);
+#end
+#if($ch.SeqB)
+    ADC_ChCmd(CM_ADC1, ADC_SEQ_B, ${ch.Ch}, ENABLE);
+#end
+#if($ch.Sst)
+    ADC_SetSampleTime(CM_ADC1, ${ch.Ch}, ${ch.Sst}U);
+#end
+#end
+#end
+#end
+#if($m010Adc1SyncConfigParameter)
+    /* ADC1 sync: model $!{m010Adc1SyncConfigParameter.SyncModel}, mode $!{m010Adc1SyncConfigParameter.SyncMode}, trigger delay $!{m010Adc1SyncConfigParameter.SyncTriggerDelay} */
+#end
+#if($m010Adc2ConfigParameter)
+    /* ADC2: ${m010Adc2ConfigParameter.WorkMode} mode */
+    (void)ADC_StructInit(&stcAdcInit);
+    stcAdcInit.u16ScanMode = ${m010Adc2ConfigParameter.SanMode};
+    stcAdcInit.u16Resolution = ${m010Adc2ConfigParameter.Resolution};
+    stcAdcInit.u16DataAlign = ${m010Adc2ConfigParameter.Alignment};
+    (void)ADC_Init(CM_ADC2, &stcAdcInit);
+    /* ADC2 sequences: AutoClr $!{m010Adc2ConfigParameter.AutoClr}, SeqATri $!{m010Adc2ConfigParameter.SeqATri}, SeqARst $!{m010Adc2ConfigParameter.SeqARst}, SeqBTri $!{m010Adc2ConfigParameter.SeqBTri}, Tri0Src $!{m010Adc2ConfigParameter.Tri0Src} */
+    /* Tri1Src $!{m010Adc2ConfigParameter.Tri1Src}, Irq $!{m010Adc2ConfigParameter.Irq}, SeqACh $!{m010Adc2ConfigParameter.SeqACh}, SeqBCh $!{m010Adc2ConfigParameter.SeqBCh}, ExtendedCh $!{m010Adc2ConfigParameter.ExtendedCh} */
+    /* ADC2 average and window: AvgEn $!{m010Adc2ConfigParameter.AvgEn}, AvgCnt $!{m010Adc2ConfigParameter.AvgCnt}, AvgCh $!{m010Adc2ConfigParameter.AvgCh}, AwdEn $!{m010Adc2ConfigParameter.AwdEn}, AwdModel $!{m010Adc2ConfigParameter.AwdModel} */
+    /* AwdMode $!{m010Adc2ConfigParameter.AwdMode}, AwdIrq $!{m010Adc2ConfigParameter.AwdIrq}, AwdCh $!{m010Adc2ConfigParameter.AwdCh}, Awd1En $!{m010Adc2ConfigParameter.Awd1En}, Awd1Model $!{m010Adc2ConfigParameter.Awd1Model} */
+    /* Awd1Mode $!{m010Adc2ConfigParameter.Awd1Mode}, Awd1Ch $!{m010Adc2ConfigParameter.Awd1Ch}, AwdCombMode $!{m010Adc2ConfigParameter.AwdCombMode} */
+    /* ADC2 PGA: PgaEn $!{m010Adc2ConfigParameter.PgaEn}, PgaModel $!{m010Adc2ConfigParameter.PgaModel}, PgaGain $!{m010Adc2ConfigParameter.PgaGain}, PgaVss $!{m010Adc2ConfigParameter.PgaVss}, PgaCh $!{m010Adc2ConfigParameter.PgaCh} */
+    /* Pga2En $!{m010Adc2ConfigParameter.Pga2En}, Pga2Model $!{m010Adc2ConfigParameter.Pga2Model}, Pga2Gain $!{m010Adc2ConfigParameter.Pga2Gain}, Pga2Vss $!{m010Adc2ConfigParameter.Pga2Vss}, Pga3En $!{m010Adc2ConfigParameter.Pga3En} */
+    /* Pga3Model $!{m010Adc2ConfigParameter.Pga3Model}, Pga3Gain $!{m010Adc2ConfigParameter.Pga3Gain}, Pga3Vss $!{m010Adc2ConfigParameter.Pga3Vss}, Pga4En $!{m010Adc2ConfigParameter.Pga4En}, Pga4Model $!{m010Adc2ConfigParameter.Pga4Model} */
+    /* Pga4Gain $!{m010Adc2ConfigParameter.Pga4Gain}, Pga4Vss $!{m010Adc2ConfigParameter.Pga4Vss} */
+    /* ADC2 sample-hold and oversampling: Sh1En $!{m010Adc2ConfigParameter.Sh1En}, Sh2En $!{m010Adc2ConfigParameter.Sh2En}, Sh3En $!{m010Adc2ConfigParameter.Sh3En}, ShSST $!{m010Adc2ConfigParameter.ShSST}, OVSMode $!{m010Adc2ConfigParameter.OVSMode} */
+    /* OVSS $!{m010Adc2ConfigParameter.OVSS} */
+#foreach($ch in $adc2ChCongfigOb)
+#if($ch.En && $ch.CbEn)
+    /* ${ch.Ch} $!{ch.CbName} $!{ch.PinName} ($!{ch.PinNameX} $!{ch.PinNameNum}): sequence A ${ch.SeqA}, sequence B ${ch.SeqB}, average ${ch.Avg}, AWD0 ${ch.Awd}, AWD1 ${ch.Awd1} */
+#if($ch.SeqA)
+    ADC_ChCmd(CM_ADC2, ADC_SEQ_A, ${ch.Ch}, ENABLE);
+#end
+#if($ch.SeqB)
+    ADC_ChCmd(CM_ADC2, ADC_SEQ_B, ${ch.Ch}, ENABLE);
+#end
+#if($ch.Sst)
+    ADC_SetSampleTime(CM_ADC2, ${ch.Ch}, ${ch.Sst}U);
+#end
+#end
+#end
+#end
+#if($m010Adc2SyncConfigParameter)
+    /* ADC2 sync: model $!{m010Adc2SyncConfigParameter.SyncModel}, mode $!{m010Adc2SyncConfigParameter.SyncMode}, trigger delay $!{m010Adc2SyncConfigParameter.SyncTriggerDelay} */
+#end
+#if($m010Adc3ConfigParameter)
+    /* ADC3: ${m010Adc3ConfigParameter.WorkMode} mode */
+    (void)ADC_StructInit(&stcAdcInit);
+    stcAdcInit.u16ScanMode = ${m010Adc3ConfigParameter.SanMode};
+    stcAdcInit.u16Resolution = ${m010Adc3ConfigParameter.Resolution};
+    stcAdcInit.u16DataAlign = ${m010Adc3ConfigParameter.Alignment};
+    (void)ADC_Init(CM_ADC3, &stcAdcInit);
+    /* ADC3 sequences: AutoClr $!{m010Adc3ConfigParameter.AutoClr}, SeqATri $!{m010Adc3ConfigParameter.SeqATri}, SeqARst $!{m010Adc3ConfigParameter.SeqARst}, SeqBTri $!{m010Adc3ConfigParameter.SeqBTri}, Tri0Src $!{m010Adc3ConfigParameter.Tri0Src} */
+    /* Tri1Src $!{m010Adc3ConfigParameter.Tri1Src}, Irq $!{m010Adc3ConfigParameter.Irq}, SeqACh $!{m010Adc3ConfigParameter.SeqACh}, SeqBCh $!{m010Adc3ConfigParameter.SeqBCh}, ExtendedCh $!{m010Adc3ConfigParameter.ExtendedCh} */
+    /* ADC3 average and window: AvgEn $!{m010Adc3ConfigParameter.AvgEn}, AvgCnt $!{m010Adc3ConfigParameter.AvgCnt}, AvgCh $!{m010Adc3ConfigParameter.AvgCh}, AwdEn $!{m010Adc3ConfigParameter.AwdEn}, AwdModel $!{m010Adc3ConfigParameter.AwdModel} */
+    /* AwdMode $!{m010Adc3ConfigParameter.AwdMode}, AwdIrq $!{m010Adc3ConfigParameter.AwdIrq}, AwdCh $!{m010Adc3ConfigParameter.AwdCh}, Awd1En $!{m010Adc3ConfigParameter.Awd1En}, Awd1Model $!{m010Adc3ConfigParameter.Awd1Model} */
+    /* Awd1Mode $!{m010Adc3ConfigParameter.Awd1Mode}, Awd1Ch $!{m010Adc3ConfigParameter.Awd1Ch}, AwdCombMode $!{m010Adc3ConfigParameter.AwdCombMode} */
+    /* ADC3 PGA: PgaEn $!{m010Adc3ConfigParameter.PgaEn}, PgaModel $!{m010Adc3ConfigParameter.PgaModel}, PgaGain $!{m010Adc3ConfigParameter.PgaGain}, PgaVss $!{m010Adc3ConfigParameter.PgaVss}, PgaCh $!{m010Adc3ConfigParameter.PgaCh} */
+    /* Pga2En $!{m010Adc3ConfigParameter.Pga2En}, Pga2Model $!{m010Adc3ConfigParameter.Pga2Model}, Pga2Gain $!{m010Adc3ConfigParameter.Pga2Gain}, Pga2Vss $!{m010Adc3ConfigParameter.Pga2Vss}, Pga3En $!{m010Adc3ConfigParameter.Pga3En} */
+    /* Pga3Model $!{m010Adc3ConfigParameter.Pga3Model}, Pga3Gain $!{m010Adc3ConfigParameter.Pga3Gain}, Pga3Vss $!{m010Adc3ConfigParameter.Pga3Vss}, Pga4En $!{m010Adc3ConfigParameter.Pga4En}, Pga4Model $!{m010Adc3ConfigParameter.Pga4Model} */
+    /* Pga4Gain $!{m010Adc3ConfigParameter.Pga4Gain}, Pga4Vss $!{m010Adc3ConfigParameter.Pga4Vss} */
+    /* ADC3 sample-hold and oversampling: Sh1En $!{m010Adc3ConfigParameter.Sh1En}, Sh2En $!{m010Adc3ConfigParameter.Sh2En}, Sh3En $!{m010Adc3ConfigParameter.Sh3En}, ShSST $!{m010Adc3ConfigParameter.ShSST}, OVSMode $!{m010Adc3ConfigParameter.OVSMode} */
+    /* OVSS $!{m010Adc3ConfigParameter.OVSS} */
+#foreach($ch in $adc3ChCongfigOb)
+#if($ch.En && $ch.CbEn)
+    /* ${ch.Ch} $!{ch.CbName} $!{ch.PinName} ($!{ch.PinNameX} $!{ch.PinNameNum}): sequence A ${ch.SeqA}, sequence B ${ch.SeqB}, average ${ch.Avg}, AWD0 ${ch.Awd}, AWD1 ${ch.Awd1} */
+#if($ch.SeqA)
+    ADC_ChCmd(CM_ADC3, ADC_SEQ_A, ${ch.Ch}, ENABLE);
+#end
+#if($ch.SeqB)
+    ADC_ChCmd(CM_ADC3, ADC_SEQ_B, ${ch.Ch}, ENABLE);
+#end
+#if($ch.Sst)
+    ADC_SetSampleTime(CM_ADC3, ${ch.Ch}, ${ch.Sst}U);
+#end
+#end
+#end
+#end
+#if($m010Adc3SyncConfigParameter)
+    /* ADC3 sync: model $!{m010Adc3SyncConfigParameter.SyncModel}, mode $!{m010Adc3SyncConfigParameter.SyncMode}, trigger delay $!{m010Adc3SyncConfigParameter.SyncTriggerDelay} */
+#end
+}
+
+static void Tmr4Config(void)
+{
+    stc_tmr4_init_t stcTmr4Init;
+#if($timer4OCEn)
+    stc_tmr4_oc_init_t stcTmr4OcInit;
+#end
+#if($timer4PWMEn)
+    stc_tmr4_pwm_init_t stcTmr4PwmInit;
+#end
+#if($timer4SCEn)
+    stc_tmr4_evt_init_t stcTmr4EvtInit;
+#end
+
+#if($timer4OCHEn || $timer4OCLEn)
+    /* Timer4 output compare: high channels ${timer4OCHEn}, low channels ${timer4OCLEn} */
+#end
+#foreach($t4 in $m010TIMER4ConfigParametersList)
+#if($t4.CntEn)
+    /* ${t4.CntName} */
+    (void)TMR4_StructInit(&stcTmr4Init);
+    stcTmr4Init.u16ClockDiv = ${t4.CntCkDiv};
+    stcTmr4Init.u16CountMode = ${t4.CntMode};
+    stcTmr4Init.u16PeriodValue = 0x${t4.CPSR}U;
+    (void)TMR4_Init(CM_${t4.CntName}, &stcTmr4Init);
+    /* ${t4.CntName} settings: EckEn $!{t4.EckEn}, CntBuffEn $!{t4.CntBuffEn}, PCTEn $!{t4.PCTEn}, SYNST $!{t4.SYNST}, HST $!{t4.HST} */
+    /* HSTNum $!{t4.HSTNum}, HSTSrc $!{t4.HSTSrc}, ODT $!{t4.ODT}, AOE $!{t4.AOE}, MOE $!{t4.MOE} */
+    /* EVTRS $!{t4.EVTRS}, IrqZEn $!{t4.IrqZEn}, Zim $!{t4.Zim}, IrqPEn $!{t4.IrqPEn}, Pim $!{t4.Pim} */
+#foreach($oc in $t4.OCConfigList)
+#if($oc.OCEn)
+    (void)TMR4_OC_StructInit(&stcTmr4OcInit);
+    stcTmr4OcInit.u16CompareValue = ${oc.OCCR}U;
+    stcTmr4OcInit.u16OcInvalidPolarity = ${oc.OCP};
+    stcTmr4OcInit.u16CompareModeBufCond = ${oc.OCMBuffEn};
+    stcTmr4OcInit.u16CompareValueBufCond = ${oc.OCCBuffEn};
+    (void)TMR4_OC_Init(CM_${t4.CntName}, TMR4_OC_CH_${oc.OCName}, &stcTmr4OcInit);
+    /* OC ${oc.OCName}: OCMR 0x${oc.OCMR} */
+    /* OC ${oc.OCName}: OS $!{oc.OS}, OE $!{oc.OE}, OCIE $!{oc.OCIE}, OCMCE $!{oc.OCMCE}, OCLMC $!{oc.OCLMC} */
+    /* OCLMM $!{oc.OCLMM} */
+#end
+#end
+#foreach($pwm in $t4.PWMConfigList)
+#if($pwm.PWMEn)
+    (void)TMR4_PWM_StructInit(&stcTmr4PwmInit);
+    stcTmr4PwmInit.u16Mode = ${pwm.PWMMD};
+    stcTmr4PwmInit.u16ClockDiv = ${pwm.PWMDIVCK};
+    stcTmr4PwmInit.u16Polarity = ${pwm.PWMLVLS};
+    (void)TMR4_PWM_Init(CM_${t4.CntName}, TMR4_PWM_CH_${pwm.PWMName}, &stcTmr4PwmInit);
+#if($pwm.PDREn)
+    TMR4_PWM_SetDeadTimeValue(CM_${t4.CntName}, TMR4_PWM_CH_${pwm.PWMName}, TMR4_PWM_PDAR_IDX, ${pwm.PDAR}U);
+    TMR4_PWM_SetDeadTimeValue(CM_${t4.CntName}, TMR4_PWM_CH_${pwm.PWMName}, TMR4_PWM_PDBR_IDX, ${pwm.PDBR}U);
+#end
+#if($pwm.PFSREn)
+    TMR4_PWM_SetFilterCountValue(CM_${t4.CntName}, TMR4_PWM_CH_${pwm.PWMName}, ${pwm.PFSR}U);
+#end
+    /* PWM ${pwm.PWMName}: reload $!{pwm.PWMRTE}, reload interrupt $!{pwm.PWMRTID} */
+#end
+#end
+#foreach($sc in $t4.SCConfigList)
+#if($sc.SCEn)
+    (void)TMR4_EVT_StructInit(&stcTmr4EvtInit);
+    stcTmr4EvtInit.u16CompareValue = ${sc.SCCR}U;
+    stcTmr4EvtInit.u16Mode = ${sc.EVTMS};
+    stcTmr4EvtInit.u16OutputEvent = ${sc.EVTOS};
+    (void)TMR4_EVT_Init(CM_${t4.CntName}, TMR4_EVT_CH_${sc.SCName}, &stcTmr4EvtInit);
+    /* EVT ${sc.SCName}: SCZEN $!{sc.SCZEN}, SCUEN $!{sc.SCUEN}, SCPEN $!{sc.SCPEN}, SCDEN $!{sc.SCDEN}, SCMatchCond $!{sc.SCMatchCond} */
+    /* EVTDS $!{sc.EVTDS}, SCBUFEN $!{sc.SCBUFEN}, SCLMC $!{sc.SCLMC}, SCMPCE $!{sc.SCMPCE}, SCMZCE $!{sc.SCMZCE} */
+    /* SCAMC $!{sc.SCAMC}, SCInt $!{sc.SCInt} */
+#end
+#end
+#end
+#end
+}
+
+static void Tmr6Config(void)
+{
+    stc_tmr6_init_t stcTmr6Init;
+#if($timer6PWMEn)
+    stc_tmr6_pwm_init_t stcTmr6PwmInit;
+#end
+
+    /* Timer6 used features: dead time ${timer6DTEn}, valid period ${timer6VPEn}, compare buffer ${timer6ScmBufEn}, EMB ${timer6EMBEn}, zero mask ${timer6ZMaskEn} */
+#if($timer6HwTrigEvtParameter)
+#if($timer6HwTrigEvtParameter.En0)
+    TMR6_SetTriggerSrc(TMR6_IO_EVT_TRIG0, ${timer6HwTrigEvtParameter.Evt0});
+#end
+#if($timer6HwTrigEvtParameter.En1)
+    TMR6_SetTriggerSrc(TMR6_IO_EVT_TRIG1, ${timer6HwTrigEvtParameter.Evt1});
+#end
+#if($timer6HwTrigEvtParameter.En2)
+    TMR6_SetTriggerSrc(TMR6_IO_EVT_TRIG2, ${timer6HwTrigEvtParameter.Evt2});
+#end
+#if($timer6HwTrigEvtParameter.En3)
+    TMR6_SetTriggerSrc(TMR6_IO_EVT_TRIG3, ${timer6HwTrigEvtParameter.Evt3});
+#end
+    /* software sync: start $!{timer6HwTrigEvtParameter.SWSynStart}, stop $!{timer6HwTrigEvtParameter.SWSynStop}, clear $!{timer6HwTrigEvtParameter.SWSynZero}, update $!{timer6HwTrigEvtParameter.SWSynUpd} */
+#end
+#foreach($t6 in $m010TIMER6ConfigParametersList)
+#if($t6.CntEn)
+    /* TMR6_${t6.CntName} */
+    (void)TMR6_StructInit(&stcTmr6Init);
+    stcTmr6Init.sw_count.u32ClockDiv = ${t6.ClkDiv};
+    stcTmr6Init.sw_count.u32CountMode = ${t6.CntMode};
+    stcTmr6Init.sw_count.u32CountDir = ${t6.CntDir};
+    stcTmr6Init.u32PeriodValue = 0x${t6.PERAR}UL;
+    (void)TMR6_Init(CM_TMR6_${t6.CntName}, &stcTmr6Init);
+    /* TMR6_${t6.CntName} count: ClkSrc $!{t6.ClkSrc}, OVSTP $!{t6.OVSTP}, HWCntUp $!{t6.HWCntUp}, HWCntDown $!{t6.HWCntDown}, PERBR $!{t6.PERBR} */
+    /* PERCR $!{t6.PERCR}, PerBuf $!{t6.PerBuf}, PerBufCon $!{t6.PerBufCon}, UDInt $!{t6.UDInt}, OVInt $!{t6.OVInt} */
+    /* ZMaskCycle $!{t6.ZMaskCycle}, ZPosMask $!{t6.ZPosMask}, ZRevMask $!{t6.ZRevMask}, VPerCon $!{t6.VPerCon}, VPerCnt $!{t6.VPerCnt} */
+    /* TMR6_${t6.CntName} hardware events: HWTriEvt0 $!{t6.HWTriEvt0}, HWTriEvt1 $!{t6.HWTriEvt1}, HWTriEvt2 $!{t6.HWTriEvt2}, HWTriEvt3 $!{t6.HWTriEvt3}, HWStart $!{t6.HWStart} */
+    /* HWStop $!{t6.HWStop}, HWZero $!{t6.HWZero}, HWUpd $!{t6.HWUpd}, SWSynStart $!{t6.SWSynStart}, SWSynStop $!{t6.SWSynStop} */
+    /* SWSynZero $!{t6.SWSynZero}, SWSynUpd $!{t6.SWSynUpd} */
+    /* TMR6_${t6.CntName} filters: TAFlt $!{t6.TAFlt}, TBFlt $!{t6.TBFlt}, TCFlt $!{t6.TCFlt}, TDFlt $!{t6.TDFlt}, GAFlt $!{t6.GAFlt} */
+    /* GBFlt $!{t6.GBFlt} */
+#if($t6.DEn)
+    /* TMR6_${t6.CntName} dead time: UAR ${t6.DTUAR}, UBR ${t6.DTUBR}, DAR ${t6.DTDAR}, DBR ${t6.DTDBR}, UPDAR $!{t6.UPDAR} */
+    /* dead time: DEqu $!{t6.DEqu}, DBufU $!{t6.DBufU}, DBufD $!{t6.DBufD}, DBufTransCond $!{t6.DBufTransCond}, DTEInt $!{t6.DTEInt} */
+#end
+#foreach($c6 in $t6.M010TIMER6CmpConfigParameters)
+#if($c6.GCMEn)
+    TMR6_SetCompareValue(CM_TMR6_${t6.CntName}, TMR6_CMP_REG_${c6.Name}, 0x${c6.GCMABR}UL);
+#if($c6.FunMode == "CMP_OUTPUT")
+    (void)TMR6_PWM_StructInit(&stcTmr6PwmInit);
+    stcTmr6PwmInit.u32CompareValue = 0x${c6.GCMABR}UL;
+    stcTmr6PwmInit.u32StartPolarity = ${c6.StartP};
+    stcTmr6PwmInit.u32StopPolarity = ${c6.StopP};
+    stcTmr6PwmInit.u32CountUpMatchAPolarity = ${c6.UmAP};
+    stcTmr6PwmInit.u32CountDownMatchAPolarity = ${c6.DmAP};
+    stcTmr6PwmInit.u32CountUpMatchBPolarity = ${c6.UmBP};
+    stcTmr6PwmInit.u32CountDownMatchBPolarity = ${c6.DmBP};
+    stcTmr6PwmInit.u32UdfPolarity = ${c6.UdfP};
+    stcTmr6PwmInit.u32OvfPolarity = ${c6.OvfP};
+    (void)TMR6_PWM_Init(CM_TMR6_${t6.CntName}, TMR6_CH_${c6.Name}, &stcTmr6PwmInit);
+#end
+    /* TMR6_${t6.CntName} ${c6.Name}: FunMode $!{c6.FunMode}, HWCap $!{c6.HWCap}, StartStopHold $!{c6.StartStopHold}, ForceP $!{c6.ForceP}, CmpP $!{c6.CmpP} */
+    /* PerP $!{c6.PerP}, EMBCtrl $!{c6.EMBCtrl}, EMBCh $!{c6.EMBCh}, EMBRM $!{c6.EMBRM}, GCMCDR $!{c6.GCMCDR} */
+    /* GCMEFR $!{c6.GCMEFR}, GCMBuf $!{c6.GCMBuf}, GCMBufCon $!{c6.GCMBufCon}, GCMABInt $!{c6.GCMABInt}, GCMCDInt $!{c6.GCMCDInt} */
+    /* GCMEFInt $!{c6.GCMEFInt}, VPerEn $!{c6.VPerEn} */
+#end
+#if($c6.SCMEn)
+    /* TMR6_${t6.CntName} special compare ${c6.Name}: AB ${c6.SCMABR}, CD $!{c6.SCMCDR}, EF $!{c6.SCMEFR}, buffer $!{c6.SCMBuf}, buffer trigger $!{c6.SCMBufTrig}, interrupts $!{c6.SCMDInt} $!{c6.SCMUInt} */
+#end
+#end
+#end
+#end
+}
+
+static void TmraConfig(void)
+{
+    stc_tmra_init_t stcTmraInit;
+#if($timerAPWMEn)
+    stc_tmra_pwm_init_t stcTmraPwmInit;
+#end
+
+#if($timerAHwTrigEvtParameter)
+#if($timerAHwTrigEvtParameter.En0)
+    TMRA_SetTriggerSrc(TMRA_EVT_TRIG0, ${timerAHwTrigEvtParameter.Evt0});
+#end
+#if($timerAHwTrigEvtParameter.En1)
+    TMRA_SetTriggerSrc(TMRA_EVT_TRIG1, ${timerAHwTrigEvtParameter.Evt1});
+#end
+#if($timerAHwTrigEvtParameter.En2)
+    TMRA_SetTriggerSrc(TMRA_EVT_TRIG2, ${timerAHwTrigEvtParameter.Evt2});
+#end
+#if($timerAHwTrigEvtParameter.En3)
+    TMRA_SetTriggerSrc(TMRA_EVT_TRIG3, ${timerAHwTrigEvtParameter.Evt3});
+#end
+#end
+#foreach($ta in $m010TIMERAConfigParametersList)
+#if($ta.CntEn)
+    /* TMRA_${ta.CntName} */
+    (void)TMRA_StructInit(&stcTmraInit);
+    stcTmraInit.sw_count.u8ClockDiv = ${ta.ClkDiv};
+    stcTmraInit.sw_count.u8CountMode = ${ta.CntMode};
+    stcTmraInit.sw_count.u8CountDir = ${ta.CntDir};
+    stcTmraInit.u32PeriodValue = 0x${ta.PERAR}UL;
+    (void)TMRA_Init(CM_TMRA_${ta.CntName}, &stcTmraInit);
+    /* TMRA_${ta.CntName}: ClkSrc $!{ta.ClkSrc}, CntOVSTP $!{ta.CntOVSTP}, HWCntUp $!{ta.HWCntUp}, HWCntDown $!{ta.HWCntDown}, UDInt $!{ta.UDInt} */
+    /* OVInt $!{ta.OVInt}, SWSynStart $!{ta.SWSynStart}, CLKAFlt $!{ta.CLKAFlt}, CLKBFlt $!{ta.CLKBFlt}, TRIGFlt $!{ta.TRIGFlt} */
+    /* HWStart $!{ta.HWStart}, HWStop $!{ta.HWStop}, HWZero $!{ta.HWZero} */
+#foreach($ca in $ta.M010TIMERACmpConfigParameters)
+#if($ca.CMPEn)
+#if($ca.FunMode == "CMP")
+    (void)TMRA_PWM_StructInit(&stcTmraPwmInit);
+    stcTmraPwmInit.u32CompareValue = 0x${ca.CMPAR}UL;
+    stcTmraPwmInit.u16StartPolarity = ${ca.StartP};
+    stcTmraPwmInit.u16StopPolarity = ${ca.StopP};
+    stcTmraPwmInit.u16CompareMatchPolarity = ${ca.CmpP};
+    stcTmraPwmInit.u16PeriodMatchPolarity = ${ca.PerP};
+    (void)TMRA_PWM_Init(CM_TMRA_${ta.CntName}, TMRA_CH_${ca.Name}, &stcTmraPwmInit);
+#else
+    TMRA_SetFunc(CM_TMRA_${ta.CntName}, TMRA_CH_${ca.Name}, TMRA_FUNC_CAPT);
+#end
+    /* TMRA_${ta.CntName} ${ca.Name}: FunMode $!{ca.FunMode}, CMPAR $!{ca.CMPAR}, OutEn $!{ca.OutEn}, HWCap $!{ca.HWCap}, HWCapFlt $!{ca.HWCapFlt} */
+    /* ForceP $!{ca.ForceP}, NameBuf $!{ca.NameBuf}, ValueBuf $!{ca.ValueBuf}, CmpBuf $!{ca.CmpBuf}, CmpSpecialBuf $!{ca.CmpSpecialBuf} */
+    /* CmpInt $!{ca.CmpInt}, CmpEvent $!{ca.CmpEvent} */
+#end
+#end
+#end
+#end
+}
+
+static void Tmr0Config(void)
+{
+    stc_tmr0_init_t stcTmr0Init;
+
+#if($timer0HwTrigEvtParameter.En)
+    /* Timer0 hardware trigger event ${timer0HwTrigEvtParameter.Evt}: unit 1 ${timer0HwTrigEvtParameter.Cnt1En}, unit 2 ${timer0HwTrigEvtParameter.Cnt2En} */
+    TMR0_SetTriggerSrc(${timer0HwTrigEvtParameter.Evt});
+#end
+#foreach($t0 in $m010TIMER0ConfigParametersList)
+#if($t0.En)
+    (void)TMR0_StructInit(&stcTmr0Init);
+    stcTmr0Init.u32ClockSrc = ${t0.ClkSrc};
+    stcTmr0Init.u32ClockDiv = ${t0.ClkDiv};
+    stcTmr0Init.u32Func = ${t0.FunMode};
+    stcTmr0Init.u16CompareValue = 0x${t0.PERABR}U;
+    (void)TMR0_Init(CM_TMR0_${t0.CntName}, TMR0_CH_${t0.CHName}, &stcTmr0Init);
+    /* TMR0_${t0.CntName} ${t0.CHName}: USARTTO $!{t0.USARTTO}, RTB $!{t0.RTB}, HWStart $!{t0.HWStart}, HWStop $!{t0.HWStop}, HWZero $!{t0.HWZero} */
+    /* CmpInt $!{t0.CmpInt}, OvfInt $!{t0.OvfInt} */
+#end
+#end
+}
+
+static void UsartConfig(void)
+{
+#if($usartUart || $usartMultiprocessor)
+    stc_usart_uart_init_t stcUartInit;
+#end
+#if($usartSmartcard)
+    stc_usart_smartcard_init_t stcSmartcardInit;
+#end
+#if($usartClocksync)
+    stc_usart_clocksync_init_t stcClocksyncInit;
+#end
+#if($usartLin)
+    stc_usart_lin_init_t stcLinInit;
+#end
+
+    /* USART modes used: UART ${usartUart}, multiprocessor ${usartMultiprocessor}, smartcard ${usartSmartcard}, clock sync ${usartClocksync}, LIN ${usartLin} */
+#foreach($usart in $m010USARTConfigParametersList)
+#if($usart.En)
+    /* USART${usart.Name}: ${usart.FunMode}, ${usart.BRR} bps */
+#if($usart.FunMode == "UART" || $usart.FunMode == "Multiprocessor")
+    (void)USART_UART_StructInit(&stcUartInit);
+    stcUartInit.u32ClockSrc = ${usart.ClkSrc};
+    stcUartInit.u32ClockDiv = ${usart.ClkDiv};
+    stcUartInit.u32CKOutput = ${usart.ClkOutput};
+    stcUartInit.u32Baudrate = ${usart.BRR}UL;
+    stcUartInit.u32DataWidth = ${usart.DataWidth};
+    stcUartInit.u32StopBit = ${usart.StopBit};
+    stcUartInit.u32Parity = ${usart.Parity};
+    stcUartInit.u32OverSampleBit = ${usart.OverSampleBit};
+    stcUartInit.u32FirstBit = ${usart.FirstBit};
+    stcUartInit.u32StartBitPolarity = ${usart.StartBitPolarity};
+    stcUartInit.u32HWFlowControl = ${usart.HWFlowControl};
+#if($usart.FunMode == "UART")
+    (void)USART_UART_Init(CM_USART${usart.Name}, &stcUartInit, NULL);
+#else
+    (void)USART_MultiProcessor_Init(CM_USART${usart.Name}, &stcUartInit, NULL);
+#end
+#elseif($usart.FunMode == "Smartcard")
+    (void)USART_SmartCard_StructInit(&stcSmartcardInit);
+    stcSmartcardInit.u32ClockDiv = ${usart.ClkDiv};
+    stcSmartcardInit.u32CKOutput = ${usart.ClkOutput};
+    stcSmartcardInit.u32Baudrate = ${usart.BRR}UL;
+    stcSmartcardInit.u32FirstBit = ${usart.FirstBit};
+    (void)USART_SmartCard_Init(CM_USART${usart.Name}, &stcSmartcardInit, NULL);
+#elseif($usart.FunMode == "Clocksync")
+    (void)USART_ClockSync_StructInit(&stcClocksyncInit);
+    stcClocksyncInit.u32ClockSrc = ${usart.ClkSrc};
+    stcClocksyncInit.u32ClockDiv = ${usart.ClkDiv};
+    stcClocksyncInit.u32Baudrate = ${usart.BRR}UL;
+    stcClocksyncInit.u32FirstBit = ${usart.FirstBit};
+    stcClocksyncInit.u32HWFlowControl = ${usart.HWFlowControl};
+    (void)USART_ClockSync_Init(CM_USART${usart.Name}, &stcClocksyncInit, NULL);
+#elseif($usart.FunMode == "Lin")
+    (void)USART_LIN_StructInit(&stcLinInit);
+    stcLinInit.u32ClockSrc = ${usart.ClkSrc};
+    stcLinInit.u32ClockDiv = ${usart.ClkDiv};
+    stcLinInit.u32Baudrate = ${usart.BRR}UL;
+    stcLinInit.u32OverSampleBit = ${usart.OverSampleBit};
+    stcLinInit.u32BmcClockDiv = ${usart.BmcClockDiv};
+    stcLinInit.u32DetectBreakLen = ${usart.DetectBreakLen};
+    stcLinInit.u32SendBreakLen = ${usart.SendBreakLen};
+    stcLinInit.u32SendBreakMode = ${usart.SendBreakMode};
+    (void)USART_LIN_Init(CM_USART${usart.Name}, &stcLinInit, NULL);
+#end
+    /* USART${usart.Name} control: RTB $!{usart.RTB}, Flt $!{usart.Flt}, Silence $!{usart.Silence}, BCN $!{usart.BCN}, TX $!{usart.TX} */
+    /* RX $!{usart.RX}, TimerOut $!{usart.TimerOut}, FuncCmd $!{usart.FuncCmd}, StopModeNoiseFilter $!{usart.StopModeNoiseFilter} */
+    /* USART${usart.Name} interrupts: TI $!{usart.TI}, TCI $!{usart.TCI}, TENDI $!{usart.TENDI}, RI $!{usart.RI}, RTO $!{usart.RTO} */
+    /* EI $!{usart.EI}, WUPI $!{usart.WUPI} */
+    /* USART${usart.Name} LIN and half duplex: LinLoop $!{usart.LinLoop}, LinErr $!{usart.LinErr}, LinIntErr $!{usart.LinIntErr}, LinIntBreak $!{usart.LinIntBreak}, LinWKUP $!{usart.LinWKUP} */
+    /* LinIntWKUP $!{usart.LinIntWKUP}, UartHalfDuplex $!{usart.UartHalfDuplex}, UartDEM $!{usart.UartDEM}, UartDEP $!{usart.UartDEP}, UartDEA $!{usart.UartDEA} */
+    /* UartDED $!{usart.UartDED} */
+#end
+#end
+}
+
+static void I2cConfig(void)
+{
+    stc_i2c_init_t stcI2cInit;
+
+#foreach($i2c in $m010I2CConfigParametersList)
+#if($i2c.En)
+    /* I2C${i2c.Name}: ${i2c.Mode}, ${i2c.BRR} Hz */
+    (void)I2C_StructInit(&stcI2cInit);
+    stcI2cInit.u32ClockDiv = ${i2c.DIV};
+    stcI2cInit.u32Baudrate = ${i2c.BRR}UL;
+    (void)I2C_Init(CM_I2C${i2c.Name}, &stcI2cInit, NULL);
+    /* I2C${i2c.Name} addresses: SLR0 $!{i2c.SLR0}, SLR0Bits $!{i2c.SLR0Bits}, Mask0En $!{i2c.Mask0En}, SLRMask0 $!{i2c.SLRMask0}, SLR1 $!{i2c.SLR1} */
+    /* SLR1Bits $!{i2c.SLR1Bits}, Mask1En $!{i2c.Mask1En}, SLRMask1 $!{i2c.SLRMask1}, DualAddr $!{i2c.DualAddr} */
+    /* I2C${i2c.Name} bus: BusFree $!{i2c.BusFree}, FifoEn $!{i2c.FifoEn}, FifoNackFlush $!{i2c.FifoNackFlush}, IntType $!{i2c.IntType} */
+#end
+#end
+}
+
+static void SpiConfig(void)
+{
+    stc_spi_init_t stcSpiInit;
+#if($spiDelay)
+    stc_spi_delay_t stcSpiDelay;
+#end
+
+#foreach($spi in $m010SPIConfigParametersList)
+#if($spi.En)
+    /* SPI${spi.Name}: ${spi.MasterSlave} */
+    (void)SPI_StructInit(&stcSpiInit);
+    stcSpiInit.u32WireMode = ${spi.WireMode};
+    stcSpiInit.u32TransMode = ${spi.TransMode};
+    stcSpiInit.u32MasterSlave = ${spi.MasterSlave};
+    stcSpiInit.u32ModeFaultDetect = ${spi.ModeFaultDetect};
+    stcSpiInit.u32Parity = ${spi.Parity};
+    stcSpiInit.u32SpiMode = ${spi.SpiMode};
+    stcSpiInit.u32BaudRatePrescaler = ${spi.BaudRatePrescale};
+    stcSpiInit.u32DataBits = ${spi.DataBits};
+    stcSpiInit.u32FirstBit = ${spi.FirstBit};
+    stcSpiInit.u32SuspendMode = ${spi.SuspendMode};
+    stcSpiInit.u32FrameLevel = ${spi.FrameLevel};
+    (void)SPI_Init(CM_SPI${spi.Name}, &stcSpiInit);
+#if($spiDelay && $spi.MasterSlave == "MASTER")
+    (void)SPI_DelayStructInit(&stcSpiDelay);
+    stcSpiDelay.u32IntervalDelay = ${spi.IntervalDelay};
+    stcSpiDelay.u32ReleaseDelay = ${spi.ReleaseDelay};
+    stcSpiDelay.u32SetupDelay = ${spi.SetUpDelay};
+    (void)SPI_DelayTimeConfig(CM_SPI${spi.Name}, &stcSpiDelay);
+#end
+    /* SPI${spi.Name}: CTMDS $!{spi.CTMDS}, LoopBackMode $!{spi.LoopBackMode}, ParityCheck $!{spi.ParityCheck}, SSPin $!{spi.SSPin}, SSPinHighValid $!{spi.SSPinHighValid} */
+    /* IntType $!{spi.IntType} */
+#end
+#end
+}
+
+static void PvdConfig(void)
+{
+    stc_pwc_pvd_config_t stcPvdConfig;
+
+#if($nmiEn)
+    /* a PVD raises an NMI */
+    NVIC_ClearPendingIRQ(NonMaskableInt_IRQn);
+#end
+#foreach($pvd in $m010PVDConfigParametersList)
+#if($pvd.En)
+    (void)PWC_PVD_StructInit(&stcPvdConfig);
+    stcPvdConfig.u32CompareOutputState = ${pvd.CompareOutputState};
+    stcPvdConfig.u32ExceptionType = ${pvd.ExceptionType};
+    stcPvdConfig.u32Filter = ${pvd.Filter};
+    stcPvdConfig.u32FilterClock = ${pvd.FilterClock};
+    stcPvdConfig.u32ThresholdVoltage = ${pvd.ThresholdVoltage};
+    stcPvdConfig.u32PvdIntNmiTrigger = ${pvd.TriggerEdge};
+    (void)PWC_PVD_Init(PWC_PVD_CH${pvd.Name}, &stcPvdConfig);
+#end
+#end
+}
+
+static void RtcConfig(void)
+{
+    stc_rtc_init_t stcRtcInit;
+    stc_rtc_date_t stcRtcDate;
+    stc_rtc_time_t stcRtcTime;
+    stc_rtc_alarm_t stcRtcAlarm;
+
+#if($m010RTCConfigParameters.RtcEn)
+    (void)RTC_StructInit(&stcRtcInit);
+    stcRtcInit.u8ClockSrc = ${m010RTCConfigParameters.ClockSrc};
+    stcRtcInit.u8HourFormat = ${m010RTCConfigParameters.HourFormat};
+    stcRtcInit.u8IntPeriod = ${m010RTCConfigParameters.IntPeriodType};
+#if($m010RTCConfigParameters.ClockCompen)
+    stcRtcInit.u8ClockCompen = RTC_CLK_COMPEN_ENABLE;
+    stcRtcInit.u16CompenValue = ${m010RTCConfigParameters.CompenValue};
+    stcRtcInit.u8CompenMode = ${m010RTCConfigParameters.CompenMode};
+#end
+    (void)RTC_Init(&stcRtcInit);
+    /* 1 Hz output $!{m010RTCConfigParameters.OneHzOut}, interrupts $!{m010RTCConfigParameters.IntType} */
+#if($m010RTCConfigParameters.IniEn)
+    stcRtcDate.u8Year = ${m010RTCConfigParameters.IniYear};
+    stcRtcDate.u8Month = ${m010RTCConfigParameters.IniMonth};
+    stcRtcDate.u8Day = ${m010RTCConfigParameters.IniDay};
+    stcRtcDate.u8Weekday = ${m010RTCConfigParameters.IniWeekDay};
+    (void)RTC_SetDate(RTC_DATA_FMT_DEC, &stcRtcDate);
+    stcRtcTime.u8Hour = ${m010RTCConfigParameters.IniHour};
+    stcRtcTime.u8Minute = ${m010RTCConfigParameters.IniMinute};
+    stcRtcTime.u8Second = ${m010RTCConfigParameters.IniSecond};
+    stcRtcTime.u8AmPm = ${m010RTCConfigParameters.IniAmpm};
+    (void)RTC_SetTime(RTC_DATA_FMT_DEC, &stcRtcTime);
+#end
+#if($m010RTCConfigParameters.AlarmEn)
+    stcRtcAlarm.u8AlarmHour = ${m010RTCConfigParameters.AlarmHour};
+    stcRtcAlarm.u8AlarmMinute = ${m010RTCConfigParameters.AlarmMinute};
+    stcRtcAlarm.u8AlarmWeekday = ${m010RTCConfigParameters.AlarmWeekday};
+    stcRtcAlarm.u8AlarmAmPm = ${m010RTCConfigParameters.AlarmAmpm};
+    (void)RTC_SetAlarm(RTC_DATA_FMT_DEC, &stcRtcAlarm);
+    RTC_AlarmCmd(ENABLE);
+#end
+#if($m010RTCConfigParameters.IntruEn)
+#foreach($intru in $m010RTCConfigParameters.IntruConfigs)
+#if($intru.En)
+    /* RTC intrusion ${intru.Ch}: timestamp $!{intru.Timestamp}, reset backup registers $!{intru.ResetBackupReg}, filter $!{intru.Filter}, edge $!{intru.TriggerEdge}, interrupt $!{intru.IntEn} */
+#end
+#end
+#end
+    RTC_Cmd(ENABLE);
+#end
+}
+
+static void EmbConfig(void)
+{
+#if($embHRPWMEn)
+    stc_emb_hrpwm_init_t stcEmbHrpwmInit;   /* EMB groups 0 to 5 (HRPWM) used */
+#end
+#if($embTimer6En)
+    stc_emb_tmr6_init_t stcEmbTmr6Init;     /* EMB groups 6 and 7 (Timer6) used */
+#end
+#if($embTimer4En)
+    stc_emb_tmr4_init_t stcEmbTmr4Init;     /* EMB group 8 (Timer4) used */
+#end
+
+#foreach($emb in $m010EMBConfigParametersList)
+#if($emb.En)
+    /* EMB group ${emb.Name} */
+    /* EMB${emb.Name} sources: Cmp1State $!{emb.Cmp1State}, Cmp2State $!{emb.Cmp2State}, Cmp3State $!{emb.Cmp3State}, Cmp4State $!{emb.Cmp4State}, OscState $!{emb.OscState} */
+    /* ECCState $!{emb.ECCState}, ParityState $!{emb.ParityState}, LockUpState $!{emb.LockUpState}, PvdState $!{emb.PvdState} */
+    /* EMB${emb.Name} ports: Port1State $!{emb.Port1State}, Port1Level $!{emb.Port1Level}, Port1FilterState $!{emb.Port1FilterState}, Port1FilterDiv $!{emb.Port1FilterDiv} */
+    /* Port2State $!{emb.Port2State}, Port2Level $!{emb.Port2Level}, Port2FilterState $!{emb.Port2FilterState}, Port2FilterDiv $!{emb.Port2FilterDiv} */
+    /* Port3State $!{emb.Port3State}, Port3Level $!{emb.Port3Level}, Port3FilterState $!{emb.Port3FilterState}, Port3FilterDiv $!{emb.Port3FilterDiv} */
+    /* Port4State $!{emb.Port4State}, Port4Level $!{emb.Port4Level}, Port4FilterState $!{emb.Port4FilterState}, Port4FilterDiv $!{emb.Port4FilterDiv} */
+    /* Port5State $!{emb.Port5State}, Port5Level $!{emb.Port5Level}, Port5FilterState $!{emb.Port5FilterState}, Port5FilterDiv $!{emb.Port5FilterDiv} */
+    /* PortFilterCount $!{emb.PortFilterCount} */
+    /* EMB${emb.Name} timers: Tmr614uState $!{emb.Tmr614uState}, Tmr614uLevel $!{emb.Tmr614uLevel}, Tmr624vState $!{emb.Tmr624vState}, Tmr624vLevel $!{emb.Tmr624vLevel} */
+    /* Tmr634wState $!{emb.Tmr634wState}, Tmr634wLevel $!{emb.Tmr634wLevel}, Tmr64State $!{emb.Tmr64State}, Tmr64Level $!{emb.Tmr64Level} */
+    /* Tmr65State $!{emb.Tmr65State}, Tmr65Level $!{emb.Tmr65Level}, Tmr66State $!{emb.Tmr66State}, Tmr66Level $!{emb.Tmr66Level} */
+    /* Tmr67State $!{emb.Tmr67State}, Tmr67Level $!{emb.Tmr67Level}, Tmr68State $!{emb.Tmr68State}, Tmr68Level $!{emb.Tmr68Level} */
+    /* EMB${emb.Name} release: IntType $!{emb.IntType}, SOE $!{emb.SOE}, OscReleaseCond $!{emb.OscReleaseCond}, CmpReleaseCond $!{emb.CmpReleaseCond}, Port1ReleaseCond $!{emb.Port1ReleaseCond} */
+    /* Port2ReleaseCond $!{emb.Port2ReleaseCond}, Port3ReleaseCond $!{emb.Port3ReleaseCond}, Port4ReleaseCond $!{emb.Port4ReleaseCond}, Port5ReleaseCond $!{emb.Port5ReleaseCond}, PwmReleaseCond $!{emb.PwmReleaseCond} */
+    /* ReleaseEvt $!{emb.ReleaseEvt} */
+#end
+#end
+}
+
+static void CmpConfig(void)
+{
+    stc_cmp_init_t stcCmpInit;
+
+    /* CMP modes used: normal ${normalStc}, window ${windowStc}, blank window ${blankWindowStc}; units 1/2 ${cmp12En}, units 3/4 ${cmp34En} */
+    /* CMP scan mode used: ${scanStc} */
+#foreach($cmp in $m010CMPConfigParametersList)
+#if($cmp.En)
+    /* CMP${cmp.Name}: ${cmp.WorkMode} */
+    (void)CMP_StructInit(&stcCmpInit);
+    stcCmpInit.u16PositiveInput = ${cmp.PositiveInput};
+    stcCmpInit.u16NegativeInput = ${cmp.NegativeInput};
+    stcCmpInit.u16OutPolarity = ${cmp.OutPolarity};
+    stcCmpInit.u16OutDetectEdge = ${cmp.OutDetextEdge};
+    stcCmpInit.u16OutFilter = ${cmp.OutFilter};
+    (void)CMP_NormalModeInit(CM_CMP${cmp.Name}, &stcCmpInit);
+    /* CMP${cmp.Name} scan and window: ScanMode $!{cmp.ScanMode}, ScanSrc $!{cmp.ScanSrc}, ScanStable $!{cmp.ScanStable}, ScanPeriod $!{cmp.ScanPeriod}, WinINP $!{cmp.WinINP} */
+    /* WinVolLow $!{cmp.WinVolLow}, WinVolHigh $!{cmp.WinVolHigh} */
+    /* CMP${cmp.Name} output: CMPOE $!{cmp.CMPOE}, OutEn $!{cmp.OutEn}, IEn $!{cmp.IEn}, BlankWindowEn $!{cmp.BlankWindowEn}, BlankWindowSrc $!{cmp.BlankWindowSrc} */
+    /* BlankWindowMode $!{cmp.BlankWindowMode}, BlankWindowValidLevel $!{cmp.BlankWindowValidLevel}, BlankWindowValidEdge $!{cmp.BlankWindowValidEdge}, BlankWindowMaskWidth $!{cmp.BlankWindowMaskWidth}, BlankWindowOutLevel $!{cmp.BlankWindowOutLevel} */
+#end
+#end
+}
+
+static void DacConfig(void)
+{
+    stc_dac_init_t stcDacInit;
+
+    /* DAC channel enabled: ${chEn} */
+#foreach($dac in $m020DACConfigParametersList)
+#if($dac.En)
+    /* DAC${dac.Name}: ${dac.WorkMode}, align ${dac.Align}, ADC priority $!{dac.AdcPrioEn} $!{dac.AdcPrioSelc}, data $!{dac.Data1} $!{dac.Data2} */
+    DAC_DataRegAlignConfig(CM_DAC${dac.Name}, ${dac.Align});
+#foreach($dch in $dac.M020DACChConfigParameters)
+#if($dch.En)
+    (void)DAC_StructInit(&stcDacInit);
+    stcDacInit.u16Src = ${dch.Src};
+    stcDacInit.enOutput = ${dch.OutEn};
+    (void)DAC_Init(CM_DAC${dac.Name}, DAC_CH${dch.Name}, &stcDacInit);
+    DAC_SetChData(CM_DAC${dac.Name}, DAC_CH${dch.Name}, ${dch.Data}U);
+    /* amplifier $!{dch.AmpEn} */
+#end
+#end
+#end
+#end
+}
+
+static void McanConfig(void)
+{
+    stc_mcan_init_t stcMcanInit;
+
+#if($f334CanRamConfigParameter.RAMECCMOD)
+    /* MCAN message RAM ECC: mode ${f334CanRamConfigParameter.RAMECCMOD}, error interrupt $!{f334CanRamConfigParameter.RAMEIEN}, error bit $!{f334CanRamConfigParameter.RAMEIBIT} */
+#end
+#foreach($mcan in $m032MCANConfigParametersList)
+#if($mcan.En)
+    /* MCAN${mcan.Name}: ${mcan.Mode}, ${mcan.FrameFormat}, clock ${mcan.CANCLK} */
+    (void)MCAN_StructInit(&stcMcanInit);
+    stcMcanInit.u32Mode = ${mcan.Mode};
+    stcMcanInit.u32FrameFormat = ${mcan.FrameFormat};
+    stcMcanInit.u32AutoRetx = ${mcan.AutoRetx};
+    stcMcanInit.u32TxPause = ${mcan.TxPause};
+    stcMcanInit.u32ProtocolException = ${mcan.ProtocolException};
+    stcMcanInit.stcBitTime.u32NominalPrescaler = ${mcan.Prescaler}UL;
+    stcMcanInit.stcBitTime.u32NominalTimeSeg1 = ${mcan.TimeSeg1}UL;
+    stcMcanInit.stcBitTime.u32NominalTimeSeg2 = ${mcan.TimeSeg2}UL;
+    stcMcanInit.stcBitTime.u32NominalSyncJumpWidth = ${mcan.SyncJumpWidth}UL;
+    stcMcanInit.stcBitTime.u32DataPrescaler = ${mcan.FdPrescaler}UL;
+    stcMcanInit.stcBitTime.u32DataTimeSeg1 = ${mcan.FdTimeSeg1}UL;
+    stcMcanInit.stcBitTime.u32DataTimeSeg2 = ${mcan.FdTimeSeg2}UL;
+    stcMcanInit.stcBitTime.u32DataSyncJumpWidth = ${mcan.FdSyncJumpWidth}UL;
+    stcMcanInit.stcBitTime.u32TDC = ${mcan.FdTDC};
+    stcMcanInit.stcBitTime.u32SspOffset = ${mcan.FdSspOffset}UL;
+    stcMcanInit.stcBitTime.u32TdcFilter = ${mcan.FdTdcFilter}UL;
+    stcMcanInit.stcMsgRam.u32AddrOffset = ${mcan.AddrOffset}UL;
+    stcMcanInit.stcMsgRam.u32StdFilterNum = ${mcan.StdFilterNum}UL;
+    stcMcanInit.stcMsgRam.u32ExtFilterNum = ${mcan.ExtFilterNum}UL;
+    stcMcanInit.stcMsgRam.u32RxFifo0Num = ${mcan.RxFifo0Num}UL;
+    stcMcanInit.stcMsgRam.u32RxFifo0DataSize = ${mcan.RxFifo0DataSize};
+    stcMcanInit.stcMsgRam.u32RxFifo1Num = ${mcan.RxFifo1Num}UL;
+    stcMcanInit.stcMsgRam.u32RxFifo1DataSize = ${mcan.RxFifo1DataSize};
+    stcMcanInit.stcMsgRam.u32RxBufferNum = ${mcan.RxBufferNum}UL;
+    stcMcanInit.stcMsgRam.u32RxBufferDataSize = ${mcan.RxBufferDataSize};
+    stcMcanInit.stcMsgRam.u32TxEventNum = ${mcan.TxEventNum}UL;
+    stcMcanInit.stcMsgRam.u32TxBufferNum = ${mcan.TxBufferNum}UL;
+    stcMcanInit.stcMsgRam.u32TxFifoQueueNum = ${mcan.TxFifoQueueNum}UL;
+    stcMcanInit.stcMsgRam.u32TxFifoQueueMode = ${mcan.TxFifoQueueMode};
+    stcMcanInit.stcMsgRam.u32TxDataSize = ${mcan.TxDataSize};
+    (void)MCAN_Init(CM_MCAN${mcan.Name}, &stcMcanInit);
+    /* MCAN${mcan.Name} filters and watermarks: FdIso $!{mcan.FdIso}, StdFilterConfigNum $!{mcan.StdFilterConfigNum}, ExtFilterConfigNum $!{mcan.ExtFilterConfigNum}, TxEventWater $!{mcan.TxEventWater}, RxFifo0Water $!{mcan.RxFifo0Water} */
+    /* RxFifo1Water $!{mcan.RxFifo1Water}, Fifo0OperationMode $!{mcan.Fifo0OperationMode}, Fifo1OperationMode $!{mcan.Fifo1OperationMode} */
+    /* MCAN${mcan.Name} timestamp and interrupts: TsEn $!{mcan.TsEn}, TsPrescaler $!{mcan.TsPrescaler}, Line0Int $!{mcan.Line0Int}, Line1Int $!{mcan.Line1Int} */
+    /* MCAN${mcan.Name} standard ID filters: $!{mcan.StdFilterListStr} */
+    /* MCAN${mcan.Name} extended ID filters: $!{mcan.ExtFilterListStr} */
+#end
+#end
+}
+
+static void HrpwmConfig(void)
+{
+    stc_hrpwm_init_t stcHrpwmInit;
+
+#if($HrpwmPinList != "")
+    /* HRPWM pins: ${HrpwmPinList} */
+#end
+#if($HrpwmPinSwapList != "")
+    /* HRPWM swapped pins: ${HrpwmPinSwapList} */
+#end
+    /* HRPWM features used: external events ${eeEn}, PWM ${pwmEn}, dead time ${dtEn}, buffers ${bufEn}, delay ${dlyEn}, valid period ${vpEn}, DAC sync ${dacEn}, phase ${phEn}, phase B ${phBEn}, EMB ${embEn} */
+#if($m039HRPWMConfigParameter)
+    /* HRPWM common: GlobalBufEn $!{m039HRPWMConfigParameter.GlobalBufEn}, SWSyncStart $!{m039HRPWMConfigParameter.SWSyncStart}, SWSyncStop $!{m039HRPWMConfigParameter.SWSyncStop}, SWSyncClear $!{m039HRPWMConfigParameter.SWSyncClear}, SWSyncUpdate $!{m039HRPWMConfigParameter.SWSyncUpdate} */
+    /* TrigADiv $!{m039HRPWMConfigParameter.TrigADiv}, TrigBDiv $!{m039HRPWMConfigParameter.TrigBDiv}, TrigCDiv $!{m039HRPWMConfigParameter.TrigCDiv}, TrigDDiv $!{m039HRPWMConfigParameter.TrigDDiv}, U1SingleBuf $!{m039HRPWMConfigParameter.U1SingleBuf} */
+    /* HRPWM sync output: SyncOutPulse $!{m039HRPWMConfigParameter.SyncOutPulse}, SyncOutPulseWidth $!{m039HRPWMConfigParameter.SyncOutPulseWidth}, SyncOutSrc $!{m039HRPWMConfigParameter.SyncOutSrc}, SyncOutMatchBDir $!{m039HRPWMConfigParameter.SyncOutMatchBDir} */
+    /* HRPWM burst mode: BMPeriodValue $!{m039HRPWMConfigParameter.BMPeriodValue}, BMCompareValue $!{m039HRPWMConfigParameter.BMCompareValue}, BMPeriodBufValue $!{m039HRPWMConfigParameter.BMPeriodBufValue}, BMCompareBufValue $!{m039HRPWMConfigParameter.BMCompareBufValue}, BMMode $!{m039HRPWMConfigParameter.BMMode} */
+    /* BMCountSrc $!{m039HRPWMConfigParameter.BMCountSrc}, BMCountPclkDiv $!{m039HRPWMConfigParameter.BMCountPclkDiv}, BMCountReload $!{m039HRPWMConfigParameter.BMCountReload}, BMTriggerSrc $!{m039HRPWMConfigParameter.BMTriggerSrc}, BMSWTrigger $!{m039HRPWMConfigParameter.BMSWTrigger} */
+    /* BMPeriodBufEn $!{m039HRPWMConfigParameter.BMPeriodBufEn}, BMCompareBufEn $!{m039HRPWMConfigParameter.BMCompareBufEn}, BMPeakIntEn $!{m039HRPWMConfigParameter.BMPeakIntEn} */
+    /* HRPWM phase: PHSIDX1 $!{m039HRPWMConfigParameter.PHSIDX1}, PHSIDX2 $!{m039HRPWMConfigParameter.PHSIDX2}, PHSIDX3 $!{m039HRPWMConfigParameter.PHSIDX3}, PHSIDX4 $!{m039HRPWMConfigParameter.PHSIDX4}, PHSIDX5 $!{m039HRPWMConfigParameter.PHSIDX5} */
+    /* PHSIDX1Buf $!{m039HRPWMConfigParameter.PHSIDX1Buf}, PHSIDX2Buf $!{m039HRPWMConfigParameter.PHSIDX2Buf}, PHSIDX3Buf $!{m039HRPWMConfigParameter.PHSIDX3Buf}, PHSIDX4Buf $!{m039HRPWMConfigParameter.PHSIDX4Buf}, PHSIDX5Buf $!{m039HRPWMConfigParameter.PHSIDX5Buf} */
+    /* PHSBCond $!{m039HRPWMConfigParameter.PHSBCond} */
+#foreach($ee in $m039HRPWMConfigParameter.EEConfigList)
+#if($ee.En == "ENABLE")
+    /* HRPWM external event ${ee.Name}: source ${ee.Src} $!{ee.Src2}, valid $!{ee.ValidAction} $!{ee.ValidLevel}, $!{ee.FastAsyncModeOrFliletClock}, detect $!{ee.ExtEvtDetect} */
+#end
+#end
+#foreach($hr in $m039HRPWMConfigParameter.CMConfigList)
+#if($hr.En)
+    /* HRPWM${hr.Name}: ${hr.Mode} */
+    (void)HRPWM_StructInit(&stcHrpwmInit);
+    stcHrpwmInit.u32CountMode = ${hr.Mode};
+    stcHrpwmInit.u32PeriodValue = ${hr.HRPERA};
+    stcHrpwmInit.u32CountReload = ${hr.CountReload};
+    (void)HRPWM_Init(CM_HRPWM${hr.Name}, &stcHrpwmInit);
+    HRPWM_SetCompareAValue(CM_HRPWM${hr.Name}, ${hr.GCMA});
+    HRPWM_SetCompareBValue(CM_HRPWM${hr.Name}, ${hr.GCMB});
+    HRPWM_SetCompareCValue(CM_HRPWM${hr.Name}, ${hr.GCMC});
+    HRPWM_SetCompareDValue(CM_HRPWM${hr.Name}, ${hr.GCMD});
+    /* HRPWM${hr.Name} count: SyncStart $!{hr.SyncStart}, HRPERB $!{hr.HRPERB}, UPD $!{hr.UPD}, GCME $!{hr.GCME}, GCMF $!{hr.GCMF} */
+    /* GCMG $!{hr.GCMG}, GCMH $!{hr.GCMH}, SCMA $!{hr.SCMA}, SCMB $!{hr.SCMB}, SCMC $!{hr.SCMC} */
+    /* SCMD $!{hr.SCMD}, Half $!{hr.Half}, HalfBuf $!{hr.HalfBuf}, PRDLK $!{hr.PRDLK}, PRDLKBuf $!{hr.PRDLKBuf} */
+    /* HRPWM${hr.Name} channels: ChSwap $!{hr.ChSwap}, ChSwapMode $!{hr.ChSwapMode}, ChAInvert $!{hr.ChAInvert}, ChBInvert $!{hr.ChBInvert}, ChSwapBuf $!{hr.ChSwapBuf} */
+    /* ChSwapModeBuf $!{hr.ChSwapModeBuf}, ChAInvertBuf $!{hr.ChAInvertBuf}, ChBInvertBuf $!{hr.ChBInvertBuf}, IdleSA $!{hr.IdleSA}, IdleSB $!{hr.IdleSB} */
+    /* BMA $!{hr.BMA}, BMB $!{hr.BMB}, DIDLA $!{hr.DIDLA}, DIDLB $!{hr.DIDLB}, Follow $!{hr.Follow} */
+    /* BMTMR $!{hr.BMTMR} */
+    /* HRPWM${hr.Name} dead time: DTCEn $!{hr.DTCEn}, DTUA $!{hr.DTUA}, DTUB $!{hr.DTUB}, DTDA $!{hr.DTDA}, DTDB $!{hr.DTDB} */
+    /* DTSepa $!{hr.DTSepa}, DTBENU $!{hr.DTBENU}, DTBEND $!{hr.DTBEND}, DTBTransCond $!{hr.DTBTransCond}, DTBU1Single $!{hr.DTBU1Single} */
+    /* DTBAftU1Single $!{hr.DTBAftU1Single} */
+    /* HRPWM${hr.Name} buffers: AEBEN $!{hr.AEBEN}, AEBTransCond $!{hr.AEBTransCond}, BFBEN $!{hr.BFBEN}, BFBTransCond $!{hr.BFBTransCond}, PERBEN $!{hr.PERBEN} */
+    /* PERBTransCond $!{hr.PERBTransCond}, SPABEN $!{hr.SPABEN}, SPABTransCond $!{hr.SPABTransCond}, SPBBEN $!{hr.SPBBEN}, SPBBTransCond $!{hr.SPBBTransCond} */
+    /* CTLBEN $!{hr.CTLBEN}, CTLBTransCond $!{hr.CTLBTransCond}, OffsetBEN $!{hr.OffsetBEN}, WinBEN $!{hr.WinBEN}, SwBTri $!{hr.SwBTri} */
+    /* GlobalBFSel $!{hr.GlobalBFSel} */
+    /* HRPWM${hr.Name} delay and valid period: DlyEn $!{hr.DlyEn}, DlyEvtSel $!{hr.DlyEvtSel}, DlyPrdSel $!{hr.DlyPrdSel}, DlyPrdSelBuf $!{hr.DlyPrdSelBuf}, DlyChA $!{hr.DlyChA} */
+    /* DlyChB $!{hr.DlyChB}, DlyIntEn $!{hr.DlyIntEn}, VPerPCNTE $!{hr.VPerPCNTE}, VPerPCNTS $!{hr.VPerPCNTS}, VPerSAE $!{hr.VPerSAE} */
+    /* VPerSBE $!{hr.VPerSBE}, HWStart $!{hr.HWStart}, HWClear $!{hr.HWClear} */
+    /* HRPWM${hr.Name} interrupts and events: IntType $!{hr.IntType}, IntTypeBuf $!{hr.IntTypeBuf}, IntEnA $!{hr.IntEnA}, IntEnB $!{hr.IntEnB}, IntEnC $!{hr.IntEnC} */
+    /* IntEnD $!{hr.IntEnD}, IntEnE $!{hr.IntEnE}, IntEnF $!{hr.IntEnF}, IntEnOvf $!{hr.IntEnOvf}, IntEnUdf $!{hr.IntEnUdf} */
+    /* IntEnCapA $!{hr.IntEnCapA}, IntEnCapB $!{hr.IntEnCapB}, IntEnSAU $!{hr.IntEnSAU}, IntEnSAD $!{hr.IntEnSAD}, IntEnSBU $!{hr.IntEnSBU} */
+    /* IntEnSBD $!{hr.IntEnSBD}, Evt $!{hr.Evt}, EvtBuf $!{hr.EvtBuf}, EvtEnSAU $!{hr.EvtEnSAU}, EvtEnSAD $!{hr.EvtEnSAD} */
+    /* EvtEnSBU $!{hr.EvtEnSBU}, EvtEnSBD $!{hr.EvtEnSBD}, SASrc $!{hr.SASrc} */
+    /* HRPWM${hr.Name} external event filter: EEFM $!{hr.EEFM}, EEFMBuf $!{hr.EEFMBuf}, EEINTPOL $!{hr.EEINTPOL}, EEOffsetDir $!{hr.EEOffsetDir}, EEWinDir $!{hr.EEWinDir} */
+    /* EEOffset $!{hr.EEOffset}, EEWin $!{hr.EEWin}, EEBKDLY $!{hr.EEBKDLY} */
+    /* HRPWM${hr.Name} DAC and phase: DACSRC $!{hr.DACSRC}, DACSYNC1 $!{hr.DACSYNC1}, DACSYNC2 $!{hr.DACSYNC2}, PHCMPSEL $!{hr.PHCMPSEL}, PHSFORCA $!{hr.PHSFORCA} */
+    /* PHSFORCB $!{hr.PHSFORCB} */
+    /* HRPWM${hr.Name} single-shot buffer transfer: AEBU1Single $!{hr.AEBU1Single}, AEBAftU1Single $!{hr.AEBAftU1Single}, BFBU1Single $!{hr.BFBU1Single}, BFBAftU1Single $!{hr.BFBAftU1Single}, PERBU1Single $!{hr.PERBU1Single} */
+    /* PERBAftU1Single $!{hr.PERBAftU1Single}, SPABU1Single $!{hr.SPABU1Single}, SPABAftU1Single $!{hr.SPABAftU1Single}, SPBBU1Single $!{hr.SPBBU1Single}, SPBBAftU1Single $!{hr.SPBBAftU1Single} */
+    /* CTLBU1Single $!{hr.CTLBU1Single}, CTLBAftU1Single $!{hr.CTLBAftU1Single}, OffsetBTransCond $!{hr.OffsetBTransCond}, OffsetBU1Single $!{hr.OffsetBU1Single}, OffsetBAftU1Single $!{hr.OffsetBAftU1Single} */
+    /* WinBTransCond $!{hr.WinBTransCond}, WinBU1Single $!{hr.WinBU1Single}, WinBAftU1Single $!{hr.WinBAftU1Single} */
+    /* HRPWM${hr.Name} external event filters: EE1FM $!{hr.EE1FM}, EE1LAT $!{hr.EE1LAT}, EE1TMO $!{hr.EE1TMO}, EE2FM $!{hr.EE2FM}, EE2LAT $!{hr.EE2LAT}, EE2TMO $!{hr.EE2TMO} */
+    /* EE3FM $!{hr.EE3FM}, EE3LAT $!{hr.EE3LAT}, EE3TMO $!{hr.EE3TMO}, EE4FM $!{hr.EE4FM}, EE4LAT $!{hr.EE4LAT}, EE4TMO $!{hr.EE4TMO} */
+    /* EE5FM $!{hr.EE5FM}, EE5LAT $!{hr.EE5LAT}, EE5TMO $!{hr.EE5TMO}, EE6FM $!{hr.EE6FM}, EE6LAT $!{hr.EE6LAT}, EE6TMO $!{hr.EE6TMO} */
+    /* EE7FM $!{hr.EE7FM}, EE7LAT $!{hr.EE7LAT}, EE7TMO $!{hr.EE7TMO}, EE8FM $!{hr.EE8FM}, EE8LAT $!{hr.EE8LAT}, EE8TMO $!{hr.EE8TMO} */
+    /* EE9FM $!{hr.EE9FM}, EE9LAT $!{hr.EE9LAT}, EE9TMO $!{hr.EE9TMO}, EE10FM $!{hr.EE10FM}, EE10LAT $!{hr.EE10LAT}, EE10TMO $!{hr.EE10TMO} */
+    /* EEOffsetBuf $!{hr.EEOffsetBuf}, EEOffsetDirBuf $!{hr.EEOffsetDirBuf}, EEWinBuf $!{hr.EEWinBuf}, EEWinDirBuf $!{hr.EEWinDirBuf} */
+    /* HRPWM${hr.Name} buffered interrupts and events: IntEnABuf $!{hr.IntEnABuf}, IntEnBBuf $!{hr.IntEnBBuf}, IntEnCBuf $!{hr.IntEnCBuf}, IntEnDBuf $!{hr.IntEnDBuf}, IntEnEBuf $!{hr.IntEnEBuf}, IntEnFBuf $!{hr.IntEnFBuf} */
+    /* IntEnOvfBuf $!{hr.IntEnOvfBuf}, IntEnUdfBuf $!{hr.IntEnUdfBuf}, IntEnCapABuf $!{hr.IntEnCapABuf}, IntEnCapBBuf $!{hr.IntEnCapBBuf}, IntEnSAUBuf $!{hr.IntEnSAUBuf}, IntEnSADBuf $!{hr.IntEnSADBuf} */
+    /* IntEnSBUBuf $!{hr.IntEnSBUBuf}, IntEnSBDBuf $!{hr.IntEnSBDBuf}, EvtEnSAUBuf $!{hr.EvtEnSAUBuf}, EvtEnSADBuf $!{hr.EvtEnSADBuf}, EvtEnSBUBuf $!{hr.EvtEnSBUBuf}, EvtEnSBDBuf $!{hr.EvtEnSBDBuf} */
+#foreach($hc in $hr.ChConfigList)
+#if($hc.En)
+    /* HRPWM${hr.Name} channel ${hc.Name}: ${hc.Mode} */
+    /* HRPWM${hr.Name} ${hc.Name} polarity: CapCond $!{hc.CapCond}, StartPolarity $!{hc.StartPolarity}, StopPolarity $!{hc.StopPolarity}, PeakPolarity $!{hc.PeakPolarity}, ValleyPolarity $!{hc.ValleyPolarity} */
+    /* UpMatchAPolarity $!{hc.UpMatchAPolarity}, DownMatchAPolarity $!{hc.DownMatchAPolarity}, UpMatchBPolarity $!{hc.UpMatchBPolarity}, DownMatchBPolarity $!{hc.DownMatchBPolarity}, ForcePolarity $!{hc.ForcePolarity} */
+    /* HRPWM${hr.Name} ${hc.Name} output: OutEn $!{hc.OutEn}, CompValBuf $!{hc.CompValBuf}, OutEnBuf $!{hc.OutEnBuf}, EMBS $!{hc.EMBS}, EMBR $!{hc.EMBR} */
+    /* EMBC $!{hc.EMBC} */
+    /* HRPWM${hr.Name} ${hc.Name} match polarity: UpMatchEPolarity $!{hc.UpMatchEPolarity}, DownMatchEPolarity $!{hc.DownMatchEPolarity}, UpMatchFPolarity $!{hc.UpMatchFPolarity}, DownMatchFPolarity $!{hc.DownMatchFPolarity} */
+    /* UpMatchSAPolarity $!{hc.UpMatchSAPolarity}, DownMatchSAPolarity $!{hc.DownMatchSAPolarity}, UpMatchSBPolarity $!{hc.UpMatchSBPolarity}, DownMatchSBPolarity $!{hc.DownMatchSBPolarity} */
+    /* HRPWM${hr.Name} ${hc.Name} event polarity: UpEE1Polarity $!{hc.UpEE1Polarity}, DownEE1Polarity $!{hc.DownEE1Polarity}, UpEE2Polarity $!{hc.UpEE2Polarity}, DownEE2Polarity $!{hc.DownEE2Polarity} */
+    /* UpEE3Polarity $!{hc.UpEE3Polarity}, DownEE3Polarity $!{hc.DownEE3Polarity}, UpEE4Polarity $!{hc.UpEE4Polarity}, DownEE4Polarity $!{hc.DownEE4Polarity} */
+    /* UpEE5Polarity $!{hc.UpEE5Polarity}, DownEE5Polarity $!{hc.DownEE5Polarity}, UpEE6Polarity $!{hc.UpEE6Polarity}, DownEE6Polarity $!{hc.DownEE6Polarity} */
+    /* UpEE7Polarity $!{hc.UpEE7Polarity}, DownEE7Polarity $!{hc.DownEE7Polarity}, UpEE8Polarity $!{hc.UpEE8Polarity}, DownEE8Polarity $!{hc.DownEE8Polarity} */
+    /* UpEE9Polarity $!{hc.UpEE9Polarity}, DownEE9Polarity $!{hc.DownEE9Polarity}, UpEE10Polarity $!{hc.UpEE10Polarity}, DownEE10Polarity $!{hc.DownEE10Polarity} */
+    /* HRPWM${hr.Name} ${hc.Name} buffered polarity: StartPolarityBuf $!{hc.StartPolarityBuf}, StopPolarityBuf $!{hc.StopPolarityBuf}, PeakPolarityBuf $!{hc.PeakPolarityBuf}, ValleyPolarityBuf $!{hc.ValleyPolarityBuf} */
+    /* UpMatchAPolarityBuf $!{hc.UpMatchAPolarityBuf}, DownMatchAPolarityBuf $!{hc.DownMatchAPolarityBuf}, UpMatchBPolarityBuf $!{hc.UpMatchBPolarityBuf}, DownMatchBPolarityBuf $!{hc.DownMatchBPolarityBuf} */
+    /* UpMatchEPolarityBuf $!{hc.UpMatchEPolarityBuf}, DownMatchEPolarityBuf $!{hc.DownMatchEPolarityBuf}, UpMatchFPolarityBuf $!{hc.UpMatchFPolarityBuf}, DownMatchFPolarityBuf $!{hc.DownMatchFPolarityBuf} */
+    /* UpMatchSAPolarityBuf $!{hc.UpMatchSAPolarityBuf}, DownMatchSAPolarityBuf $!{hc.DownMatchSAPolarityBuf}, UpMatchSBPolarityBuf $!{hc.UpMatchSBPolarityBuf}, DownMatchSBPolarityBuf $!{hc.DownMatchSBPolarityBuf} */
+    /* UpEE1PolarityBuf $!{hc.UpEE1PolarityBuf}, DownEE1PolarityBuf $!{hc.DownEE1PolarityBuf}, UpEE2PolarityBuf $!{hc.UpEE2PolarityBuf}, DownEE2PolarityBuf $!{hc.DownEE2PolarityBuf} */
+    /* UpEE3PolarityBuf $!{hc.UpEE3PolarityBuf}, DownEE3PolarityBuf $!{hc.DownEE3PolarityBuf}, UpEE4PolarityBuf $!{hc.UpEE4PolarityBuf}, DownEE4PolarityBuf $!{hc.DownEE4PolarityBuf} */
+    /* UpEE5PolarityBuf $!{hc.UpEE5PolarityBuf}, DownEE5PolarityBuf $!{hc.DownEE5PolarityBuf}, UpEE6PolarityBuf $!{hc.UpEE6PolarityBuf}, DownEE6PolarityBuf $!{hc.DownEE6PolarityBuf} */
+    /* UpEE7PolarityBuf $!{hc.UpEE7PolarityBuf}, DownEE7PolarityBuf $!{hc.DownEE7PolarityBuf}, UpEE8PolarityBuf $!{hc.UpEE8PolarityBuf}, DownEE8PolarityBuf $!{hc.DownEE8PolarityBuf} */
+    /* UpEE9PolarityBuf $!{hc.UpEE9PolarityBuf}, DownEE9PolarityBuf $!{hc.DownEE9PolarityBuf}, UpEE10PolarityBuf $!{hc.UpEE10PolarityBuf}, DownEE10PolarityBuf $!{hc.DownEE10PolarityBuf} */
+    /* ForcePolarityBuf $!{hc.ForcePolarityBuf}, EMBSBuf $!{hc.EMBSBuf}, EMBRBuf $!{hc.EMBRBuf}, EMBCBuf $!{hc.EMBCBuf} */
+#end
+#end
+#end
+#end
+#end
+}
+
+static void WdtConfig(void)
+{
+    stc_wdt_init_t stcWdtInit;
+
+#if($m010WDTConfigParameter)
+    /* WDT: exception ${m010WDTConfigParameter.ExceptionType} */
+    stcWdtInit.u32CountPeriod = ${m010WDTConfigParameter.CountPeriod};
+    stcWdtInit.u32ClockDiv = ${m010WDTConfigParameter.ClockDiv};
+    stcWdtInit.u32RefreshRange = ${m010WDTConfigParameter.RefreshRange};
+    stcWdtInit.u32LPMCount = ${m010WDTConfigParameter.LPMCount};
+    stcWdtInit.u32ExceptionType = ${m010WDTConfigParameter.ExceptionType};
+    (void)WDT_Init(&stcWdtInit);
+#end
+}
+
+static void SwdtConfig(void)
+{
+    stc_swdt_init_t stcSwdtInit;
+
+#if($m010SWDTConfigParameter)
+    /* SWDT: exception ${m010SWDTConfigParameter.ExceptionType} */
+    stcSwdtInit.u32CountPeriod = ${m010SWDTConfigParameter.CountPeriod};
+    stcSwdtInit.u32ClockDiv = ${m010SWDTConfigParameter.ClockDiv};
+    stcSwdtInit.u32RefreshRange = ${m010SWDTConfigParameter.RefreshRange};
+    stcSwdtInit.u32LPMCount = ${m010SWDTConfigParameter.LPMCount};
+    stcSwdtInit.u32ExceptionType = ${m010SWDTConfigParameter.ExceptionType};
+    (void)SWDT_Init(&stcSwdtInit);
 #end
 }
 
 int32_t main(void)
 {
-    LL_PERIPH_WE(LL_PERIPH_GPIO);
+    LL_PERIPH_WE(LL_PERIPH_SEL);
+    SystemClockConfig();
     GpioConfig();
-    LL_PERIPH_WP(LL_PERIPH_GPIO);
+    ExtIntConfig();
+    DmaConfig();
+    AdcConfig();
+    Tmr4Config();
+    Tmr6Config();
+    TmraConfig();
+    Tmr0Config();
+    UsartConfig();
+    I2cConfig();
+    SpiConfig();
+    PvdConfig();
+    RtcConfig();
+    EmbConfig();
+    CmpConfig();
+    DacConfig();
+    McanConfig();
+    HrpwmConfig();
+    WdtConfig();
+    SwdtConfig();
+    IntcConfig();
+    LL_PERIPH_WP(LL_PERIPH_SEL);
 
     /* USER CODE BEGIN 1 */
     /* USER CODE END 1 */
@@ -35,3 +1095,14 @@ int32_t main(void)
         /* USER CODE END 2 */
     }
 }
+
+#foreach($intc in $intcCongfigOb)
+#if($intc.CallBackEn)
+void ${intc.CallBack}(void)
+{
+    /* USER CODE BEGIN ${intc.CallBack} */
+    /* USER CODE END ${intc.CallBack} */
+}
+
+#end
+#end
