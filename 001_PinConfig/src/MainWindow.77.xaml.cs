@@ -70,7 +70,9 @@ namespace PinConfig
             foreach (GARLATIXOb<IPParameter> ob in ipConfigObList.Where(o => o.Name.StartsWith("Timer0Cmp")).ToList())
             {
                 ob.Clear();
-                ob.Add(new IPParameter("时钟源选择", "TMR0_CLK_SRC_INTERN_CLK", M4Items("TMR0_CLK_SRC_INTERN_CLK", "TMR0_CLK_SRC_SPEC_EVT", "TMR0_CLK_SRC_LRC", "TMR0_CLK_SRC_XTAL32")));
+                // 行位置即Timer0面板处理所用：[0]USART计数超时、[1]时钟源、[2]分频、[3]功能模式、[4..7]、[8]溢出中断
+                ob.Add(new IPParameter("USART计数超时功能", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("时钟源选择", "INTERN_CLK", M4Items("INTERN_CLK", "SPEC_EVT", "LRC", "XTAL32")));
                 ob.Add(new IPParameter("计数时钟分频", "TMR0_CLK_DIV1", M4Items("TMR0_CLK_DIV1", "TMR0_CLK_DIV2", "TMR0_CLK_DIV4", "TMR0_CLK_DIV8", "TMR0_CLK_DIV16", "TMR0_CLK_DIV32", "TMR0_CLK_DIV64", "TMR0_CLK_DIV128", "TMR0_CLK_DIV256", "TMR0_CLK_DIV512", "TMR0_CLK_DIV1024")));
                 ob.Add(new IPParameter("功能模式选择", "CMP", M4Items("CMP", "CAPT")));
                 ob.Add(new IPParameter("硬件启动事件使能", "DISABLE", M4OnOff()));
@@ -79,7 +81,6 @@ namespace PinConfig
                 ob.Add(new IPParameter("计数匹配中断使能", "DISABLE", M4OnOff()));
                 if (series == "F448" || series == "F334")
                     ob.Add(new IPParameter("计数溢出中断使能", "DISABLE", M4OnOff()));
-                ob.Add(new IPParameter("USART计数超时功能", "DISABLE", M4OnOff()));
                 ob.StrList = new List<string> { "0~0xFFFF", "FFFF" };
                 M010TIMER0ConfigParameter t0 = new M010TIMER0ConfigParameter();
                 t0.CHName = ob.Name.Substring(9, 1);
@@ -99,16 +100,18 @@ namespace PinConfig
             bool m020 = series == "F4A0" || series == "F334";
             ObservableCollection<string> evt = M4EventItems(series);
             ObservableCollection<string> flt = M4Items("TMR6_FILTER_CLK_DIV1", "TMR6_FILTER_CLK_DIV4", "TMR6_FILTER_CLK_DIV16", "TMR6_FILTER_CLK_DIV64");
-            ObservableCollection<string> pin = M4Items("TMR6_PWM_LOW", "TMR6_PWM_HIGH", "TMR6_PWM_HOLD", "TMR6_PWM_INVT");
+            ObservableCollection<string> pin = M4Items("LOW", "HIGH", "HOLD", "INVT");
+            // 硬件事件行为多选：读取时以"TMR6_START_COND_"等前缀接上所选项
+            ObservableCollection<string> hw = M4Items("TRIGA_RISING", "TRIGA_FALLING", "TRIGB_RISING", "TRIGB_FALLING", "EVT0", "EVT1", "EVT2", "EVT3");
             foreach (GARLATIXOb<IPParameter> ob in ipConfigObList.Where(o => o.Name.StartsWith("Timer6Cnt")).ToList())
             {
                 ob.Clear();
-                ob.Add(new IPParameter("时钟源选择", "TMR6_CLK_PCLK0", M4Items("TMR6_CLK_PCLK0", "HW")));
+                ob.Add(new IPParameter("时钟源选择", "SW", M4Items("SW", "HW")));
                 ob.Add(new IPParameter("计数时钟分频", "TMR6_CLK_DIV1", M4Items("TMR6_CLK_DIV1", "TMR6_CLK_DIV2", "TMR6_CLK_DIV4", "TMR6_CLK_DIV8", "TMR6_CLK_DIV16", "TMR6_CLK_DIV64", "TMR6_CLK_DIV256", "TMR6_CLK_DIV1024")));
-                ob.Add(new IPParameter("计数模式", "TMR6_MD_SAWTOOTH", M4Items("TMR6_MD_SAWTOOTH", "TMR6_MD_TRIANGLE_A", "TMR6_MD_TRIANGLE_B")));
+                ob.Add(new IPParameter("计数模式", "SAWTOOTH", M4Items("SAWTOOTH", "TRIANGLE_A", "TRIANGLE_B")));
                 ob.Add(new IPParameter("计数方向", "TMR6_CNT_UP", M4Items("TMR6_CNT_UP", "TMR6_CNT_DOWN")));
-                ob.Add(new IPParameter("硬件递加事件选择", "FUNC_INVD", M4Items("FUNC_INVD", "TMR6_HW_CNT_PWMAL_PWMBRISING", "TMR6_HW_CNT_TRIGEA_RISING", "TMR6_HW_CNT_TRIGEA_FALLING")));
-                ob.Add(new IPParameter("硬件递减事件选择", "FUNC_INVD", M4Items("FUNC_INVD", "TMR6_HW_CNT_PWMAL_PWMBRISING", "TMR6_HW_CNT_TRIGEA_RISING", "TMR6_HW_CNT_TRIGEA_FALLING")));
+                ob.Add(new IPParameter("硬件递加事件选择", "", new ObservableCollection<string>(), hw));
+                ob.Add(new IPParameter("硬件递减事件选择", "", new ObservableCollection<string>(), hw));
                 ob.Add(new IPParameter("Z相输入屏蔽周期数", "FUNC_INVD", M4Items("FUNC_INVD", "TMR6_ZMASK_CYCLE_4", "TMR6_ZMASK_CYCLE_8", "TMR6_ZMASK_CYCLE_16")));
                 ob.Add(new IPParameter("Z相输入位置定时器清零屏蔽", "DISABLE", M4OnOff()));
                 ob.Add(new IPParameter("Z相输入公转定时器计数屏蔽", "DISABLE", M4OnOff()));
@@ -122,13 +125,13 @@ namespace PinConfig
                 ob.Add(new IPParameter("TRIGB输入滤波采样时钟", "FUNC_INVD", new ObservableCollection<string>(new string[] { "FUNC_INVD" }.Concat(flt))));
                 ob.Add(new IPParameter("PWMA输入滤波采样时钟", "FUNC_INVD", new ObservableCollection<string>(new string[] { "FUNC_INVD" }.Concat(flt))));
                 ob.Add(new IPParameter("PWMB输入滤波采样时钟", "FUNC_INVD", new ObservableCollection<string>(new string[] { "FUNC_INVD" }.Concat(flt))));
-                ob.Add(new IPParameter("硬件启动事件选择", "FUNC_INVD", M4Items("FUNC_INVD", "TMR6_HW_EVT0", "TMR6_HW_EVT1", "TMR6_HW_EVT2", "TMR6_HW_EVT3")));
-                ob.Add(new IPParameter("硬件停止事件选择", "FUNC_INVD", M4Items("FUNC_INVD", "TMR6_HW_EVT0", "TMR6_HW_EVT1", "TMR6_HW_EVT2", "TMR6_HW_EVT3")));
-                ob.Add(new IPParameter("硬件清零事件选择", "FUNC_INVD", M4Items("FUNC_INVD", "TMR6_HW_EVT0", "TMR6_HW_EVT1", "TMR6_HW_EVT2", "TMR6_HW_EVT3")));
+                ob.Add(new IPParameter("硬件启动事件选择", "", new ObservableCollection<string>(), hw));
+                ob.Add(new IPParameter("硬件停止事件选择", "", new ObservableCollection<string>(), hw));
+                ob.Add(new IPParameter("硬件清零事件选择", "", new ObservableCollection<string>(), hw));
                 ob.Add(new IPParameter("通用通道选择", "A", M4Items("A", "B")));
-                ob.Add(new IPParameter("DTDAR和DTUAR自动相等", "DISABLE", M4OnOff()));
-                ob.Add(new IPParameter("DTUBR缓存传送", "DISABLE", M4OnOff()));
-                ob.Add(new IPParameter("DTDBR缓存传送", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("DTDAR和DTUAR自动相等", "OFF", M4Items("OFF", "ON")));
+                ob.Add(new IPParameter("DTUBR缓存传送", "OFF", M4Items("OFF", "ON")));
+                ob.Add(new IPParameter("DTDBR缓存传送", "OFF", M4Items("OFF", "ON")));
                 ob.Add(new IPParameter("死区时间错误中断使能", "DISABLE", M4OnOff()));
                 ob.Add(new IPParameter("有效周期选择", "INVD", M4Items("INVD", "TMR6_VALID_PERIOD_CNT1", "TMR6_VALID_PERIOD_CNT2", "TMR6_VALID_PERIOD_CNT3")));
                 ob.Add(new IPParameter("有效周期计数条件", "CNT_INVD", M4Items("CNT_INVD", "TMR6_VALID_PERIOD_CNT_COND_VALLEY", "TMR6_VALID_PERIOD_CNT_COND_PEAK", "TMR6_VALID_PERIOD_CNT_COND_BOTH")));
@@ -142,7 +145,7 @@ namespace PinConfig
                         ob.Add(new IPParameter("TRIGC输入滤波采样时钟", "FUNC_INVD", new ObservableCollection<string>(new string[] { "FUNC_INVD" }.Concat(flt))));
                         ob.Add(new IPParameter("TRIGD输入滤波采样时钟", "FUNC_INVD", new ObservableCollection<string>(new string[] { "FUNC_INVD" }.Concat(flt))));
                     }
-                    ob.Add(new IPParameter("硬件刷新事件选择", "FUNC_INVD", M4Items("FUNC_INVD", "TMR6_HW_EVT0", "TMR6_HW_EVT1", "TMR6_HW_EVT2", "TMR6_HW_EVT3")));
+                    ob.Add(new IPParameter("硬件刷新事件选择", "", new ObservableCollection<string>(), hw));
                     ob.Add(new IPParameter("死区时间值缓存传送时间设定", "TMR6_BUF_TRANS_INVD", M4Items("TMR6_BUF_TRANS_INVD", "TMR6_BUF_TRANS_OVF", "TMR6_BUF_TRANS_UDF", "TMR6_BUF_TRANS_OVF_UDF")));
                     ob.Add(new IPParameter("周期缓存传送时间点", "TMR6_BUF_TRANS_INVD", M4Items("TMR6_BUF_TRANS_INVD", "TMR6_BUF_TRANS_OVF", "TMR6_BUF_TRANS_UDF", "TMR6_BUF_TRANS_OVF_UDF")));
                 }
@@ -154,12 +157,12 @@ namespace PinConfig
                 bool chA = ob.Name.Substring(9, 1) == "A";
                 ob.Clear();
                 ob.Add(new IPParameter("功能模式选择", "CMP_OUTPUT", M4Items("CMP_OUTPUT", "CAPT_INPUT")));
-                ob.Add(new IPParameter("硬件捕获事件选择", "FUNC_INVD", M4Items("FUNC_INVD", "TMR6_HW_EVT0", "TMR6_HW_EVT1", "TMR6_HW_EVT2", "TMR6_HW_EVT3"), false));
-                ob.Add(new IPParameter("计数开始停止端口状态", "TMR6_PWM_START_STOP_HOLD", M4Items("TMR6_PWM_START_STOP_HOLD", "TMR6_PWM_START_STOP_CHANGE")));
-                ob.Add(new IPParameter("周期匹配端口状态", "TMR6_PWM_HOLD", pin));
-                ob.Add(new IPParameter("比较值匹配端口状态", "TMR6_PWM_INVT", pin));
-                ob.Add(new IPParameter("计数开始端口状态", "TMR6_PWM_LOW", pin));
-                ob.Add(new IPParameter("计数停止端口状态", "TMR6_PWM_LOW", pin));
+                ob.Add(new IPParameter("硬件捕获事件选择", "", new ObservableCollection<string>(), hw, false));
+                ob.Add(new IPParameter("计数开始停止端口状态", "HOLD", M4Items("HOLD", "CHANGE")));
+                ob.Add(new IPParameter("周期匹配端口状态", "HOLD", pin));
+                ob.Add(new IPParameter("比较值匹配端口状态", "INVT", pin));
+                ob.Add(new IPParameter("计数开始端口状态", "LOW", pin));
+                ob.Add(new IPParameter("计数停止端口状态", "LOW", pin));
                 ob.Add(new IPParameter("EMB状态控制", "NORMAL", M4Items("NORMAL", "HIZ", "LOW", "HIGH")));
                 ob.Add(new IPParameter("通用比较值缓存传送模式", "DISABLE", M4Items("DISABLE", "SINGLE", "DOUBLE")));
                 foreach (string c in chA ? new string[] { "A", "C", "E" } : new string[] { "B", "D", "F" })
@@ -171,18 +174,28 @@ namespace PinConfig
                 ob.Add(new IPParameter("向上计数中断使能", "DISABLE", M4OnOff()));
                 if (series != "F460")
                 {
-                    ob.Add(new IPParameter("向上计数比较值A匹配端口状态", "TMR6_PWM_HOLD", pin));
-                    ob.Add(new IPParameter("向下计数比较值A匹配端口状态", "TMR6_PWM_HOLD", pin));
-                    ob.Add(new IPParameter("向上计数比较值B匹配端口状态", "TMR6_PWM_HOLD", pin));
-                    ob.Add(new IPParameter("向下计数比较值B匹配端口状态", "TMR6_PWM_HOLD", pin));
-                    ob.Add(new IPParameter("计数下溢端口状态", "TMR6_PWM_HOLD", pin));
-                    ob.Add(new IPParameter("计数上溢端口状态", "TMR6_PWM_HOLD", pin));
+                    ob.Add(new IPParameter("向上计数比较值A匹配端口状态", "HOLD", pin));
+                    ob.Add(new IPParameter("向下计数比较值A匹配端口状态", "HOLD", pin));
+                    ob.Add(new IPParameter("向上计数比较值B匹配端口状态", "HOLD", pin));
+                    ob.Add(new IPParameter("向下计数比较值B匹配端口状态", "HOLD", pin));
+                    ob.Add(new IPParameter("计数下溢端口状态", "HOLD", pin));
+                    ob.Add(new IPParameter("计数上溢端口状态", "HOLD", pin));
                     ob.Add(new IPParameter("通用比较值缓存传送时间点", "TMR6_BUF_TRANS_INVD", M4Items("TMR6_BUF_TRANS_INVD", "TMR6_BUF_TRANS_OVF", "TMR6_BUF_TRANS_UDF", "TMR6_BUF_TRANS_OVF_UDF")));
                     ob.Add(new IPParameter("强制端口状态", "TMR6_PWM_FORCE_INVD", M4Items("TMR6_PWM_FORCE_INVD", "TMR6_PWM_FORCE_LOW", "TMR6_PWM_FORCE_HIGH")));
                     ob.Add(new IPParameter("EMB通道选择", "TMR6_EMB_EVT_CH0", M4Items("TMR6_EMB_EVT_CH0", "TMR6_EMB_EVT_CH1", "TMR6_EMB_EVT_CH2", "TMR6_EMB_EVT_CH3")));
                     ob.Add(new IPParameter("EMB释放方式选择", "TMR6_EMB_RELEASE_IMMED", M4Items("TMR6_EMB_RELEASE_IMMED", "TMR6_EMB_RELEASE_OVF", "TMR6_EMB_RELEASE_UDF", "TMR6_EMB_RELEASE_OVF_UDF")));
                 }
                 ob.StrList = Enumerable.Repeat("0", 12).ToList();
+            }
+            // 每个计数单元一条M010TIMER6ConfigParameter记录（CntName为单元号），其下比较单元A/B各一条
+            m010TIMER6ConfigParametersList.Clear();
+            foreach (GARLATIXOb<IPParameter> ob in ipConfigObList.Where(o => o.Name.StartsWith("Timer6Cnt")).ToList())
+            {
+                M010TIMER6ConfigParameter t6 = new M010TIMER6ConfigParameter();
+                t6.CntName = ob.Name.Substring(9);
+                t6.M010TIMER6CmpConfigParameters = ipConfigObList.Where(o => o.Name.StartsWith("Timer6Cmp") && o.Name.Substring(10) == t6.CntName)
+                    .Select(o => new M010TIMER6CmpConfigParameter { Name = o.Name.Substring(9, 1) }).ToList();
+                m010TIMER6ConfigParametersList.Add(t6);
             }
         }
 
@@ -194,28 +207,29 @@ namespace PinConfig
         /// </summary>
         private void M4TimerAIPParameterIni(string series)
         {
-            ObservableCollection<string> evtSel = M4Items("FUNC_INVD", "TMRA_HW_EVT0", "TMRA_HW_EVT1", "TMRA_HW_EVT2", "TMRA_HW_EVT3");
+            // 硬件事件行为多选：读取时以"TMRA_START_COND_"等前缀接上所选项
+            ObservableCollection<string> evtSel = M4Items("TRIG_RISING", "TRIG_FALLING", "EVT");
             ObservableCollection<string> flt = M4Items("FUNC_INVD", "TMRA_FILTER_CLK_DIV1", "TMRA_FILTER_CLK_DIV4", "TMRA_FILTER_CLK_DIV16", "TMRA_FILTER_CLK_DIV64");
-            ObservableCollection<string> pin = M4Items("TMRA_PWM_LOW", "TMRA_PWM_HIGH", "TMRA_PWM_HOLD", "TMRA_PWM_INVT");
+            ObservableCollection<string> pin = M4Items("LOW", "HIGH", "HOLD", "INVT");
             ObservableCollection<string> chs = new ObservableCollection<string>(ipConfigObList.Where(o => o.Name.StartsWith("TimerACmp") && o.Name.EndsWith("1") && o.Name.Length == 11).Select(o => o.Name.Substring(9, 1)));
             foreach (GARLATIXOb<IPParameter> ob in ipConfigObList.Where(o => o.Name.StartsWith("TimerACnt")).ToList())
             {
                 ob.Clear();
-                ob.Add(new IPParameter("时钟源选择", "TMRA_CLK_PCLK", M4Items("TMRA_CLK_PCLK", "HW")));
-                ob.Add(new IPParameter("计数时钟分频", "TMRA_CLK_DIV1", M4Items("TMRA_CLK_DIV1", "TMRA_CLK_DIV2", "TMRA_CLK_DIV4", "TMRA_CLK_DIV8", "TMRA_CLK_DIV16", "TMRA_CLK_DIV32", "TMRA_CLK_DIV64", "TMRA_CLK_DIV128", "TMRA_CLK_DIV256", "TMRA_CLK_DIV512", "TMRA_CLK_DIV1024")));
-                ob.Add(new IPParameter("计数模式", "TMRA_MD_SAWTOOTH", M4Items("TMRA_MD_SAWTOOTH", "TMRA_MD_TRIANGLE")));
-                ob.Add(new IPParameter("计数方向", "TMRA_DIR_UP", M4Items("TMRA_DIR_UP", "TMRA_DIR_DOWN")));
-                ob.Add(new IPParameter("硬件递加事件选择", "FUNC_INVD", evtSel));
-                ob.Add(new IPParameter("硬件递减事件选择", "FUNC_INVD", evtSel));
+                ob.Add(new IPParameter("时钟源选择", "SW", M4Items("SW", "HW")));
+                ob.Add(new IPParameter("计数时钟分频", "DIV1", M4Items("DIV1", "DIV2", "DIV4", "DIV8", "DIV16", "DIV32", "DIV64", "DIV128", "DIV256", "DIV512", "DIV1024")));
+                ob.Add(new IPParameter("计数模式", "SAWTOOTH", M4Items("SAWTOOTH", "TRIANGLE")));
+                ob.Add(new IPParameter("计数方向", "UP", M4Items("UP", "DOWN")));
+                ob.Add(new IPParameter("硬件递加事件选择", "", new ObservableCollection<string>(), evtSel));
+                ob.Add(new IPParameter("硬件递减事件选择", "", new ObservableCollection<string>(), evtSel));
                 ob.Add(new IPParameter("下溢中断使能", "DISABLE", M4OnOff()));
                 ob.Add(new IPParameter("上溢中断使能", "DISABLE", M4OnOff()));
                 ob.Add(new IPParameter("软件同步启动", "DISABLE", M4OnOff()));
                 ob.Add(new IPParameter("CLKA输入滤波采样时钟", "FUNC_INVD", flt));
                 ob.Add(new IPParameter("CLKB输入滤波采样时钟", "FUNC_INVD", flt));
                 ob.Add(new IPParameter("TRIG输入滤波采样时钟", "FUNC_INVD", flt));
-                ob.Add(new IPParameter("硬件启动事件选择", "FUNC_INVD", evtSel));
-                ob.Add(new IPParameter("硬件停止事件选择", "FUNC_INVD", evtSel));
-                ob.Add(new IPParameter("硬件清零事件选择", "FUNC_INVD", evtSel));
+                ob.Add(new IPParameter("硬件启动事件选择", "", new ObservableCollection<string>(), evtSel));
+                ob.Add(new IPParameter("硬件停止事件选择", "", new ObservableCollection<string>(), evtSel));
+                ob.Add(new IPParameter("硬件清零事件选择", "", new ObservableCollection<string>(), evtSel));
                 ob.Add(new IPParameter("通用通道选择", "1", chs));
                 if (series != "F460")
                     ob.Add(new IPParameter("计数溢出继续计数", "ENABLE", M4OnOff()));
@@ -225,20 +239,30 @@ namespace PinConfig
             {
                 ob.Clear();
                 ob.Add(new IPParameter("功能模式选择", "CMP", M4Items("CMP", "CAPT")));
-                ob.Add(new IPParameter("硬件捕获事件选择", "FUNC_INVD", evtSel, false));
+                ob.Add(new IPParameter("硬件捕获事件选择", "", new ObservableCollection<string>(), evtSel, false));
                 ob.Add(new IPParameter("捕获输入滤波采样时钟", "FUNC_INVD", flt, false));
                 ob.Add(new IPParameter("端口输出使能", "DISABLE", M4OnOff()));
-                ob.Add(new IPParameter("计数开始端口状态", "TMRA_PWM_LOW", pin));
-                ob.Add(new IPParameter("计数停止端口状态", "TMRA_PWM_LOW", pin));
-                ob.Add(new IPParameter("周期匹配端口状态", "TMRA_PWM_HOLD", pin));
-                ob.Add(new IPParameter("比较值匹配端口状态", "TMRA_PWM_INVT", pin));
+                ob.Add(new IPParameter("计数开始端口状态", "LOW", pin));
+                ob.Add(new IPParameter("计数停止端口状态", "LOW", pin));
+                ob.Add(new IPParameter("周期匹配端口状态", "HOLD", pin));
+                ob.Add(new IPParameter("比较值匹配端口状态", "INVT", pin));
                 ob.Add(new IPParameter("强制端口状态", "TMRA_PWM_FORCE_INVD", M4Items("TMRA_PWM_FORCE_INVD", "TMRA_PWM_FORCE_LOW", "TMRA_PWM_FORCE_HIGH")));
-                ob.Add(new IPParameter("缓存传送模式", "DISABLE", M4OnOff()));
+                ob.Add(new IPParameter("缓存传送模式", "DISABLE", M4Items("DISABLE", "OVF_UDF_CLR")));
                 ob.Add(new IPParameter("计数匹配中断使能", "DISABLE", M4OnOff()));
                 ob.Add(new IPParameter("计数匹配事件使能", "DISABLE", M4OnOff()));
-                if (series == "F448")
+                if (series == "F448" || series == "F334")
                     ob.Add(new IPParameter("缓存特殊使能", "DISABLE", M4OnOff()));
                 ob.StrList = new List<string> { "0~0xFFFF", "0" };
+            }
+            // 每个计数单元一条M010TIMERAConfigParameter记录（CntName为单元号），其下各比较通道一条
+            m010TIMERAConfigParametersList.Clear();
+            foreach (GARLATIXOb<IPParameter> ob in ipConfigObList.Where(o => o.Name.StartsWith("TimerACnt")).ToList())
+            {
+                M010TIMERAConfigParameter ta = new M010TIMERAConfigParameter();
+                ta.CntName = ob.Name.Substring(9);
+                ta.M010TIMERACmpConfigParameters = ipConfigObList.Where(o => o.Name.StartsWith("TimerACmp") && o.Name.Substring(10) == ta.CntName)
+                    .Select(o => new M010TIMERACmpConfigParameter { Name = o.Name.Substring(9, 1) }).ToList();
+                m010TIMERAConfigParametersList.Add(ta);
             }
         }
 
@@ -458,7 +482,7 @@ namespace PinConfig
                     ob.Add(new IPParameter("位段2时间设定", "5", M4Numbers(1, 8)));
                     ob.Add(new IPParameter("再同步补偿宽度时间设定", "4", M4Numbers(1, 16)));
                     ob.Add(new IPParameter("接收筛选使能", "DISABLE", M4OnOff()));
-                    ob.Add(new IPParameter("工作模式", "CAN_WORK_MD_NORMAL", M4Items("CAN_WORK_MD_NORMAL", "CAN_WORK_MD_SILENT", "CAN_WORK_MD_ILB", "CAN_WORK_MD_ELB", "CAN_WORK_MD_ELB_SILENT")));
+                    ob.Add(new IPParameter("工作模式", "NORMAL", M4Items("NORMAL", "SILENT", "ILB", "ELB", "ELB_SILENT")));
                     ob.Add(new IPParameter("PTB单次传输", "DISABLE", M4OnOff()));
                     ob.Add(new IPParameter("STB单次传输", "DISABLE", M4OnOff()));
                     ob.Add(new IPParameter("STB发送优先级模式开启", "DISABLE", M4OnOff()));
@@ -471,11 +495,12 @@ namespace PinConfig
                     foreach (string irq in new string[] { "接收中断使能", "接收BUF上溢中断使能", "接收BUF满中断使能", "接收BUF将满中断使能", "PTB发送完成中断使能", "STB发送完成中断使能", "错误中断使能", "总线错误中断使能", "仲裁失败中断使能", "错误被动中断使能" })
                         ob.Add(new IPParameter(irq, "DISABLE", M4OnOff()));
                     // [24..30]TTCAN
-                    ob.Add(new IPParameter("参考消息IDE位", "CAN_ID_STD", M4Items("CAN_ID_STD", "CAN_ID_EXT")));
+                    ob.Add(new IPParameter("参考消息IDE位", "标准格式", M4Items("标准格式", "扩展格式")));
                     ob.Add(new IPParameter("计数器预分频", "CAN_TTC_NTU_PRESCALER1", M4Items("CAN_TTC_NTU_PRESCALER1", "CAN_TTC_NTU_PRESCALER2", "CAN_TTC_NTU_PRESCALER4", "CAN_TTC_NTU_PRESCALER8")));
                     ob.Add(new IPParameter("发送BUF模式", "CAN_TTC_TX_BUF_MD_CAN", M4Items("CAN_TTC_TX_BUF_MD_CAN", "CAN_TTC_TX_BUF_MD_TTCAN")));
+                    // [28]发送使能窗口仅在[27]触发类型为SINGLESHOT_TX时可改（CANConfigSelectionChanged按位置）
+                    ob.Add(new IPParameter("触发类型", "IMMED", M4Items("IMMED", "TIME", "SINGLESHOT_TX", "TX_START", "TX_STOP")));
                     ob.Add(new IPParameter("发送使能窗口", "1", M4Numbers(1, 16)));
-                    ob.Add(new IPParameter("触发类型", "CAN_TTC_TRIG_IMMED_TRIG", M4Items("CAN_TTC_TRIG_IMMED_TRIG", "CAN_TTC_TRIG_TIME_TRIG", "CAN_TTC_TRIG_SINGLESHOT_TX_TRIG", "CAN_TTC_TRIG_TX_START_TRIG", "CAN_TTC_TRIG_TX_STOP_TRIG")));
                     ob.Add(new IPParameter("看门触发中断使能", "DISABLE", M4OnOff()));
                     ob.Add(new IPParameter("时间触发中断使能", "DISABLE", M4OnOff()));
                     // [31..37]CAN FD
@@ -487,7 +512,7 @@ namespace PinConfig
                     ob.Add(new IPParameter("TDC使能", "DISABLE", M4OnOff()));
                     ob.Add(new IPParameter("TDC辅助采样点位置设定位", "0", M4Numbers(0, 127)));
                     // [38]通讯时钟选择（HC32F4A0组显示在首行）
-                    ob.Add(new IPParameter("通讯时钟选择", "CAN_CLK_SRC_PCLK", M4Items("CAN_CLK_SRC_PCLK", "CAN_CLK_SRC_XTAL")));
+                    ob.Add(new IPParameter("通讯时钟选择", "PCLK", M4Items("PCLK", "XTAL")));
                     ob.StrList = new List<string> { "0", "0", "0" };
                     M010CANConfigParameter can = new M010CANConfigParameter();
                     can.Name = ob.Name.Substring(ob.Name.IndexOf("_") + 1);
@@ -585,7 +610,7 @@ namespace PinConfig
             ob.Add(new IPParameter("行同步电平选择", "LOW", M4Items("LOW", "HIGH")));
             ob.Add(new IPParameter("帧同步电平选择", "LOW", M4Items("LOW", "HIGH")));
             ob.Add(new IPParameter("窗口裁剪使能", "DISABLE", M4OnOff()));
-            foreach (string irq in new string[] { "帧开始中断使能", "行开始中断使能", "行结束中断使能", "帧结束中断使能", "序列出错中断使能", "FIFO出错中断使能" })
+            foreach (string irq in new string[] { "帧传送开始中断使能", "行传送开始中断使能", "行传送结束中断使能", "帧传送结束中断使能", "软件同步错误中断使能", "FIFO溢出错误中断使能" })
                 ob.Add(new IPParameter(irq, "DISABLE", M4OnOff()));
             // dvpCropCongfigOb：[0]裁剪窗口（行/列偏移与大小）、[1]同步码、[2]掩码，按Name保存与导入
             dvpCropCongfigOb.Clear();
@@ -678,7 +703,7 @@ namespace PinConfig
                 if (ob == null)
                     continue;
                 ob.Clear();
-                ob.Add(new IPParameter("计数模式", "HRPWM_MD_SAWTOOTH", M4Items("HRPWM_MD_SAWTOOTH", "HRPWM_MD_TRIANGLE")));
+                ob.Add(new IPParameter("计数模式", "SAWTOOTH", M4Items("SAWTOOTH", "TRIANGLE")));
                 ob.Add(new IPParameter("计数周期值0x", "FFC0", "FFC0"));
                 ob.Add(new IPParameter("计数重载", "ENABLE", M4OnOff()));
                 ob.Add(new IPParameter("通道输出交换使能", "DISABLE", M4OnOff(), "DISABLE"));
@@ -801,7 +826,7 @@ namespace PinConfig
         private void M4Timer2IPParameterIni()
         {
             m020TIMER2ConfigParametersList.Clear();
-            ObservableCollection<string> evtSel = M4Items("FUNC_INVD", "TMR2_HW_EVT0", "TMR2_HW_EVT1");
+            ObservableCollection<string> evtSel = M4Items("TRIG_RISING", "TRIG_FALLING", "EVT");
             ObservableCollection<string> pin = M4Items("TMR2_PWM_LOW", "TMR2_PWM_HIGH", "TMR2_PWM_HOLD", "TMR2_PWM_INVT");
             foreach (GARLATIXOb<IPParameter> ob in ipConfigObList.Where(o => o.Name.StartsWith("Timer2Cmp")).ToList())
             {
@@ -813,10 +838,10 @@ namespace PinConfig
                 ob.Add(new IPParameter("计数停止端口状态", "TMR2_PWM_LOW", pin));
                 ob.Add(new IPParameter("比较值匹配端口状态", "TMR2_PWM_INVT", pin));
                 ob.Add(new IPParameter("触发输入滤波采样时钟", "FUNC_INVD", M4Items("FUNC_INVD", "TMR2_FILTER_CLK_DIV1", "TMR2_FILTER_CLK_DIV4", "TMR2_FILTER_CLK_DIV16", "TMR2_FILTER_CLK_DIV64")));
-                ob.Add(new IPParameter("硬件捕获事件选择", "FUNC_INVD", evtSel, false));
-                ob.Add(new IPParameter("硬件启动事件选择", "FUNC_INVD", evtSel));
-                ob.Add(new IPParameter("硬件停止事件选择", "FUNC_INVD", evtSel));
-                ob.Add(new IPParameter("硬件清零事件选择", "FUNC_INVD", evtSel));
+                ob.Add(new IPParameter("硬件捕获事件选择", "", new ObservableCollection<string>(), evtSel, false));
+                ob.Add(new IPParameter("硬件启动事件选择", "", new ObservableCollection<string>(), evtSel));
+                ob.Add(new IPParameter("硬件停止事件选择", "", new ObservableCollection<string>(), evtSel));
+                ob.Add(new IPParameter("硬件清零事件选择", "", new ObservableCollection<string>(), evtSel));
                 ob.Add(new IPParameter("计数匹配中断使能", "DISABLE", M4OnOff()));
                 ob.Add(new IPParameter("计数溢出中断使能", "DISABLE", M4OnOff()));
                 ob.StrList = new List<string> { "0~0xFFFF", "FFFF" };
@@ -829,7 +854,7 @@ namespace PinConfig
 
         /// <summary>
         /// DAC：dacxConfigOb[0]为单元选择；"DAC_n"：[0..2]工作模式/对齐/ADC优选使能、[3]ADC优选模块（多选）、
-        /// [4]通道选择；"DACch{通道}{单元}"：[0]数据源（HC32F334为数据传送模式）、[1]端口输出、[2]输出放大器，
+        /// [4]通道号；"DACch{通道}{单元}"：[0]数据源（HC32F334为数据传送模式）、[1]端口输出、[2]输出放大器，
         /// StrList[0]为数据值。
         /// </summary>
         private void M4DACIPParameterIni(string series)
@@ -844,7 +869,7 @@ namespace PinConfig
                 ob.Add(new IPParameter("数据寄存器对齐格式", "DAC_DATA_ALIGN_RIGHT", M4Items("DAC_DATA_ALIGN_RIGHT", "DAC_DATA_ALIGN_LEFT")));
                 ob.Add(new IPParameter("ADC优选模式使能", "DISABLE", M4OnOff()));
                 ob.Add(new IPParameter("ADC优选模块选择", "", new ObservableCollection<string>(), M4Items("ADC1", "ADC2", "ADC3")));
-                ob.Add(new IPParameter("通道选择", "1", M4Items("1", "2")));
+                ob.Add(new IPParameter("通道号", "1", M4Items("1", "2")));
             }
             foreach (GARLATIXOb<IPParameter> ob in ipConfigObList.Where(o => o.Name.StartsWith("DACch")).ToList())
             {
@@ -852,10 +877,20 @@ namespace PinConfig
                 if (series == "F334")
                     ob.Add(new IPParameter("数据传送模式选择", "DAC_DATA_SRC_DATAREG", M4Items("DAC_DATA_SRC_DATAREG", "DAC_DATA_SRC_DCU")));
                 else
-                    ob.Add(new IPParameter("数据源选择", "DAC_DATA_SRC_DATAREG", M4Items("DAC_DATA_SRC_DATAREG", "DAC_DATA_SRC_DCU")));
+                    ob.Add(new IPParameter("数据源选择", "DATAREG", M4Items("DATAREG", "DCU")));
                 ob.Add(new IPParameter("端口输出使能", "ENABLE", M4OnOff()));
                 ob.Add(new IPParameter("输出放大器使能", "DISABLE", M4OnOff()));
                 ob.StrList = new List<string> { "0" };
+            }
+            // 每个单元一条M020DACConfigParameter记录（Name为单元号），其下通道1、2各一条
+            m020DACConfigParametersList.Clear();
+            foreach (GARLATIXOb<IPParameter> ob in units)
+            {
+                M020DACConfigParameter dac = new M020DACConfigParameter();
+                dac.Name = ob.Name.Substring(4);
+                dac.M020DACChConfigParameters = ipConfigObList.Where(o => o.Name.StartsWith("DACch") && o.Name.Substring(6) == dac.Name)
+                    .Select(o => new M020DACChConfigParameter { Name = o.Name.Substring(5, 1) }).ToList();
+                m020DACConfigParametersList.Add(dac);
             }
         }
 
@@ -989,9 +1024,9 @@ namespace PinConfig
             foreach (GARLATIXOb<IPParameter> ob in units)
             {
                 ob.Clear();
-                ob.Add(new IPParameter("主从选择", "MASTER", M4Items("MASTER", "SLAVE")));
+                ob.Add(new IPParameter("主从选择", "Master", M4Items("Master", "Slave")));
                 ob.Add(new IPParameter("基准时钟频率设定", "I2C_CLK_DIV4", M4Items("I2C_CLK_DIV1", "I2C_CLK_DIV2", "I2C_CLK_DIV4", "I2C_CLK_DIV8", "I2C_CLK_DIV16", "I2C_CLK_DIV32", "I2C_CLK_DIV64", "I2C_CLK_DIV128")));
-                ob.Add(new IPParameter("单双地址选择", "SINGLE", M4Items("SINGLE", "DUAL")));
+                ob.Add(new IPParameter("单双地址选择", "Single", M4Items("Single", "Dual")));
                 ob.Add(new IPParameter("从机地址0格式", "7BIT", M4Items("7BIT", "10BIT")));
                 ob.Add(new IPParameter("从机地址1格式", "7BIT", M4Items("7BIT", "10BIT"), false));
                 foreach (string irq in new string[] { "开始条件中断允许", "从机地址0匹配中断允许", "从机地址1匹配中断允许", "发送结束中断允许", "停止条件中断允许", "接受数据满中断允许", "发送数据空中断允许", "仲裁失败中断允许", "NACK中断允许", "超时中断允许", "广播呼叫地址匹配中断允许" })
@@ -1038,12 +1073,13 @@ namespace PinConfig
                     ob.Add(new IPParameter("分辨率", "ADC_RESOLUTION_12BIT", M4Items("ADC_RESOLUTION_12BIT", "ADC_RESOLUTION_10BIT", "ADC_RESOLUTION_8BIT")));
                     ob.Add(new IPParameter("数据对齐格式", "ADC_DATAALIGN_RIGHT", M4Items("ADC_DATAALIGN_RIGHT", "ADC_DATAALIGN_LEFT")));
                     ob.Add(new IPParameter("数据自动清除", "DISABLE", M4OnOff()));
-                    ob.Add(new IPParameter("序列A触发条件", "ADC_HARDTRIG_NONE", M4Items("ADC_HARDTRIG_NONE", "ADC_HARDTRIG_ADTRG_PIN", "ADC_HARDTRIG_EVT0", "ADC_HARDTRIG_EVT1", "ADC_HARDTRIG_EVT0_EVT1")));
+                    // 触发条件、扫描完成中断与AWD中断的取值即ADC面板选择处理所比较的值
+                    ob.Add(new IPParameter("序列A触发条件", "SOFTWARE", M4Items("SOFTWARE", "ADTRG_PIN", "EVT0", "EVT1", "EVT0_EVT1")));
                     ob.Add(new IPParameter("序列A通道重启", "ADC_SEQA_RESUME_SCAN_CONT", M4Items("ADC_SEQA_RESUME_SCAN_CONT", "ADC_SEQA_RESUME_SCAN_RESTART"), false));
-                    ob.Add(new IPParameter("序列B触发条件", "ADC_HARDTRIG_NONE", M4Items("ADC_HARDTRIG_NONE", "ADC_HARDTRIG_ADTRG_PIN", "ADC_HARDTRIG_EVT0", "ADC_HARDTRIG_EVT1", "ADC_HARDTRIG_EVT0_EVT1"), false));
+                    ob.Add(new IPParameter("序列B触发条件", "SOFTWARE", M4Items("SOFTWARE", "ADTRG_PIN", "EVT0", "EVT1", "EVT0_EVT1"), false));
                     ob.Add(new IPParameter("片内触发源0", evt[0], evt, false));
                     ob.Add(new IPParameter("片内触发源1", evt[0], evt, false));
-                    ob.Add(new IPParameter("扫描完成中断许可", "DISABLE", M4Items("DISABLE", "EOCA", "EOCB", "ALL")));
+                    ob.Add(new IPParameter("扫描完成中断许可", "NONE", M4Items("EOCA", "NONE")));
                     ob.Add(new IPParameter("AVG功能", "DISABLE", M4OnOff()));
                     ob.Add(new IPParameter("平均次数", "ADC_AVG_CNT2", M4Items("ADC_AVG_CNT2", "ADC_AVG_CNT4", "ADC_AVG_CNT8", "ADC_AVG_CNT16", "ADC_AVG_CNT32", "ADC_AVG_CNT64", "ADC_AVG_CNT128", "ADC_AVG_CNT256")));
                     if (f460)
@@ -1059,7 +1095,7 @@ namespace PinConfig
                         ob.Add(new IPParameter("AWD1模式", "ADC_AWD_MD_CMP_OUT", M4Items("ADC_AWD_MD_CMP_OUT", "ADC_AWD_MD_CMP_IN")));
                         ob.Add(new IPParameter("AWD窗口组合选择", "ADC_AWD_COMB_INVD", M4Items("ADC_AWD_COMB_INVD", "ADC_AWD_COMB_OR", "ADC_AWD_COMB_AND", "ADC_AWD_COMB_XOR")));
                     }
-                    ob.Add(new IPParameter("AWD中断", "DISABLE", M4OnOff()));
+                    ob.Add(new IPParameter("AWD中断", "DISABLE", f460 ? M4Items("DISABLE", "SEQA") : M4Items("DISABLE", "AWD0", "AWD1", "ALL")));
                     if (f460 && n == 1)
                     {
                         ob.Add(new IPParameter("PGA功能", "DISABLE", M4OnOff()));
@@ -1144,8 +1180,8 @@ namespace PinConfig
                 if (cnt == null)
                     continue;
                 cnt.Clear();
-                cnt.Add(new IPParameter("时钟源选择", "DISABLE", M4OnOff()));
-                cnt.Add(new IPParameter("计数时钟分频", "TMR4_CLK_DIV1", M4Items("TMR4_CLK_DIV1", "TMR4_CLK_DIV2", "TMR4_CLK_DIV4", "TMR4_CLK_DIV8", "TMR4_CLK_DIV16", "TMR4_CLK_DIV32", "TMR4_CLK_DIV64", "TMR4_CLK_DIV128", "TMR4_CLK_DIV256", "TMR4_CLK_DIV512", "TMR4_CLK_DIV1024")));
+                cnt.Add(new IPParameter("时钟源选择", "INTERNCLK", M4Items("INTERNCLK", "EXTCLK")));
+                cnt.Add(new IPParameter("计数时钟分频", "DIV1", M4Items("DIV1", "DIV2", "DIV4", "DIV8", "DIV16", "DIV32", "DIV64", "DIV128", "DIV256", "DIV512", "DIV1024")));
                 cnt.Add(new IPParameter("波形模式", "TMR4_MD_SAWTOOTH", M4Items("TMR4_MD_SAWTOOTH", "TMR4_MD_TRIANGLE")));
                 cnt.Add(new IPParameter("缓存使能", "DISABLE", M4OnOff()));
                 if (m020)
@@ -1205,7 +1241,7 @@ namespace PinConfig
                 {
                     GARLATIXOb<IPParameter> pwmOb = ipConfigObList.Where(ob => ob.Name == "Timer4PWM" + ch + n).First();
                     pwmOb.Clear();
-                    pwmOb.Add(new IPParameter("输出模式", "TMR4_PWM_MD_THROUGH", M4Items("TMR4_PWM_MD_THROUGH", "TMR4_PWM_MD_DEAD_TMR", "TMR4_PWM_MD_DEAD_TMR_FILTER")));
+                    pwmOb.Add(new IPParameter("输出模式", "THROUGH", M4Items("THROUGH", "DEAD_TMR", "DEAD_TMR_FILTER")));
                     pwmOb.Add(new IPParameter("滤波和死区计数时钟分频", "TMR4_PWM_CLK_DIV1", M4Items("TMR4_PWM_CLK_DIV1", "TMR4_PWM_CLK_DIV2", "TMR4_PWM_CLK_DIV4", "TMR4_PWM_CLK_DIV8", "TMR4_PWM_CLK_DIV16", "TMR4_PWM_CLK_DIV32", "TMR4_PWM_CLK_DIV64", "TMR4_PWM_CLK_DIV128")));
                     pwmOb.Add(new IPParameter("输出极性", "TMR4_PWM_OXH_HOLD_OXL_HOLD", M4Items("TMR4_PWM_OXH_HOLD_OXL_HOLD", "TMR4_PWM_OXH_INVT_OXL_INVT", "TMR4_PWM_OXH_INVT_OXL_HOLD", "TMR4_PWM_OXH_HOLD_OXL_INVT")));
                     pwmOb.Add(new IPParameter("重载使能", "DISABLE", M4OnOff()));
@@ -1223,7 +1259,7 @@ namespace PinConfig
                 {
                     GARLATIXOb<IPParameter> scOb = ipConfigObList.Where(ob => ob.Name == "Timer4SC" + ch + n).First();
                     scOb.Clear();
-                    scOb.Add(new IPParameter("EVT模式", "TMR4_EVT_MD_CMP", M4Items("TMR4_EVT_MD_CMP", "TMR4_EVT_MD_DELAY")));
+                    scOb.Add(new IPParameter("EVT模式", "CMP", M4Items("CMP", "DELAY")));
                     scOb.Add(new IPParameter("EVT输出选择", "TMR4_EVT_OUTPUT_EVT0", M4Items("TMR4_EVT_OUTPUT_EVT0", "TMR4_EVT_OUTPUT_EVT1", "TMR4_EVT_OUTPUT_EVT2", "TMR4_EVT_OUTPUT_EVT3", "TMR4_EVT_OUTPUT_EVT4", "TMR4_EVT_OUTPUT_EVT5")));
                     scOb.Add(new IPParameter("下溢点EVT使能", "DISABLE", M4OnOff()));
                     scOb.Add(new IPParameter("向上计数EVT使能", "DISABLE", M4OnOff()));
@@ -1355,35 +1391,39 @@ namespace PinConfig
 
         /// <summary>
         /// RTC：面板按位置显示[0..4]基本设置、[5..12]初始时间、[13..15][17]闹钟、[16]闹钟星期(多选)、
-        /// [18]补偿模式、[19]入侵检测单元；StrList[0]为补偿值。HC32F4A0组另有RTCIntru_0/1。
+        /// [18]补偿模式、[19]入侵事件单元；StrList[0]为补偿值。HC32F4A0组另有RTCIntru_0/1。
         /// </summary>
         private void M4RTCIPParameterIni(string series)
         {
             GARLATIXOb<IPParameter> ob = rtcConfigOb;
             ob.Clear();
             ob.Add(new IPParameter("计数时钟选择", "RTC_CLK_SRC_XTAL32", M4Items("RTC_CLK_SRC_XTAL32", "RTC_CLK_SRC_LRC")));
-            ob.Add(new IPParameter("时制选择", "RTC_HOUR_FMT_24H", M4Items("RTC_HOUR_FMT_24H", "RTC_HOUR_FMT_12H")));
+            ob.Add(new IPParameter("时制选择", "24H", M4Items("24H", "12H")));
             ob.Add(new IPParameter("OneHz输出", "DISABLE", M4Items("DISABLE", "ENABLE")));
-            ob.Add(new IPParameter("周期中断选择", "RTC_INT_PERIOD_INVD", M4Items("RTC_INT_PERIOD_INVD", "RTC_INT_PERIOD_PER_HALF_SEC", "RTC_INT_PERIOD_PER_SEC", "RTC_INT_PERIOD_PER_MINUTE", "RTC_INT_PERIOD_PER_HOUR", "RTC_INT_PERIOD_PER_DAY", "RTC_INT_PERIOD_PER_MONTH")));
-            ob.Add(new IPParameter("中断类型选择", "RTC_INT_ALARM", M4Items("RTC_INT_ALARM", "RTC_INT_PERIOD")));
+            // [3]周期中断使能为DISABLE时RTCConfigSelectionChanged把[4]置为"INVD"并禁用
+            ob.Add(new IPParameter("周期中断使能", "DISABLE", M4OnOff()));
+            ob.Add(new IPParameter("周期中断选择", "INVD", M4Items("INVD", "PER_HALF_SEC", "PER_SEC", "PER_MINUTE", "PER_HOUR", "PER_DAY", "PER_MONTH"), false));
             ob.Add(new IPParameter("初始时间年", "24", M4Numbers(0, 99)));
             ob.Add(new IPParameter("初始时间月", "RTC_MONTH_JANUARY", M4Items("RTC_MONTH_JANUARY", "RTC_MONTH_FEBRUARY", "RTC_MONTH_MARCH", "RTC_MONTH_APRIL", "RTC_MONTH_MAY", "RTC_MONTH_JUNE", "RTC_MONTH_JULY", "RTC_MONTH_AUGUST", "RTC_MONTH_SEPTEMBER", "RTC_MONTH_OCTOBER", "RTC_MONTH_NOVEMBER", "RTC_MONTH_DECEMBER")));
             ob.Add(new IPParameter("初始时间日", "1", M4Numbers(1, 31)));
             ObservableCollection<string> weekdays = M4Items("RTC_WEEKDAY_SUNDAY", "RTC_WEEKDAY_MONDAY", "RTC_WEEKDAY_TUESDAY", "RTC_WEEKDAY_WEDNESDAY", "RTC_WEEKDAY_THURSDAY", "RTC_WEEKDAY_FRIDAY", "RTC_WEEKDAY_SATURDAY");
             ob.Add(new IPParameter("初始时间周", "RTC_WEEKDAY_MONDAY", weekdays));
-            ob.Add(new IPParameter("初始时间的时制", "RTC_HOUR_24H", M4Items("RTC_HOUR_24H", "RTC_HOUR_12H_AM", "RTC_HOUR_12H_PM")));
+            ob.Add(new IPParameter("初始时间的时制", "24H", M4Items("24H")));
             ob.Add(new IPParameter("初始时间时", "0", M4Numbers(0, 23)));
             ob.Add(new IPParameter("初始时间分", "0", M4Numbers(0, 59)));
             ob.Add(new IPParameter("初始时间秒", "0", M4Numbers(0, 59)));
-            ob.Add(new IPParameter("闹钟时间的时制", "RTC_HOUR_24H", M4Items("RTC_HOUR_24H", "RTC_HOUR_12H_AM", "RTC_HOUR_12H_PM")));
+            ob.Add(new IPParameter("闹钟时间的时制", "24H", M4Items("24H")));
             ob.Add(new IPParameter("闹钟时间时", "0", M4Numbers(0, 23)));
             ob.Add(new IPParameter("闹钟时间分", "0", M4Numbers(0, 59)));
             // 多选：GetFullHWCond("RTC_ALARM_WEEKDAY_", SelectedValueItems)
             ob.Add(new IPParameter("闹钟时间周", "", new ObservableCollection<string>(), M4Items("SUNDAY", "MONDAY", "TUESDAY", "WEDNESDAY", "THURSDAY", "FRIDAY", "SATURDAY")));
             ob.Add(new IPParameter("闹钟中断使能", "DISABLE", M4Items("DISABLE", "ENABLE")));
             ob.Add(new IPParameter("补偿模式", "RTC_CLK_COMPEN_MD_DISTRIBUTED", M4Items("RTC_CLK_COMPEN_MD_DISTRIBUTED", "RTC_CLK_COMPEN_MD_UNIFORM")));
-            ob.Add(new IPParameter("入侵检测单元", "0", M4Items("0", "1")));
+            ob.Add(new IPParameter("入侵事件单元", "0", M4Items("0", "1")));
             ob.StrList = new List<string> { "0" };
+            // 时制选择切换时，[10][14]的小时列表取自这两组
+            F460RTC24Hour = M4Numbers(0, 23).ToArray();
+            F460RTC12Hour = M4Numbers(1, 12).ToArray();
             if (series == "F4A0")
             {
                 foreach (GARLATIXOb<IPParameter> intru in new GARLATIXOb<IPParameter>[] { rtcIntru0ConfigOb, rtcIntru1ConfigOb })
