@@ -385,7 +385,7 @@ static void Tmr4Config(void)
 #if($t4.CntEn)
     /* ${t4.CntName} */
     (void)TMR4_StructInit(&stcTmr4Init);
-    stcTmr4Init.u16ClockDiv = ${t4.CntCkDiv};
+    stcTmr4Init.u16ClockDiv = TMR4_CLK_${t4.CntCkDiv};
     stcTmr4Init.u16CountMode = ${t4.CntMode};
     stcTmr4Init.u16PeriodValue = 0x${t4.CPSR}U;
     (void)TMR4_Init(CM_${t4.CntName}, &stcTmr4Init);
@@ -408,7 +408,7 @@ static void Tmr4Config(void)
 #foreach($pwm in $t4.PWMConfigList)
 #if($pwm.PWMEn)
     (void)TMR4_PWM_StructInit(&stcTmr4PwmInit);
-    stcTmr4PwmInit.u16Mode = ${pwm.PWMMD};
+    stcTmr4PwmInit.u16Mode = TMR4_PWM_MD_${pwm.PWMMD};
     stcTmr4PwmInit.u16ClockDiv = ${pwm.PWMDIVCK};
     stcTmr4PwmInit.u16Polarity = ${pwm.PWMLVLS};
     (void)TMR4_PWM_Init(CM_${t4.CntName}, TMR4_PWM_CH_${pwm.PWMName}, &stcTmr4PwmInit);
@@ -426,7 +426,7 @@ static void Tmr4Config(void)
 #if($sc.SCEn)
     (void)TMR4_EVT_StructInit(&stcTmr4EvtInit);
     stcTmr4EvtInit.u16CompareValue = ${sc.SCCR}U;
-    stcTmr4EvtInit.u16Mode = ${sc.EVTMS};
+    stcTmr4EvtInit.u16Mode = TMR4_EVT_MD_${sc.EVTMS};
     stcTmr4EvtInit.u16OutputEvent = ${sc.EVTOS};
     (void)TMR4_EVT_Init(CM_${t4.CntName}, TMR4_EVT_CH_${sc.SCName}, &stcTmr4EvtInit);
     /* EVT ${sc.SCName}: SCZEN $!{sc.SCZEN}, SCUEN $!{sc.SCUEN}, SCPEN $!{sc.SCPEN}, SCDEN $!{sc.SCDEN}, SCMatchCond $!{sc.SCMatchCond} */
@@ -466,7 +466,7 @@ static void Tmr6Config(void)
     /* TMR6_${t6.CntName} */
     (void)TMR6_StructInit(&stcTmr6Init);
     stcTmr6Init.sw_count.u32ClockDiv = ${t6.ClkDiv};
-    stcTmr6Init.sw_count.u32CountMode = ${t6.CntMode};
+    stcTmr6Init.sw_count.u32CountMode = TMR6_MD_${t6.CntMode};
     stcTmr6Init.sw_count.u32CountDir = ${t6.CntDir};
     stcTmr6Init.u32PeriodValue = 0x${t6.PERAR}UL;
     (void)TMR6_Init(CM_TMR6_${t6.CntName}, &stcTmr6Init);
@@ -488,14 +488,14 @@ static void Tmr6Config(void)
 #if($c6.FunMode == "CMP_OUTPUT")
     (void)TMR6_PWM_StructInit(&stcTmr6PwmInit);
     stcTmr6PwmInit.u32CompareValue = 0x${c6.GCMABR}UL;
-    stcTmr6PwmInit.u32StartPolarity = ${c6.StartP};
-    stcTmr6PwmInit.u32StopPolarity = ${c6.StopP};
-    stcTmr6PwmInit.u32CountUpMatchAPolarity = ${c6.UmAP};
-    stcTmr6PwmInit.u32CountDownMatchAPolarity = ${c6.DmAP};
-    stcTmr6PwmInit.u32CountUpMatchBPolarity = ${c6.UmBP};
-    stcTmr6PwmInit.u32CountDownMatchBPolarity = ${c6.DmBP};
-    stcTmr6PwmInit.u32UdfPolarity = ${c6.UdfP};
-    stcTmr6PwmInit.u32OvfPolarity = ${c6.OvfP};
+    stcTmr6PwmInit.u32StartPolarity = TMR6_PWM_${c6.StartP};
+    stcTmr6PwmInit.u32StopPolarity = TMR6_PWM_${c6.StopP};
+    stcTmr6PwmInit.u32CountUpMatchAPolarity = TMR6_PWM_${c6.UmAP};
+    stcTmr6PwmInit.u32CountDownMatchAPolarity = TMR6_PWM_${c6.DmAP};
+    stcTmr6PwmInit.u32CountUpMatchBPolarity = TMR6_PWM_${c6.UmBP};
+    stcTmr6PwmInit.u32CountDownMatchBPolarity = TMR6_PWM_${c6.DmBP};
+    stcTmr6PwmInit.u32UdfPolarity = TMR6_PWM_${c6.UdfP};
+    stcTmr6PwmInit.u32OvfPolarity = TMR6_PWM_${c6.OvfP};
     (void)TMR6_PWM_Init(CM_TMR6_${t6.CntName}, TMR6_CH_${c6.Name}, &stcTmr6PwmInit);
 #end
     /* TMR6_${t6.CntName} ${c6.Name}: FunMode $!{c6.FunMode}, HWCap $!{c6.HWCap}, StartStopHold $!{c6.StartStopHold}, ForceP $!{c6.ForceP}, CmpP $!{c6.CmpP} */
@@ -536,9 +536,9 @@ static void TmraConfig(void)
 #if($ta.CntEn)
     /* TMRA_${ta.CntName} */
     (void)TMRA_StructInit(&stcTmraInit);
-    stcTmraInit.sw_count.u8ClockDiv = ${ta.ClkDiv};
-    stcTmraInit.sw_count.u8CountMode = ${ta.CntMode};
-    stcTmraInit.sw_count.u8CountDir = ${ta.CntDir};
+    stcTmraInit.sw_count.u8ClockDiv = TMRA_CLK_${ta.ClkDiv};
+    stcTmraInit.sw_count.u8CountMode = TMRA_MD_${ta.CntMode};
+    stcTmraInit.sw_count.u8CountDir = TMRA_DIR_${ta.CntDir};
     stcTmraInit.u32PeriodValue = 0x${ta.PERAR}UL;
     (void)TMRA_Init(CM_TMRA_${ta.CntName}, &stcTmraInit);
     /* TMRA_${ta.CntName}: ClkSrc $!{ta.ClkSrc}, CntOVSTP $!{ta.CntOVSTP}, HWCntUp $!{ta.HWCntUp}, HWCntDown $!{ta.HWCntDown}, UDInt $!{ta.UDInt} */
@@ -549,10 +549,10 @@ static void TmraConfig(void)
 #if($ca.FunMode == "CMP")
     (void)TMRA_PWM_StructInit(&stcTmraPwmInit);
     stcTmraPwmInit.u32CompareValue = 0x${ca.CMPAR}UL;
-    stcTmraPwmInit.u16StartPolarity = ${ca.StartP};
-    stcTmraPwmInit.u16StopPolarity = ${ca.StopP};
-    stcTmraPwmInit.u16CompareMatchPolarity = ${ca.CmpP};
-    stcTmraPwmInit.u16PeriodMatchPolarity = ${ca.PerP};
+    stcTmraPwmInit.u16StartPolarity = TMRA_PWM_${ca.StartP};
+    stcTmraPwmInit.u16StopPolarity = TMRA_PWM_${ca.StopP};
+    stcTmraPwmInit.u16CompareMatchPolarity = TMRA_PWM_${ca.CmpP};
+    stcTmraPwmInit.u16PeriodMatchPolarity = TMRA_PWM_${ca.PerP};
     (void)TMRA_PWM_Init(CM_TMRA_${ta.CntName}, TMRA_CH_${ca.Name}, &stcTmraPwmInit);
 #else
     TMRA_SetFunc(CM_TMRA_${ta.CntName}, TMRA_CH_${ca.Name}, TMRA_FUNC_CAPT);
@@ -577,9 +577,9 @@ static void Tmr0Config(void)
 #foreach($t0 in $m010TIMER0ConfigParametersList)
 #if($t0.En)
     (void)TMR0_StructInit(&stcTmr0Init);
-    stcTmr0Init.u32ClockSrc = ${t0.ClkSrc};
+    stcTmr0Init.u32ClockSrc = TMR0_CLK_SRC_${t0.ClkSrc};
     stcTmr0Init.u32ClockDiv = ${t0.ClkDiv};
-    stcTmr0Init.u32Func = ${t0.FunMode};
+    stcTmr0Init.u32Func = TMR0_FUNC_${t0.FunMode};
     stcTmr0Init.u16CompareValue = 0x${t0.PERABR}U;
     (void)TMR0_Init(CM_TMR0_${t0.CntName}, TMR0_CH_${t0.CHName}, &stcTmr0Init);
     /* TMR0_${t0.CntName} ${t0.CHName}: USARTTO $!{t0.USARTTO}, RTB $!{t0.RTB}, HWStart $!{t0.HWStart}, HWStop $!{t0.HWStop}, HWZero $!{t0.HWZero} */
@@ -749,8 +749,8 @@ static void RtcConfig(void)
 #if($m010RTCConfigParameters.RtcEn)
     (void)RTC_StructInit(&stcRtcInit);
     stcRtcInit.u8ClockSrc = ${m010RTCConfigParameters.ClockSrc};
-    stcRtcInit.u8HourFormat = ${m010RTCConfigParameters.HourFormat};
-    stcRtcInit.u8IntPeriod = ${m010RTCConfigParameters.IntPeriodType};
+    stcRtcInit.u8HourFormat = RTC_HOUR_FMT_${m010RTCConfigParameters.HourFormat};
+    stcRtcInit.u8IntPeriod = RTC_INT_PERIOD_${m010RTCConfigParameters.IntPeriodType};
 #if($m010RTCConfigParameters.ClockCompen)
     stcRtcInit.u8ClockCompen = RTC_CLK_COMPEN_ENABLE;
     stcRtcInit.u16CompenValue = ${m010RTCConfigParameters.CompenValue};
@@ -767,14 +767,14 @@ static void RtcConfig(void)
     stcRtcTime.u8Hour = ${m010RTCConfigParameters.IniHour};
     stcRtcTime.u8Minute = ${m010RTCConfigParameters.IniMinute};
     stcRtcTime.u8Second = ${m010RTCConfigParameters.IniSecond};
-    stcRtcTime.u8AmPm = ${m010RTCConfigParameters.IniAmpm};
+    stcRtcTime.u8AmPm = RTC_HOUR_${m010RTCConfigParameters.IniAmpm};
     (void)RTC_SetTime(RTC_DATA_FMT_DEC, &stcRtcTime);
 #end
 #if($m010RTCConfigParameters.AlarmEn)
     stcRtcAlarm.u8AlarmHour = ${m010RTCConfigParameters.AlarmHour};
     stcRtcAlarm.u8AlarmMinute = ${m010RTCConfigParameters.AlarmMinute};
     stcRtcAlarm.u8AlarmWeekday = ${m010RTCConfigParameters.AlarmWeekday};
-    stcRtcAlarm.u8AlarmAmPm = ${m010RTCConfigParameters.AlarmAmpm};
+    stcRtcAlarm.u8AlarmAmPm = RTC_HOUR_${m010RTCConfigParameters.AlarmAmpm};
     (void)RTC_SetAlarm(RTC_DATA_FMT_DEC, &stcRtcAlarm);
     RTC_AlarmCmd(ENABLE);
 #end
@@ -951,7 +951,7 @@ static void HrpwmConfig(void)
 #if($hr.En)
     /* HRPWM${hr.Name}: ${hr.Mode} */
     (void)HRPWM_StructInit(&stcHrpwmInit);
-    stcHrpwmInit.u32CountMode = ${hr.Mode};
+    stcHrpwmInit.u32CountMode = HRPWM_MD_${hr.Mode};
     stcHrpwmInit.u32PeriodValue = ${hr.HRPERA};
     stcHrpwmInit.u32CountReload = ${hr.CountReload};
     (void)HRPWM_Init(CM_HRPWM${hr.Name}, &stcHrpwmInit);
