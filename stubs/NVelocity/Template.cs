@@ -4,27 +4,21 @@
 // Supported VTL (templates are written against exactly this):
 //  * References $x  $!x  ${x}  $!{x}, property chains $a.B.C: public instance property, else
 //    public field, else the same name ignoring case, else an IDictionary key; any class, internal
-//    ones included. A parameterless method call is allowed: $a.B(). Values are written with
-//    invariant-culture ToString() (bool -> True / False, enum -> its name).
+//    ones included. Values are written with invariant-culture ToString() (bool -> True / False,
+//    enum -> its name).
 //  * A reference that is undefined or null (also halfway along a chain) is written out exactly
 //    as it stands, so $PROJ_DIR$, $TOOLKIT_DIR$, ${workspace_loc:/x} pass; $!x / $!{x} write
 //    nothing instead. Write ${name}.c when text starting with "." follows a reference.
-//  * #foreach($i in <expr>) ... #end over any IEnumerable (lazy LINQ too; null: no pass), with
-//    $velocityCount (1-based), $velocityHasNext and $foreach.index/.count/.hasNext/.first/.last.
-//  * #if(<expr>) ... #elseif(<expr>) ... #else ... #end, nestable. Operators: == != < > <= >=,
-//    && || ! (also and / or / not), parentheses. Operands: references, "strings" (references in
-//    them are rendered), 'strings', numbers, true, false, null. null and false are false,
-//    anything else is true. == compares numbers by value, anything else by its ToString().
-//  * #set($x = <expr>).
-//  * The forms #{if}( #{elseif}( #{else} #{end} #{foreach}( #{set}( ; \#word writes #word.
-//  * ## comment, only at the start of a line (after blanks): the whole line is dropped.
-//  * A line holding nothing but one directive or comment (and blanks) is dropped whole,
-//    newline included.
-//  * Only if / elseif / else / end / foreach / set are directives, as whole words; #if, #elseif,
-//    #foreach, #set only when "(" follows; #else, #elseif, #end only inside an open #if/#foreach.
+//  * #foreach($i in $list) ... #end over any IEnumerable (lazy LINQ too; null: no pass).
+//  * #if(<expr>) ... #elseif(<expr>) ... #else ... #end, nestable. <expr> joins operands with
+//    && and || (&& binds tighter); an operand is a reference, alone (null and false are false,
+//    anything else is true) or compared by its ToString() with == or != to a "string"; ! negates
+//    an operand.
+//  * A line holding nothing but one directive (and blanks) is dropped whole, newline included.
+//  * Only if / elseif / else / end / foreach are directives, as whole words; #if, #elseif,
+//    #foreach only when "(" follows; #else, #elseif, #end only inside an open #if/#foreach.
 //    So #include, #define, #ifdef, #ifndef, #endif, #pragma and C "#if X" / "#else" lines outside
-//    Velocity blocks pass as text. Inside a Velocity block write a C #else as \#else, and a C
-//    "#if (" anywhere as \#if.
+//    Velocity blocks pass as text; a C #else inside a Velocity block, or a C "#if (", would not.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -44,17 +38,7 @@ namespace NVelocity
         private class RefNode : Node { public Ref Ref; }
         private class IfNode : Node { public List<(Func<IContext, object> Cond, List<Node> Body)> Branches = new(); public List<Node> Else; }
         private class ForeachNode : Node { public string Var; public Func<IContext, object> List; public List<Node> Body = new(); }
-        private class SetNode : Node { public string Var; public Func<IContext, object> Value; }
         private class Tok { public string Text; public int Start, End; public Ref Ref; public string Dir, Args; }
-
-        public class LoopInfo
-        {
-            public int Index { get; set; }
-            public int Count { get; set; }
-            public bool HasNext { get; set; }
-            public bool First => Index == 0;
-            public bool Last => !HasNext;
-        }
 
         private readonly string name;
         private readonly List<Node> root;
@@ -84,28 +68,13 @@ namespace NVelocity
                     Ref r = Ref.Read(s, i, out int end);
                     if (r != null) { Flush(); toks.Add(new Tok { Ref = r }); i = end; continue; }
                 }
-                else if (c == '\\' && i + 2 < s.Length && s[i + 1] == '#' && (char.IsLetter(s[i + 2]) || s[i + 2] == '{'))
-                {
-                    sb.Append('#'); i += 2; continue;
-                }
                 else if (c == '#')
                 {
-                    if (i + 1 < s.Length && s[i + 1] == '#' && AtLineStart(s, i))
-                    {
-                        Flush();
-                        int e = s.IndexOf('\n', i);
-                        if (e < 0) e = s.Length; else if (s[e - 1] == '\r') e--;
-                        toks.Add(new Tok { Dir = "##" }); i = e; continue;
-                    }
-                    int j = i + 1;
-                    bool brace = j < s.Length && s[j] == '{';
-                    if (brace) j++;
-                    int k = j;
+                    int k = i + 1;
                     while (k < s.Length && (char.IsLetterOrDigit(s[k]) || s[k] == '_')) k++;
-                    string w = s.Substring(j, k - j);
-                    if (brace) { if (k < s.Length && s[k] == '}') k++; else w = ""; }
+                    string w = s.Substring(i + 1, k - i - 1);
                     bool isDir = false; string args = null;
-                    if (w == "if" || w == "foreach" || w == "set" || (w == "elseif" && depth > 0))
+                    if (w == "if" || w == "foreach" || (w == "elseif" && depth > 0))
                     {
                         int p = k;
                         while (p < s.Length && (s[p] == ' ' || s[p] == '\t')) p++;
@@ -144,13 +113,6 @@ namespace NVelocity
             {
                 if (t.Text != null) { if (t.End > t.Start) cur.Add(new TextNode { Text = t.Text.Substring(t.Start, t.End - t.Start) }); }
                 else if (t.Ref != null) cur.Add(new RefNode { Ref = t.Ref });
-                else if (t.Dir == "set")
-                {
-                    var x = new Expr(t.Args, this);
-                    string v = x.ReadVar();
-                    x.Expect("=");
-                    cur.Add(new SetNode { Var = v, Value = x.ParseAll() });
-                }
                 else if (t.Dir == "if")
                 {
                     var n = new IfNode();
@@ -175,13 +137,6 @@ namespace NVelocity
             }
             if (stack.Count > 0) throw Error("#if or #foreach without #end");
             return rootList;
-        }
-
-        private static bool AtLineStart(string s, int i)
-        {
-            int b = i - 1;
-            while (b >= 0 && (s[b] == ' ' || s[b] == '\t')) b--;
-            return b < 0 || s[b] == '\n';
         }
 
         private static bool IsBlank(string s, int from, int to)
@@ -216,36 +171,22 @@ namespace NVelocity
                         if (r.Ref.TryEval(ctx, out object v)) w.Write(Str(v));
                         else if (!r.Ref.Quiet) w.Write(r.Ref.Raw);
                         break;
-                    case SetNode s: ctx.Put(s.Var, s.Value(ctx)); break;
                     case IfNode f:
                         var branch = f.Branches.FirstOrDefault(b => Truthy(b.Cond(ctx))).Body ?? f.Else;
                         if (branch != null) Render(branch, ctx, w);
                         break;
                     case ForeachNode f:
                         if (!(f.List(ctx) is IEnumerable seq)) break;
-                        string[] keys = { f.Var, "velocityCount", "velocityHasNext", "foreach" };
-                        var saved = keys.Select(k => (ctx.ContainsKey(k), ctx.Get(k))).ToArray();
-                        IEnumerator e = seq.GetEnumerator();
+                        object saved = ctx.Get(f.Var);
                         try
                         {
-                            bool has = e.MoveNext();
-                            for (int i = 0; has; i++)
+                            foreach (object item in seq)
                             {
-                                object item = e.Current;
-                                has = e.MoveNext();
                                 ctx.Put(f.Var, item);
-                                ctx.Put("velocityCount", i + 1);
-                                ctx.Put("velocityHasNext", has);
-                                ctx.Put("foreach", new LoopInfo { Index = i, Count = i + 1, HasNext = has });
                                 Render(f.Body, ctx, w);
                             }
                         }
-                        finally
-                        {
-                            (e as IDisposable)?.Dispose();
-                            for (int k = 0; k < keys.Length; k++)
-                                if (saved[k].Item1) ctx.Put(keys[k], saved[k].Item2); else ctx.Remove(keys[k]);
-                        }
+                        finally { ctx.Put(f.Var, saved); }
                         break;
                 }
             }
@@ -255,31 +196,14 @@ namespace NVelocity
 
         private static bool Truthy(object v) => v != null && !(v is bool b && !b);
 
-        private static bool IsNum(object v) => v is sbyte || v is byte || v is short || v is ushort || v is int || v is uint
-            || v is long || v is ulong || v is float || v is double || v is decimal;
+        private static bool Eq(object a, object b) => a == null || b == null ? a == b : Str(a) == Str(b);
 
-        private static bool Eq(object a, object b)
-        {
-            if (a == null || b == null) return a == b;
-            if (IsNum(a) && IsNum(b)) return Convert.ToDouble(a) == Convert.ToDouble(b);
-            return Str(a) == Str(b);
-        }
-
-        private static object Compare(string op, object a, object b)
-        {
-            if (op == "==") return Eq(a, b);
-            if (op == "!=") return !Eq(a, b);
-            if (a == null || b == null) return false;
-            int c = IsNum(a) && IsNum(b) ? Convert.ToDouble(a).CompareTo(Convert.ToDouble(b)) : string.CompareOrdinal(Str(a), Str(b));
-            return op == "<" ? c < 0 : op == ">" ? c > 0 : op == "<=" ? c <= 0 : c >= 0;
-        }
-
-        // ---- references: $x, $!x, ${x}, $!{x}, $a.B.C, $a.B() ----
+        // ---- references: $x, $!x, ${x}, $!{x}, $a.B.C ----
         private class Ref
         {
             public string Raw, Name;
             public bool Quiet;
-            public List<(string Name, bool Call)> Path = new();
+            public List<string> Path = new();
 
             private static bool IdStart(char c) => c < 128 && char.IsLetter(c);
             private static bool IdChar(char c) => c < 128 && (char.IsLetterOrDigit(c) || c == '_');
@@ -300,10 +224,7 @@ namespace NVelocity
                 {
                     b = ++p;
                     while (p < s.Length && IdChar(s[p])) p++;
-                    string m = s.Substring(b, p - b);
-                    bool call = p + 1 < s.Length && s[p] == '(' && s[p + 1] == ')';
-                    if (call) p += 2;
-                    r.Path.Add((m, call));
+                    r.Path.Add(s.Substring(b, p - b));
                 }
                 if (brace) { if (p < s.Length && s[p] == '}') p++; else return null; }
                 r.Raw = s.Substring(i, p - i);
@@ -314,36 +235,30 @@ namespace NVelocity
             public bool TryEval(IContext ctx, out object v)
             {
                 v = ctx.Get(Name);
-                foreach (var (name, call) in Path)
+                foreach (string name in Path)
                 {
                     if (v == null) return false;
-                    v = Member(v, name, call);
+                    v = Member(v, name);
                 }
                 return v != null;
             }
 
-            private static object Member(object o, string name, bool call)
+            private static object Member(object o, string name)
             {
                 Type t = o.GetType();
                 const BindingFlags F = BindingFlags.Public | BindingFlags.Instance;
                 foreach (StringComparison cmp in new[] { StringComparison.Ordinal, StringComparison.OrdinalIgnoreCase })
                 {
-                    if (call)
-                    {
-                        MethodInfo m = t.GetMethods(F).FirstOrDefault(x => x.Name.Equals(name, cmp) && x.GetParameters().Length == 0);
-                        if (m != null) return m.Invoke(o, null);
-                        continue;
-                    }
                     PropertyInfo pr = t.GetProperties(F).FirstOrDefault(x => x.Name.Equals(name, cmp) && x.GetIndexParameters().Length == 0);
                     if (pr != null) return pr.GetValue(o);
                     FieldInfo fi = t.GetFields(F).FirstOrDefault(x => x.Name.Equals(name, cmp));
                     if (fi != null) return fi.GetValue(o);
                 }
-                return !call && o is IDictionary d && d.Contains(name) ? d[name] : null;
+                return o is IDictionary d && d.Contains(name) ? d[name] : null;
             }
         }
 
-        // ---- expressions of #if / #elseif / #foreach / #set ----
+        // ---- expressions of #if / #elseif / #foreach ----
         private class Expr
         {
             private readonly string s;
@@ -371,8 +286,6 @@ namespace NVelocity
                 return true;
             }
 
-            public void Expect(string op) { if (!Eat(op)) throw owner.Error("expected \"" + op + "\" in (" + s + ")"); }
-
             public string ReadVar()
             {
                 Ws();
@@ -392,70 +305,51 @@ namespace NVelocity
             private Func<IContext, object> Or()
             {
                 var a = And();
-                while (Eat("||") || EatWord("or")) { var l = a; var r = And(); a = c => Truthy(l(c)) || Truthy(r(c)); }
+                while (Eat("||")) { var l = a; var r = And(); a = c => Truthy(l(c)) || Truthy(r(c)); }
                 return a;
             }
 
             private Func<IContext, object> And()
             {
                 var a = Cmp();
-                while (Eat("&&") || EatWord("and")) { var l = a; var r = Cmp(); a = c => Truthy(l(c)) && Truthy(r(c)); }
+                while (Eat("&&")) { var l = a; var r = Cmp(); a = c => Truthy(l(c)) && Truthy(r(c)); }
                 return a;
             }
 
             private Func<IContext, object> Cmp()
             {
-                var l = Unary();
-                string[] ops = { "==", "!=", "<=", ">=", "<", ">" }, words = { "eq", "ne", "le", "ge", "lt", "gt" };
-                for (int i = 0; i < ops.Length; i++)
-                {
-                    if (!Eat(ops[i]) && !EatWord(words[i])) continue;
-                    string op = ops[i];
-                    var r = Unary();
-                    return c => Compare(op, l(c), r(c));
-                }
-                return l;
-            }
-
-            private Func<IContext, object> Unary()
-            {
-                if (Eat("!") || EatWord("not")) { var a = Unary(); return c => !Truthy(a(c)); }
-                return Primary();
+                var l = Primary();
+                bool eq = Eat("==");
+                if (!eq && !Eat("!=")) return l;
+                var r = Primary();
+                return c => Eq(l(c), r(c)) == eq;
             }
 
             private Func<IContext, object> Primary()
             {
-                if (Eat("(")) { var e = Or(); Expect(")"); return e; }
+                Ws();
                 if (p >= s.Length) throw owner.Error("missing operand in (" + s + ")");
-                char c = s[p];
-                if (c == '"' || c == '\'')
+                if (s[p] == '!')
                 {
-                    int e = s.IndexOf(c, p + 1);
+                    p++;
+                    var o = Primary();
+                    return c => !Truthy(o(c));
+                }
+                if (s[p] == '"')
+                {
+                    int e = s.IndexOf('"', p + 1);
                     if (e < 0) throw owner.Error("unclosed string in (" + s + ")");
                     string lit = s.Substring(p + 1, e - p - 1);
                     p = e + 1;
-                    if (c == '\'' || !lit.Contains('$')) return _ => lit;
-                    var t = new Template(owner.name, lit);
-                    return ctx => { var w = new StringWriter(); t.Merge(ctx, w); return w.ToString(); };
+                    return _ => lit;
                 }
-                if (c == '$')
+                if (s[p] == '$')
                 {
                     Ref r = Ref.Read(s, p, out int end);
                     if (r == null) throw owner.Error("bad reference in (" + s + ")");
                     p = end;
                     return ctx => r.TryEval(ctx, out object v) ? v : null;
                 }
-                if (char.IsDigit(c) || (c == '-' && p + 1 < s.Length && char.IsDigit(s[p + 1])))
-                {
-                    int b = p++;
-                    while (p < s.Length && (char.IsDigit(s[p]) || s[p] == '.')) p++;
-                    string num = s.Substring(b, p - b);
-                    object v = num.Contains('.') ? double.Parse(num, CultureInfo.InvariantCulture) : long.Parse(num, CultureInfo.InvariantCulture);
-                    return _ => v;
-                }
-                if (EatWord("true")) return _ => true;
-                if (EatWord("false")) return _ => false;
-                if (EatWord("null")) return _ => null;
                 throw owner.Error("cannot read \"" + s.Substring(p) + "\" in (" + s + ")");
             }
         }

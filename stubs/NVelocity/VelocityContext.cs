@@ -5,12 +5,11 @@ using NVelocity.Context;
 
 namespace NVelocity.Context
 {
+    /// <summary>The context type Template.Merge takes.</summary>
     public interface IContext
     {
-        object Put(string key, object value);
+        void Put(string key, object value);
         object Get(string key);
-        bool ContainsKey(object key);
-        object Remove(object key);
     }
 }
 
@@ -20,22 +19,8 @@ namespace NVelocity
     {
         private readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
-        public object Put(string key, object value)
-        {
-            values.TryGetValue(key, out object old);
-            values[key] = value;
-            return old;
-        }
+        public void Put(string key, object value) => values[key] = value;
 
         public object Get(string key) => key != null && values.TryGetValue(key, out object v) ? v : null;
-
-        public bool ContainsKey(object key) => key is string k && values.ContainsKey(k);
-
-        public object Remove(object key)
-        {
-            if (!(key is string k) || !values.TryGetValue(k, out object old)) return null;
-            values.Remove(k);
-            return old;
-        }
     }
 }

@@ -15,10 +15,9 @@ namespace NVelocity.App
 
         public void Init() { }
 
-        // Without an encoding the template is read as "input.encoding" if set, else UTF-8
-        // (a BOM is honoured; the real library defaults to ISO-8859-1, the same for ASCII).
-        public Template GetTemplate(string name) =>
-            GetTemplate(name, properties.TryGetValue("input.encoding", out object e) ? Convert.ToString(e) : "UTF-8");
+        // Without an encoding the template is read as UTF-8 (a BOM is honoured; the real library
+        // defaults to ISO-8859-1, the same for ASCII).
+        public Template GetTemplate(string name) => GetTemplate(name, "UTF-8");
 
         public Template GetTemplate(string name, string encoding)
         {

@@ -1,5 +1,6 @@
 // Stand-in for the Windows API Code Pack's CommonOpenFileDialog, written for this project:
-// only the members the project calls, handing on to WPF's own Microsoft.Win32 dialogs.
+// only the members the project calls, handing on to WPF's own Microsoft.Win32.OpenFolderDialog
+// (the project only picks folders: it always sets IsFolderPicker).
 namespace Microsoft.WindowsAPICodePack.Dialogs
 {
     public enum CommonFileDialogResult { None, Ok, Cancel }
@@ -12,20 +13,11 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
 
         public CommonFileDialogResult ShowDialog()
         {
-            bool? ok;
-            if (IsFolderPicker)
-            {
-                var dialog = new Microsoft.Win32.OpenFolderDialog { InitialDirectory = InitialDirectory };
-                ok = dialog.ShowDialog();
-                if (ok == true) FileName = dialog.FolderName;
-            }
-            else
-            {
-                var dialog = new Microsoft.Win32.OpenFileDialog { InitialDirectory = InitialDirectory };
-                ok = dialog.ShowDialog();
-                if (ok == true) FileName = dialog.FileName;
-            }
-            return ok == true ? CommonFileDialogResult.Ok : CommonFileDialogResult.Cancel;
+            var dialog = new Microsoft.Win32.OpenFolderDialog { InitialDirectory = InitialDirectory };
+            if (dialog.ShowDialog() != true)
+                return CommonFileDialogResult.Cancel;
+            FileName = dialog.FolderName;
+            return CommonFileDialogResult.Ok;
         }
     }
 }
