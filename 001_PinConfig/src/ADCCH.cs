@@ -1,9 +1,5 @@
-using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using System.Globalization;
-using System.Windows;
-using System.Windows.Media;
 
 namespace PinConfig
 {
@@ -321,30 +317,11 @@ namespace PinConfig
 
 
     /// <summary>
-    /// Background for a channel's SST (sampling time) text: red above 255, light blue otherwise,
-    /// with the same parsing as M010DmaMaxBackgroundBindingConverter.
+    /// Background for a channel's SST (sampling time) text: red above 255, light blue otherwise.
     /// </summary>
-    class M010AdcChSstBackgroundBindingConverter : System.Windows.Data.IValueConverter
+    class M010AdcChSstBackgroundBindingConverter : M010DmaMaxBackgroundBindingConverter
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            int number = 0;
-            try
-            {
-                number = System.Convert.ToInt32(value);
-            }
-            catch { }
-
-            if (number > 255)
-                return Brushes.Red;
-            else
-                return Brushes.LightBlue;
-        }
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotImplementedException();
-        }
+        public M010AdcChSstBackgroundBindingConverter() : base(255) { }
     }
 
 
@@ -352,36 +329,8 @@ namespace PinConfig
     /// Companion of M010AdcChSstBackgroundBindingConverter: a ToolTip exactly when the background
     /// is red, null otherwise.
     /// </summary>
-    class M010AdcChSstToolTipBindingConverter : System.Windows.Data.IValueConverter
+    class M010AdcChSstToolTipBindingConverter : M010DmaMaxToolTipBindingConverter
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            int number = 0;
-            try
-            {
-                number = System.Convert.ToInt32(value);
-            }
-            catch { }
-
-            System.Windows.Controls.ToolTip toolTip = new System.Windows.Controls.ToolTip();
-            try
-            {
-                toolTip.Style = (Style)MainWindow.mainWindow.FindResource("ClockToolTipStyle");
-            }
-            catch
-            {
-            }
-            toolTip.Content = "The value must be <= 255";
-
-            if (number > 255)
-                return toolTip;
-            else
-                return null;
-        }
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotImplementedException();
-        }
+        public M010AdcChSstToolTipBindingConverter() : base(255) { }
     }
 }

@@ -1007,8 +1007,8 @@ namespace PinConfig
     }
 
     /// <summary>
-    /// IsEnabled from two flags, e.g. (the section's check box, the row's own enable): true only
-    /// when both are true. A value that is not a flag counts as false.
+    /// IsEnabled from the bound flags, e.g. (the section's check box, the row's own enable): true
+    /// only when every one is true. A value that is not a flag counts as false.
     /// </summary>
     class M010DmaEnMultiBindingConverter : System.Windows.Data.IMultiValueConverter
     {
@@ -1016,7 +1016,7 @@ namespace PinConfig
         {
             try
             {
-                return System.Convert.ToBoolean(values[0]) && System.Convert.ToBoolean(values[1]);
+                return Array.TrueForAll(values, v => System.Convert.ToBoolean(v));
             }
             catch
             {
@@ -1034,24 +1034,8 @@ namespace PinConfig
     /// <summary>
     /// Three-flag form of M010DmaEnMultiBindingConverter: true only when all three are true.
     /// </summary>
-    class M010DmaEn3MultiBindingConverter : System.Windows.Data.IMultiValueConverter
+    class M010DmaEn3MultiBindingConverter : M010DmaEnMultiBindingConverter
     {
-        public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
-        {
-            try
-            {
-                return System.Convert.ToBoolean(values[0]) && System.Convert.ToBoolean(values[1]) && System.Convert.ToBoolean(values[2]);
-            }
-            catch
-            {
-                return false;
-            }
-        }
-
-        public object[] ConvertBack(object value, Type[] targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotImplementedException();
-        }
     }
 
 }

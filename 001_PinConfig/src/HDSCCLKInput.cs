@@ -12,7 +12,6 @@ namespace PinConfig
     {
         private string name;
         private Point centerPoint;
-        private double height;
         private TextBox tBox;
         private ComboBox cBox;
         private TextBlock tb;
@@ -20,16 +19,14 @@ namespace PinConfig
         public string Name { get => name; set => name = value; }
         /// <summary>The connector: the middle of the right edge of the value box.</summary>
         public Point CenterPoint { get => centerPoint; set => centerPoint = value; }
-        public double Height { get => height; set => height = value; }
         public TextBox TBox { get => tBox; set => tBox = value; }
         public ComboBox CBox { get => cBox; set => cBox = value; }
         public TextBlock TB { get => tb; set => tb = value; }
 
-        public HDSCCLKInput(string name, Point centerPoint, double height)
+        public HDSCCLKInput(string name, Point centerPoint)
         {
             this.Name = name;
             this.CenterPoint = centerPoint;
-            this.Height = height;
             this.TB = new TextBlock
             {
                 Text = name,

@@ -11,22 +11,19 @@ namespace PinConfig
     {
         private string name;
         private Point centerPoint;
-        private double height;
         private TextBox tBox;
         private TextBlock tb;
 
         public string Name { get => name; set => name = value; }
         /// <summary>The connector: the middle of the left edge of the value box.</summary>
         public Point CenterPoint { get => centerPoint; set => centerPoint = value; }
-        public double Height { get => height; set => height = value; }
         public TextBox TBox { get => tBox; set => tBox = value; }
         public TextBlock TB { get => tb; set => tb = value; }
 
-        public HDSCCLKOutput(string name, Point centerPoint, double height)
+        public HDSCCLKOutput(string name, Point centerPoint)
         {
             this.Name = name;
             this.CenterPoint = centerPoint;
-            this.Height = height;
             this.TBox = new TextBox
             {
                 IsReadOnly = true,

@@ -560,64 +560,17 @@ namespace PinConfig
     /// Background for the RTC compensation value: hexadecimal text, at most 0x1FF (9 bits). Red
     /// when invalid or too large, light blue otherwise.
     /// </summary>
-    internal class M010RTCCOMPENBackgroundBindingConverter : IValueConverter
+    internal class M010RTCCOMPENBackgroundBindingConverter : M010TextBoxBackgroundBindingConverter
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            ulong v = 0;
-            try
-            {
-                v = System.Convert.ToUInt64((string)value, 16);
-            }
-            catch
-            {
-                return Brushes.Red;
-            }
-            if (v > 0x1FF)
-                return Brushes.Red;
-            return Brushes.LightBlue;
-        }
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotImplementedException();
-        }
+        public M010RTCCOMPENBackgroundBindingConverter() : base(0x1FF) { }
     }
     /// <summary>
     /// Companion of M010RTCCOMPENBackgroundBindingConverter: a ToolTip exactly when the background
     /// is red, null otherwise.
     /// </summary>
-    internal class M010RTCCOMPENToolTipBindingConverter : IValueConverter
+    internal class M010RTCCOMPENToolTipBindingConverter : M010TextBoxToolTipBindingConverter
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            ulong v = 0;
-            ToolTip toolTip = new ToolTip();
-            try
-            {
-                toolTip.Style = (Style)MainWindow.mainWindow.FindResource("ClockToolTipStyle");
-            }
-            catch
-            {
-            }
-            toolTip.Content = "The value must be <= 0x1FF";
-            try
-            {
-                v = System.Convert.ToUInt64((string)value, 16);
-            }
-            catch
-            {
-                return toolTip;
-            }
-            if (v > 0x1FF)
-                return toolTip;
-            return null;
-        }
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotImplementedException();
-        }
+        public M010RTCCOMPENToolTipBindingConverter() : base(0x1FF) { }
     }
 
     /// <summary>
@@ -666,8 +619,8 @@ namespace PinConfig
     }
 
     /// <summary>
-    /// Visibility from two flags, e.g. (the unit's check box, En1): Visible only when both are
-    /// true, otherwise Collapsed.
+    /// Visibility from the bound flags, e.g. (the unit's check box, En1): Visible only when every
+    /// one is true, otherwise Collapsed.
     /// </summary>
     internal class M010VisibilityMultiBindingConverter : IMultiValueConverter
     {
@@ -675,7 +628,7 @@ namespace PinConfig
         {
             try
             {
-                if (System.Convert.ToBoolean(values[0]) && System.Convert.ToBoolean(values[1]))
+                if (Array.TrueForAll(values, v => System.Convert.ToBoolean(v)))
                     return Visibility.Visible;
             }
             catch
@@ -693,49 +646,15 @@ namespace PinConfig
     /// <summary>
     /// Three-flag form of M010VisibilityMultiBindingConverter.
     /// </summary>
-    internal class M010VisibilityTriBindingConverter : IMultiValueConverter
+    internal class M010VisibilityTriBindingConverter : M010VisibilityMultiBindingConverter
     {
-        public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
-        {
-            try
-            {
-                if (System.Convert.ToBoolean(values[0]) && System.Convert.ToBoolean(values[1]) && System.Convert.ToBoolean(values[2]))
-                    return Visibility.Visible;
-            }
-            catch
-            {
-            }
-            return Visibility.Collapsed;
-        }
-
-        public object[] ConvertBack(object value, Type[] targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotImplementedException();
-        }
     }
 
     /// <summary>
     /// Four-flag form of M010VisibilityMultiBindingConverter.
     /// </summary>
-    internal class M010VisibilityQuarBindingConverter : IMultiValueConverter
+    internal class M010VisibilityQuarBindingConverter : M010VisibilityMultiBindingConverter
     {
-        public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
-        {
-            try
-            {
-                if (System.Convert.ToBoolean(values[0]) && System.Convert.ToBoolean(values[1]) && System.Convert.ToBoolean(values[2]) && System.Convert.ToBoolean(values[3]))
-                    return Visibility.Visible;
-            }
-            catch
-            {
-            }
-            return Visibility.Collapsed;
-        }
-
-        public object[] ConvertBack(object value, Type[] targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotImplementedException();
-        }
     }
 
     /// <summary>

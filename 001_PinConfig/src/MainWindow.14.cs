@@ -197,7 +197,7 @@ namespace PinConfig
 
             if (setFlag == true)
             {
-                input = new HDSCCLKInput(name, center, height);
+                input = new HDSCCLKInput(name, center);
                 input.TBox = new TextBox
                 {
                     Text = text,
@@ -212,7 +212,6 @@ namespace PinConfig
             {
                 input = CLKInputList.Where(ip => ip.Name == name).First();
                 input.CenterPoint = center;
-                input.Height = height;
             }
             SetCLKBoxPosition(input.TBox, input.TB, center.X - height * 4, center.Y - height / 2, height, 4);
         }
@@ -227,7 +226,7 @@ namespace PinConfig
 
             if (setFlag == true)
             {
-                input = new HDSCCLKInput(name, center, height);
+                input = new HDSCCLKInput(name, center);
                 input.CBox = new ComboBox
                 {
                     FontSize = 12.0,
@@ -245,7 +244,6 @@ namespace PinConfig
             {
                 input = CLKInputList.Where(ip => ip.Name == name).First();
                 input.CenterPoint = center;
-                input.Height = height;
             }
             SetCLKBoxPosition(input.CBox, input.TB, center.X - height * 4, center.Y - height / 2, height, 4);
         }
@@ -261,7 +259,7 @@ namespace PinConfig
 
             if (setFlag == true)
             {
-                output = new HDSCCLKOutput(name, center, height);
+                output = new HDSCCLKOutput(name, center);
                 CLKOutputList.Add(output);
                 if (showName)
                 {
@@ -273,7 +271,6 @@ namespace PinConfig
             {
                 output = CLKOutputList.Where(op => op.Name == name).First();
                 output.CenterPoint = center;
-                output.Height = height;
             }
             if (showName)
             {

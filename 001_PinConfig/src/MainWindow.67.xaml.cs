@@ -625,11 +625,14 @@ namespace PinConfig
         /// </summary>
         private void ResetAllPins()
         {
-            foreach (Button pin in pinList.Where(p => p.Background == Brushes.LightSeaGreen).ToList())
+            List<Button> configuredPins = pinList.Where(p => p.Background == Brushes.LightSeaGreen).ToList();
+            foreach (Button pin in configuredPins)
             {
                 ResetPin(pin);
-                CheckModulePin();
             }
+            // The module groups are recoloured once, from every reset pin's brush.
+            if (configuredPins.Count > 0)
+                CheckModulePin();
         }
 
         /// <summary>

@@ -63,18 +63,6 @@ namespace PinConfig
                         ob.Add(new IPParameter("中断使能", "DISABLE", new ObservableCollection<string> { "DISABLE", "ENABLE" }));
                         break;
                     case "GTIM":
-                        ob.Add(new IPParameter("计数模式选择", "REPEAT", new ObservableCollection<string> { "REPEAT", "ONESHOT" }));
-                        ob.Add(new IPParameter("工作模式选择", "TIMER", new ObservableCollection<string> { "TIMER", "COUNTER", "TRIG_START", "GATE" }));
-                        ob.Add(new IPParameter("预分频选择", "DIV1", new ObservableCollection<string> { "DIV1", "DIV2", "DIV4", "DIV8", "DIV16", "DIV32", "DIV64", "DIV128" }));
-                        ob.Add(new IPParameter("TOG输出使能", "DISABLE", new ObservableCollection<string> { "DISABLE", "ENABLE" }));
-                        ob.Add(new IPParameter("触发源选择", "ETR", new ObservableCollection<string> { "ETR", "ITR0", "ITR1", "ITR2" }));
-                        ob.Add(new IPParameter("ETR极性选择", "NORMAL", new ObservableCollection<string> { "NORMAL", "INVERT" }));
-                        ob.Add(new IPParameter("ETR滤波选择", "NONE", new ObservableCollection<string> { "NONE", "PCLK_DIV1_3", "PCLK_DIV4_3", "PCLK_DIV16_3" }));
-                        ob.Add(new IPParameter("捕获比较配置选择", "COMPARE", new ObservableCollection<string> { "COMPARE", "CAPTURE" }));
-                        // 引脚配置为GTIM-CHx后，通道名(如CH0)会加入此列表
-                        ob.Add(new IPParameter("捕获比较通道选择", "", new ObservableCollection<string>()));
-                        ob.Add(new IPParameter("中断使能", "DISABLE", new ObservableCollection<string> { "DISABLE", "ENABLE" }));
-                        break;
                     case "BTIM3":
                     case "BTIM4":
                     case "BTIM5":
@@ -84,6 +72,13 @@ namespace PinConfig
                         ob.Add(new IPParameter("TOG输出使能", "DISABLE", new ObservableCollection<string> { "DISABLE", "ENABLE" }));
                         ob.Add(new IPParameter("触发源选择", "ETR", new ObservableCollection<string> { "ETR", "ITR0", "ITR1", "ITR2" }));
                         ob.Add(new IPParameter("ETR极性选择", "NORMAL", new ObservableCollection<string> { "NORMAL", "INVERT" }));
+                        if (ob.Name == "GTIM")
+                        {
+                            ob.Add(new IPParameter("ETR滤波选择", "NONE", new ObservableCollection<string> { "NONE", "PCLK_DIV1_3", "PCLK_DIV4_3", "PCLK_DIV16_3" }));
+                            ob.Add(new IPParameter("捕获比较配置选择", "COMPARE", new ObservableCollection<string> { "COMPARE", "CAPTURE" }));
+                            // 引脚配置为GTIM-CHx后，通道名(如CH0)会加入此列表
+                            ob.Add(new IPParameter("捕获比较通道选择", "", new ObservableCollection<string>()));
+                        }
                         ob.Add(new IPParameter("中断使能", "DISABLE", new ObservableCollection<string> { "DISABLE", "ENABLE" }));
                         break;
                     case "CTRIM":

@@ -98,8 +98,7 @@ namespace PinConfig
         private void M4Timer6IPParameterIni(string series)
         {
             bool m020 = series == "F4A0" || series == "F334";
-            ObservableCollection<string> evt = M4EventItems(series);
-            ObservableCollection<string> flt = M4Items("TMR6_FILTER_CLK_DIV1", "TMR6_FILTER_CLK_DIV4", "TMR6_FILTER_CLK_DIV16", "TMR6_FILTER_CLK_DIV64");
+            ObservableCollection<string> flt = M4Items("FUNC_INVD", "TMR6_FILTER_CLK_DIV1", "TMR6_FILTER_CLK_DIV4", "TMR6_FILTER_CLK_DIV16", "TMR6_FILTER_CLK_DIV64");
             ObservableCollection<string> pin = M4Items("LOW", "HIGH", "HOLD", "INVT");
             // 硬件事件行为多选：读取时以"TMR6_START_COND_"等前缀接上所选项
             ObservableCollection<string> hw = M4Items("TRIGA_RISING", "TRIGA_FALLING", "TRIGB_RISING", "TRIGB_FALLING", "EVT0", "EVT1", "EVT2", "EVT3");
@@ -121,10 +120,10 @@ namespace PinConfig
                 ob.Add(new IPParameter("软件同步启动", "DISABLE", M4OnOff()));
                 ob.Add(new IPParameter("软件同步停止", "DISABLE", M4OnOff()));
                 ob.Add(new IPParameter("软件同步清零", "DISABLE", M4OnOff()));
-                ob.Add(new IPParameter("TRIGA输入滤波采样时钟", "FUNC_INVD", new ObservableCollection<string>(new string[] { "FUNC_INVD" }.Concat(flt))));
-                ob.Add(new IPParameter("TRIGB输入滤波采样时钟", "FUNC_INVD", new ObservableCollection<string>(new string[] { "FUNC_INVD" }.Concat(flt))));
-                ob.Add(new IPParameter("PWMA输入滤波采样时钟", "FUNC_INVD", new ObservableCollection<string>(new string[] { "FUNC_INVD" }.Concat(flt))));
-                ob.Add(new IPParameter("PWMB输入滤波采样时钟", "FUNC_INVD", new ObservableCollection<string>(new string[] { "FUNC_INVD" }.Concat(flt))));
+                ob.Add(new IPParameter("TRIGA输入滤波采样时钟", "FUNC_INVD", flt));
+                ob.Add(new IPParameter("TRIGB输入滤波采样时钟", "FUNC_INVD", flt));
+                ob.Add(new IPParameter("PWMA输入滤波采样时钟", "FUNC_INVD", flt));
+                ob.Add(new IPParameter("PWMB输入滤波采样时钟", "FUNC_INVD", flt));
                 ob.Add(new IPParameter("硬件启动事件选择", "", new ObservableCollection<string>(), hw));
                 ob.Add(new IPParameter("硬件停止事件选择", "", new ObservableCollection<string>(), hw));
                 ob.Add(new IPParameter("硬件清零事件选择", "", new ObservableCollection<string>(), hw));
@@ -142,8 +141,8 @@ namespace PinConfig
                     ob.Add(new IPParameter("软件同步刷新", "DISABLE", M4OnOff()));
                     if (m020)
                     {
-                        ob.Add(new IPParameter("TRIGC输入滤波采样时钟", "FUNC_INVD", new ObservableCollection<string>(new string[] { "FUNC_INVD" }.Concat(flt))));
-                        ob.Add(new IPParameter("TRIGD输入滤波采样时钟", "FUNC_INVD", new ObservableCollection<string>(new string[] { "FUNC_INVD" }.Concat(flt))));
+                        ob.Add(new IPParameter("TRIGC输入滤波采样时钟", "FUNC_INVD", flt));
+                        ob.Add(new IPParameter("TRIGD输入滤波采样时钟", "FUNC_INVD", flt));
                     }
                     ob.Add(new IPParameter("硬件刷新事件选择", "", new ObservableCollection<string>(), hw));
                     ob.Add(new IPParameter("死区时间值缓存传送时间设定", "TMR6_BUF_TRANS_INVD", M4Items("TMR6_BUF_TRANS_INVD", "TMR6_BUF_TRANS_OVF", "TMR6_BUF_TRANS_UDF", "TMR6_BUF_TRANS_OVF_UDF")));
@@ -1399,7 +1398,7 @@ namespace PinConfig
             ob.Clear();
             ob.Add(new IPParameter("计数时钟选择", "RTC_CLK_SRC_XTAL32", M4Items("RTC_CLK_SRC_XTAL32", "RTC_CLK_SRC_LRC")));
             ob.Add(new IPParameter("时制选择", "24H", M4Items("24H", "12H")));
-            ob.Add(new IPParameter("OneHz输出", "DISABLE", M4Items("DISABLE", "ENABLE")));
+            ob.Add(new IPParameter("OneHz输出", "DISABLE", M4OnOff()));
             // [3]周期中断使能为DISABLE时RTCConfigSelectionChanged把[4]置为"INVD"并禁用
             ob.Add(new IPParameter("周期中断使能", "DISABLE", M4OnOff()));
             ob.Add(new IPParameter("周期中断选择", "INVD", M4Items("INVD", "PER_HALF_SEC", "PER_SEC", "PER_MINUTE", "PER_HOUR", "PER_DAY", "PER_MONTH"), false));
@@ -1417,7 +1416,7 @@ namespace PinConfig
             ob.Add(new IPParameter("闹钟时间分", "0", M4Numbers(0, 59)));
             // 多选：GetFullHWCond("RTC_ALARM_WEEKDAY_", SelectedValueItems)
             ob.Add(new IPParameter("闹钟时间周", "", new ObservableCollection<string>(), M4Items("SUNDAY", "MONDAY", "TUESDAY", "WEDNESDAY", "THURSDAY", "FRIDAY", "SATURDAY")));
-            ob.Add(new IPParameter("闹钟中断使能", "DISABLE", M4Items("DISABLE", "ENABLE")));
+            ob.Add(new IPParameter("闹钟中断使能", "DISABLE", M4OnOff()));
             ob.Add(new IPParameter("补偿模式", "RTC_CLK_COMPEN_MD_DISTRIBUTED", M4Items("RTC_CLK_COMPEN_MD_DISTRIBUTED", "RTC_CLK_COMPEN_MD_UNIFORM")));
             ob.Add(new IPParameter("入侵事件单元", "0", M4Items("0", "1")));
             ob.StrList = new List<string> { "0" };
@@ -1429,11 +1428,11 @@ namespace PinConfig
                 foreach (GARLATIXOb<IPParameter> intru in new GARLATIXOb<IPParameter>[] { rtcIntru0ConfigOb, rtcIntru1ConfigOb })
                 {
                     intru.Clear();
-                    intru.Add(new IPParameter("时间戳使能", "DISABLE", M4Items("DISABLE", "ENABLE")));
-                    intru.Add(new IPParameter("备份寄存器复位使能", "DISABLE", M4Items("DISABLE", "ENABLE")));
+                    intru.Add(new IPParameter("时间戳使能", "DISABLE", M4OnOff()));
+                    intru.Add(new IPParameter("备份寄存器复位使能", "DISABLE", M4OnOff()));
                     intru.Add(new IPParameter("滤波功能选择", "RTC_TAMPER_FILTER_OFF", M4Items("RTC_TAMPER_FILTER_OFF", "RTC_TAMPER_FILTER_CLK_DIV1", "RTC_TAMPER_FILTER_CLK_DIV32", "RTC_TAMPER_FILTER_CLK_DIV128")));
                     intru.Add(new IPParameter("有效边沿选择", "RTC_TAMPER_EDGE_RISING", M4Items("RTC_TAMPER_EDGE_NONE", "RTC_TAMPER_EDGE_RISING", "RTC_TAMPER_EDGE_FALLING", "RTC_TAMPER_EDGE_RISING_FALLING")));
-                    intru.Add(new IPParameter("入侵事件中断使能", "DISABLE", M4Items("DISABLE", "ENABLE")));
+                    intru.Add(new IPParameter("入侵事件中断使能", "DISABLE", M4OnOff()));
                 }
             }
         }
@@ -1458,8 +1457,7 @@ namespace PinConfig
             ob.Add(new IPParameter("SPI模式选择", "QSPI_SPI_MD0", M4Items("QSPI_SPI_MD0", "QSPI_SPI_MD3")));
             ob.Add(new IPParameter("预读取模式设置", "QSPI_PREFETCH_MD_INVD", M4Items("QSPI_PREFETCH_MD_INVD", "QSPI_PREFETCH_MD_EDGE_STOP", "QSPI_PREFETCH_MD_IMMED_STOP")));
             ob.Add(new IPParameter("读取模式选择", "QSPI_RD_MD_STD_RD", M4Items("QSPI_RD_MD_STD_RD", "QSPI_RD_MD_FAST_RD", "QSPI_RD_MD_DUAL_OUTPUT_FAST_RD", "QSPI_RD_MD_DUAL_IO_FAST_RD", "QSPI_RD_MD_QUAD_OUTPUT_FAST_RD", "QSPI_RD_MD_QUAD_IO_FAST_RD", "QSPI_RD_MD_CUSTOM_STANDARD_RD", "QSPI_RD_MD_CUSTOM_FAST_RD")));
-            ob.Add(new IPParameter("虚拟周期设置", "QSPI_DUMMY_CYCLE8", M4Numbers(3, 18), false));
-            ob[4].ValueItems = new ObservableCollection<string>(ob[4].ValueItems.Select(n => "QSPI_DUMMY_CYCLE" + n));
+            ob.Add(new IPParameter("虚拟周期设置", "QSPI_DUMMY_CYCLE8", new ObservableCollection<string>(M4Numbers(3, 18).Select(n => "QSPI_DUMMY_CYCLE" + n)), false));
             ob.Add(new IPParameter("地址宽度选择", "QSPI_ADDR_WIDTH_24BIT", M4Items("QSPI_ADDR_WIDTH_8BIT", "QSPI_ADDR_WIDTH_16BIT", "QSPI_ADDR_WIDTH_24BIT", "QSPI_ADDR_WIDTH_32BIT_INSTR_24BIT", "QSPI_ADDR_WIDTH_32BIT_INSTR_32BIT")));
             ob.Add(new IPParameter("WP管脚输出电平设置", "QSPI_WP_PIN_HIGH", M4Items("QSPI_WP_PIN_LOW", "QSPI_WP_PIN_HIGH")));
             ob.Add(new IPParameter("QSSN输出延时设置", "QSPI_QSSN_SETUP_ADVANCE_QSCK0P5", M4Items("QSPI_QSSN_SETUP_ADVANCE_QSCK0P5", "QSPI_QSSN_SETUP_ADVANCE_QSCK1P5")));
@@ -1527,7 +1525,7 @@ namespace PinConfig
             ObservableCollection<string> mcoSrcItems = new ObservableCollection<string> { "CLK_MCO_SRC_HRC", "CLK_MCO_SRC_MRC", "CLK_MCO_SRC_LRC", "CLK_MCO_SRC_XTAL", "CLK_MCO_SRC_XTAL32", "CLK_MCO_SRC_PLLHP", "CLK_MCO_SRC_PLLHQ", "CLK_MCO_SRC_SYSCLK", "CLK_MCO_SRC_HCLK" };
             for (int i = 1; i <= 2; i++)
             {
-                ob.Add(new IPParameter("MCO_" + i + "输出许可", "DISABLE", new ObservableCollection<string> { "DISABLE", "ENABLE" }));
+                ob.Add(new IPParameter("MCO_" + i + "输出许可", "DISABLE", M4OnOff()));
                 ob.Add(new IPParameter("MCO_" + i + "分频选择", "CLK_MCO_DIV1", mcoDivItems));
                 ob.Add(new IPParameter("MCO_" + i + "时钟源选择", "CLK_MCO_SRC_HRC", mcoSrcItems));
             }
@@ -1542,7 +1540,7 @@ namespace PinConfig
             dmaCongfigOb.Clear();
             string[] units = series == "F334" ? new string[] { "DMA" } : new string[] { "DMA1", "DMA2" };
             int chNum = series == "F460" ? 4 : series == "F448" ? 6 : 8;
-            List<string> triItems = (series == "F460" ? F460EventSrc : (series == "F448" || series == "F334") ? F448EventSrc : F4A0EventSrc).ToList();
+            List<string> triItems = M4EventItems(series).ToList();
             foreach (string unit in units)
             {
                 for (int i = 0; i < chNum; i++)
