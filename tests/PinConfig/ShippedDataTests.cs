@@ -98,6 +98,22 @@ namespace Tests.PinConfig
             }
         }
 
+        [Fact]
+        public void EveryUserCodeSectionOfAMainTemplate_HoldsOneLine()
+        {
+            // SetUserCodes (MainWindow.71.xaml.cs) puts the saved lines after each BEGIN marker of the
+            // new main.c and removes the one line that followed it; with none there it removes END.
+            var mains = Directory.GetFiles(Path.Combine(SrcDir(), "Template"), "main.c", SearchOption.AllDirectories)
+                .Concat(Directory.GetFiles(Path.Combine(SrcDir(), "scheme", "Template"), "main.c", SearchOption.AllDirectories));
+            foreach (string main in mains)
+            {
+                string[] lines = File.ReadAllLines(main);
+                for (int i = 0; i < lines.Length; i++)
+                    if (lines[i].Contains("/* USER CODE BEGIN"))
+                        Assert.True(i + 2 < lines.Length && lines[i + 2].Contains("/* USER CODE END"), main + ":" + (i + 1));
+            }
+        }
+
         [Theory]
         [MemberData(nameof(FPFiles))]
         public void EverySignalOfAPin_HasALeafForThatPinInItsModuleTree(string file)

@@ -7,6 +7,7 @@
 #include "hc32_ll.h"
 
 /* USER CODE BEGIN Includes */
+
 /* USER CODE END Includes */
 
 /* Modules in use:
@@ -259,11 +260,13 @@ int32_t main(void)
     LL_PERIPH_WP(LL_PERIPH_SEL);
 
     /* USER CODE BEGIN 1 */
+
     /* USER CODE END 1 */
 
     for (;;)
     {
         /* USER CODE BEGIN 2 */
+
         /* USER CODE END 2 */
     }
 }
@@ -273,6 +276,7 @@ int32_t main(void)
 void ${intc.CallBack}(void)
 {
     /* USER CODE BEGIN ${intc.CallBack} */
+
     /* USER CODE END ${intc.CallBack} */
 }
 

@@ -8,6 +8,7 @@
 #include "LLC_IL_Para_def.h"
 
 /* USER CODE BEGIN Includes */
+
 /* USER CODE END Includes */
 
 /* Modules in use:
@@ -1087,11 +1088,13 @@ int32_t main(void)
     LL_PERIPH_WP(LL_PERIPH_SEL);
 
     /* USER CODE BEGIN 1 */
+
     /* USER CODE END 1 */
 
     for (;;)
     {
         /* USER CODE BEGIN 2 */
+
         /* USER CODE END 2 */
     }
 }
@@ -1101,6 +1104,7 @@ int32_t main(void)
 void ${intc.CallBack}(void)
 {
     /* USER CODE BEGIN ${intc.CallBack} */
+
     /* USER CODE END ${intc.CallBack} */
 }
 
