@@ -390,12 +390,12 @@ namespace PinConfig
 
         /// <summary>
         /// CMP（HC32F460组）：cmpxConfigOb[0]为单元选择；"CMPx_n"：[0]工作模式，单次模式显示[1..5][8..10]，
-        /// 扫描模式显示[11]扫描输入（多选）与[12][2..10]。其余分组见M4CMPM020IPParameterIni（不建记录）。
+        /// 扫描模式显示[11]扫描输入（多选）与[12][2..10]。其余分组见M4CMPM020IPParameterIni。
         /// </summary>
         private void M4CMPIPParameterIni(string series)
         {
             m010CMPConfigParametersList.Clear();
-            List<GARLATIXOb<IPParameter>> units = ipConfigObList.Where(ob => ob.Name.StartsWith("CMPx_") || ob.Name.StartsWith("CMP_")).ToList();
+            List<GARLATIXOb<IPParameter>> units = ipConfigObList.Where(ob => ob.Name.StartsWith("CMPx_")).ToList();
             cmpxConfigOb.Clear();
             cmpxConfigOb.Add(new IPParameter("模块单元", "CMP1", new ObservableCollection<string>(units.Select(ob => "CMP" + ob.Name.Substring(ob.Name.IndexOf("_") + 1)))));
             if (series != "F460")
@@ -922,19 +922,20 @@ namespace PinConfig
                 ob.Add(new IPParameter("比较中断许可", "DISABLE", M4OnOff()));
                 if (!m020)
                 {
-                    ob.Add(new IPParameter("空白窗口模式选择", "CMP_BLANKWIN_MD_LVL", M4Items("CMP_BLANKWIN_MD_LVL", "CMP_BLANKWIN_MD_EDGE")));
+                    ob.Add(new IPParameter("空白窗口模式选择", "LVL", M4Items("LVL", "EDGE")));
                     ob.Add(new IPParameter("空白窗口有效边沿选择", "CMP_BLANKWIN_VALID_EDGE_RISING", M4Items("CMP_BLANKWIN_VALID_EDGE_RISING", "CMP_BLANKWIN_VALID_EDGE_FALLING", "CMP_BLANKWIN_VALID_EDGE_BOTH")));
                     ob.Add(new IPParameter("空白窗口有效宽度", "0", M4Numbers(0, 255)));
                     if (series == "F334")
                         ob.Add(new IPParameter("迟滞电压选择", "CMP_HYSTERESIS_NONE", M4Items("CMP_HYSTERESIS_NONE", "CMP_HYSTERESIS_LOW", "CMP_HYSTERESIS_MID", "CMP_HYSTERESIS_HIGH")));
                     else
                         ob.Add(new IPParameter("窗口比较模式正端电压", "CMP_POSITIVE_INP1", M4Items("CMP_POSITIVE_INP1", "CMP_POSITIVE_INP2", "CMP_POSITIVE_INP3", "CMP_POSITIVE_INP4")));
-                    ob.Add(new IPParameter("输入扫描模式", "CMP_SCAN_MD_INVD", M4Items("CMP_SCAN_MD_INVD", "CMP_SCAN_MD_CONT")));
+                    ob.Add(new IPParameter("输入扫描模式", "INP", M4Items("INP", "INM")));
                     ob.Add(new IPParameter("输入扫描输入选择", "", new ObservableCollection<string>(), M4Items("INP1", "INP2", "INP3", "INP4")));
                     ob.Add(new IPParameter("输入扫描输出稳定时间", "0", M4Numbers(0, 63)));
                     ob.Add(new IPParameter("输入扫描输入切换周期", "0", M4Numbers(0, 255)));
                 }
                 ob.StrList = new List<string> { "" };
+                m010CMPConfigParametersList.Add(new M010CMPConfigParameter { Name = ob.Name.Substring(ob.Name.IndexOf("_") + 1) });
             }
         }
 

@@ -96,6 +96,10 @@ namespace Tests.PinConfig
                 Assert.Equal("ModulePins", node.Name.LocalName);
                 Assert.Equal((string)node.Parent.Attribute("Name"), (string)node.Attribute("ParentName"));
             }
+            // IPConfigObListIni names the comparator rows "CMPx", "CMPx_1".. from this module: as
+            // it stands on the 460 families, with "x" added on the others (MainWindow.60.xaml.cs:965-992).
+            foreach (XElement cmp in root.Elements("Module").Where(m => ((string)m.Attribute("Name")).StartsWith("CMP")))
+                Assert.Equal(file.Contains("460") ? "CMPx" : "CMP", (string)cmp.Attribute("Name"));
         }
 
         [Fact]

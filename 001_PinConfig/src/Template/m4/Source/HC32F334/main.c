@@ -837,7 +837,7 @@ static void CmpConfig(void)
     stcCmpInit.u16NegativeInput = ${cmp.NegativeInput};
     stcCmpInit.u16OutPolarity = ${cmp.OutPolarity};
     stcCmpInit.u16OutDetectEdge = ${cmp.OutDetextEdge};
-    stcCmpInit.u16OutFilter = ${cmp.OutFilter};
+    stcCmpInit.u16OutFilter = CMP_OUT_FILTER_CLK${cmp.OutFilter};
     (void)CMP_NormalModeInit(CM_CMP${cmp.Name}, &stcCmpInit);
     /* CMP${cmp.Name} scan and window: ScanMode $!{cmp.ScanMode}, ScanSrc $!{cmp.ScanSrc}, ScanStable $!{cmp.ScanStable}, ScanPeriod $!{cmp.ScanPeriod}, WinINP $!{cmp.WinINP} */
     /* WinVolLow $!{cmp.WinVolLow}, WinVolHigh $!{cmp.WinVolHigh} */
