@@ -230,10 +230,11 @@ namespace PinConfig
                             ResetPin(currentPin);
                         }
                     }
+                    ResetPin(pin);  //将此引脚上次的配置作废
                     pin.Content = configInfo;
                     // Tag keeps the bare pin text before the first ';', which ResetPin and the
-                    // tooltip read back with Split(';')[0]; each configuration appends ";" + the
-                    // menu item's Tag.
+                    // tooltip read back with Split(';')[0]; after the reset above it holds only
+                    // that text, and ";" + the menu item's Tag is appended to it.
                     pin.Tag += ";" + mi.Tag;
                     pin.Background = Brushes.LightSeaGreen;
                     ResetContextMenuOfPin(pin);
