@@ -651,6 +651,7 @@ namespace SOCLib
                 Lf1.Children.Add(new TextBlock() { Text = "逆变电感感量L/uH: ", Width = 230 });
                 TextBlock Lf_num = new TextBlock();
                 RegisterName("tbL", Lf_num);
+                descriptor.AddValueChanged(Lf_num, GetACDCHWL);
                 // This reads the DC input voltage ("输入电压Vdc/V"), not the output voltage name used
                 // by the PFC branch.
                 Binding bInVdc_min = new Binding("Min") { Source = dabSpecParameters.Where(n => n.Name == "输入电压Vdc/V").First() };
@@ -687,9 +688,8 @@ namespace SOCLib
                 Cinv1.Orientation = Orientation.Horizontal;
                 Cinv1.Children.Add(new TextBlock() { Text = "逆变电容容值Cinv/uF: ", Width = 230 });
                 TextBlock Cinv_num = new TextBlock();
-                // tbCinv is registered here without a descriptor handler. The PFC+Inverter branch
-                // adds one.
                 RegisterName("tbCinv", Cinv_num);
+                descriptor.AddValueChanged(Cinv_num, GetACDCHWInvC);
                 Cinv_num.ToolTip = "1000000 * 1000000 /（（2*π*k*fsw）*（2*π*k*fsw）*L)";
                 MultiBinding mbinding_Cinv = new MultiBinding() { Mode = BindingMode.OneWay };
                 Binding bk = new Binding("Rate") { Source = dabSpecParameters.Where(n => n.Name == "LC截止频率系数k").First() };
