@@ -97,6 +97,9 @@ namespace PinConfig
             eirqCongfigOb.Clear();
             tclkConfigOb.Clear();
             intcCongfigOb.Clear();
+            // IPConfigObListIni replaces this object only for a part with a QSPI module, while
+            // GetIPList reads its En for HC32F334 too, so an earlier part's setting must not stay.
+            qspiConfigOb = new GARLATIXOb<IPParameter>();
             stackPanel_ModuleConfig.Children.Clear();
 
             SetModuleTreeView(partNo);
