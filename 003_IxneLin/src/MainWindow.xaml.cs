@@ -117,8 +117,7 @@ namespace IxneLin
             CheckBox allCheckBox = new CheckBox
             {
                 DataContext = filter,
-                Content = "ALL",
-                IsThreeState = true
+                Content = "ALL"
             };
             allCheckBox.SetBinding(CheckBox.IsCheckedProperty, new System.Windows.Data.Binding("IsAllChecked"));
             allCheckBox.SetBinding(FrameworkElement.TagProperty, new System.Windows.Data.Binding("Name"));
@@ -209,11 +208,14 @@ namespace IxneLin
             //更改filteritem的数量
             foreach (Filter item in filterList)
             {
-                // A new search drops every check, then rebuilds each displayed list from scratch
-                // (isInit true) using only the matching parts.
+                // A new search rebuilds each displayed list from scratch (isInit true) using only the
+                // matching parts, then drops every check and clears the ALL box. The rebuilt lists
+                // get their check boxes only at the next layout, so dropping the checks here raises
+                // no CheckBox_Checked.
+                UpdateFilterItemOB(item.Name, initMcus.ToList(), true);
                 foreach (FilterItem subItem1 in item.FilterItemOb)
                     subItem1.IsChecked = false;
-                UpdateFilterItemOB(item.Name, initMcus.ToList(), true);
+                item.IsAllChecked = false;
             }
         }
 
