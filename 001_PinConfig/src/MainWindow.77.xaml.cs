@@ -396,6 +396,8 @@ namespace PinConfig
         {
             m010CMPConfigParametersList.Clear();
             List<GARLATIXOb<IPParameter>> units = ipConfigObList.Where(ob => ob.Name.StartsWith("CMPx_")).ToList();
+            foreach (GARLATIXOb<IPParameter> ob in units)
+                m010CMPConfigParametersList.Add(new M010CMPConfigParameter { Name = ob.Name.Substring(ob.Name.IndexOf("_") + 1) });
             cmpxConfigOb.Clear();
             cmpxConfigOb.Add(new IPParameter("模块单元", "CMP1", new ObservableCollection<string>(units.Select(ob => "CMP" + ob.Name.Substring(ob.Name.IndexOf("_") + 1)))));
             if (series != "F460")
@@ -420,9 +422,6 @@ namespace PinConfig
                 ob.Add(new IPParameter("比较中断许可", "DISABLE", M4OnOff()));
                 ob.Add(new IPParameter("INP扫描输入选择", "", new ObservableCollection<string>(), M4Items("INP1", "INP2", "INP3", "INP4")));
                 ob.Add(new IPParameter("INP4输入选择", "CMP_INP4_PGAO", M4Items("CMP_INP4_PGAO", "CMP_INP4_PGAO_BP", "CMP_INP4_CMP1_INP4", "CMP_INP4_CMP2_INP4")));
-                M010CMPConfigParameter cmp = new M010CMPConfigParameter();
-                cmp.Name = n;
-                m010CMPConfigParametersList.Add(cmp);
             }
         }
 
@@ -935,7 +934,6 @@ namespace PinConfig
                     ob.Add(new IPParameter("输入扫描输入切换周期", "0", M4Numbers(0, 255)));
                 }
                 ob.StrList = new List<string> { "" };
-                m010CMPConfigParametersList.Add(new M010CMPConfigParameter { Name = ob.Name.Substring(ob.Name.IndexOf("_") + 1) });
             }
         }
 
