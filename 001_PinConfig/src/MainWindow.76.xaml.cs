@@ -51,6 +51,17 @@ namespace PinConfig
                         ob.Add(new IPParameter("流控", "NONE", new ObservableCollection<string> { "NONE", "RTS", "CTS", "RTS_CTS" }));
                         ob.Add(new IPParameter("中断使能", "DISABLE", new ObservableCollection<string> { "DISABLE", "ENABLE" }));
                         break;
+                    case "SPI":
+                        ob.Add(new IPParameter("主从模式", "MASTER", new ObservableCollection<string> { "MASTER", "SLAVE" }));
+                        ob.Add(new IPParameter("通信方式", "FULL_DUPLEX", new ObservableCollection<string> { "FULL_DUPLEX", "SEND_ONLY" }));
+                        ob.Add(new IPParameter("帧数据宽度", "8BIT", new ObservableCollection<string> { "8BIT", "16BIT" }));
+                        ob.Add(new IPParameter("时钟极性", "LOW", new ObservableCollection<string> { "LOW", "HIGH" }));
+                        ob.Add(new IPParameter("时钟相位", "1EDGE", new ObservableCollection<string> { "1EDGE", "2EDGE" }));
+                        ob.Add(new IPParameter("从机选择", "SOFT", new ObservableCollection<string> { "SOFT", "HARD" }));
+                        ob.Add(new IPParameter("波特率", "PCLK_DIV8", new ObservableCollection<string> { "PCLK_DIV2", "PCLK_DIV4", "PCLK_DIV8", "PCLK_DIV16", "PCLK_DIV32", "PCLK_DIV64", "PCLK_DIV128" }));
+                        ob.Add(new IPParameter("帧高低位顺序", "MSB", new ObservableCollection<string> { "MSB", "LSB" }));
+                        ob.Add(new IPParameter("中断使能", "DISABLE", new ObservableCollection<string> { "DISABLE", "ENABLE" }));
+                        break;
                     case "I2C":
                         // ShowI2CConfig/I2CModeConfigSelectionChanged 按MASTER/SLAVE显示其余各行
                         ob.Add(new IPParameter("主从模式", "MASTER", new ObservableCollection<string> { "MASTER", "SLAVE" }));

@@ -165,8 +165,11 @@ namespace Tests.PinConfig
         }
 
         [Fact]
-        public void HC32F002Part_HasThePC07PD01DebugPairTheMenuCodeLooksUp()
+        public void HC32F002Part_HasThePC07PD01DebugPairAndTheSPIModuleTheCodeLooksUp()
         {
+            // GenerateMain (MainWindow.69.xaml.cs:1641) always reads the SPI rows that
+            // L022IPParameterIni adds to the object made from the module named "SPI".
+            Assert.Contains(LoadIP("HC32F002").Elements("Module"), m => (string)m.Attribute("Name") == "SPI");
             // MenuItem_Pin_Click (MainWindow.67.xaml.cs:267-330) looks up PD01 when PC07 is set and
             // PC07 when PD01 is set, and their SWD-CLK / SWD-IO menu items, with First().
             foreach (string file in Directory.GetFiles(Path.Combine(SrcDir(), "FP"), "HC32F002*"))
