@@ -29,6 +29,8 @@ namespace PinConfig
             {
                 // These branches have no try, so bad input throws out of Convert. A zero divider
                 // gives infinity rather than an exception.
+                if ((values[1].ToString() == "True" ? values[3] : values[4]).ToString() == "")
+                    return "";
                 if (values[1].ToString() == "True")
                     return (System.Convert.ToDouble(values[3]) * 1000 / System.Convert.ToDouble(values[5].ToString().Substring(1)) / System.Convert.ToDouble(values[6].ToString().Substring(1))).ToString("F1");
                 else
