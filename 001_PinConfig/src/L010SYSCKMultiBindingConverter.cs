@@ -47,15 +47,28 @@ namespace PinConfig
             }
             else if (values[6].ToString() == "True")
             {
-                // Unlike the first two branches, these have no try/catch, so a parse error here
-                // propagates out of Convert.
-                pllOutput = System.Convert.ToDouble(values[7]) * 1000;
-                return pllOutput.ToString("F3");
+                // Like the first two branches, a parse error here yields an empty string.
+                try
+                {
+                    pllOutput = System.Convert.ToDouble(values[7]) * 1000;
+                    return pllOutput.ToString("F3");
+                }
+                catch
+                {
+                    return "";
+                }
             }
             else if (values[8].ToString() == "True")
             {
-                pllOutput = System.Convert.ToDouble(values[9]) * 1000;
-                return pllOutput.ToString("F3");
+                try
+                {
+                    pllOutput = System.Convert.ToDouble(values[9]) * 1000;
+                    return pllOutput.ToString("F3");
+                }
+                catch
+                {
+                    return "";
+                }
             }
             else
             {
