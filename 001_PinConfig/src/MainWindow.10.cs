@@ -156,10 +156,10 @@ namespace PinConfig
             if (comboBox.Name == "闹钟中断使能")
             {
                 string rtcAlarmIntEn = comboBox.SelectedItem.ToString();
-                // This handler tests En1 for the alarm, while RTCEnCheckChanged and
-                // GetM010RTCConfigParameters test En2; the interrupt source only follows this
-                // combo box when En1 is set.
-                if (rtcConfigOb.En1)
+                // This handler tests En2 for the alarm, like RTCEnCheckChanged and
+                // GetM010RTCConfigParameters; the interrupt source only follows this
+                // combo box when En2 is set.
+                if (rtcConfigOb.En2)
                 {
                     if (rtcAlarmIntEn == "ENABLE")
                     {
@@ -183,12 +183,14 @@ namespace PinConfig
                     // same hour format.
                     if (hourFormat == "12H")
                     {
-                        // In 12H mode the AM/PM value is not reset, so an old "24H" value can stay
-                        // until the user picks again.
+                        // In 12H mode the AM/PM value is set to the first 12H choice, so no old
+                        // "24H" value stays.
                         rtcConfigOb[9].ValueItems = new ObservableCollection<string> { "12H_AM", "12H_PM" };
+                        rtcConfigOb[9].Value = "12H_AM";
                         rtcConfigOb[10].ValueItems = new ObservableCollection<string>(F460RTC12Hour);
 
                         rtcConfigOb[13].ValueItems = new ObservableCollection<string> { "12H_AM", "12H_PM" };
+                        rtcConfigOb[13].Value = "12H_AM";
                         rtcConfigOb[14].ValueItems = new ObservableCollection<string>(F460RTC12Hour);
 
                     }
