@@ -318,6 +318,7 @@ namespace PinConfig
                 };
                 gridView.Columns.Add(gridViewColumn);
                 listView.View = gridView;
+                stackPanel2.Children.Add(listView);
                 listView = new System.Windows.Controls.ListView();
                 RegisterName("listView_Timer2CntRestPara", listView);
                 listView.Margin = new System.Windows.Thickness(0.0);
