@@ -382,7 +382,7 @@ namespace PinConfig
         //Textbox数字和小数点校验
         private void TextBox_NumWithDot_KeyDown(object sender, KeyEventArgs e)
         {
-            if ((((int)e.Key >= (int)Key.D0 && (int)e.Key <= (int)Key.D9) || ((int)e.Key >= (int)Key.NumPad0 && (int)e.Key <= (int)Key.NumPad9)) || (e.Key == Key.Back) || (e.Key == Key.Delete) || (e.Key == Key.Return) || (e.Key == Key.Decimal))
+            if ((((int)e.Key >= (int)Key.D0 && (int)e.Key <= (int)Key.D9) || ((int)e.Key >= (int)Key.NumPad0 && (int)e.Key <= (int)Key.NumPad9)) || (e.Key == Key.Back) || (e.Key == Key.Delete) || (e.Key == Key.Return) || (e.Key == Key.Decimal) || (e.Key == Key.OemPeriod))
             {
             }
             else
