@@ -106,9 +106,8 @@ namespace PinConfig
                     {
                         item.ValueEn = true;
                         item3.ValueEn = true;
-                        // There is no ADC1Sync case here. When sequence B is re-enabled in the
-                        // synchronous configuration, the three SeqBEn flags and channel lists are
-                        // left as they were.
+                        // When sequence B is re-enabled in the synchronous configuration, all
+                        // three SeqBEn flags and channel lists are re-enabled together.
                         if (this.selectedIPConfigOb.Name == "ADC1")
                         {
                             this.Adc1SeqBEn = true;
@@ -122,6 +121,13 @@ namespace PinConfig
                         else if (this.selectedIPConfigOb.Name == "ADC3")
                         {
                             this.Adc3SeqBEn = true;
+                            this.UpdateADCChSeqBEnOB(this.adc3ChCongfigOb, this.Adc3SeqBEn);
+                        }
+                        else if (this.selectedIPConfigOb.Name == "ADC1Sync")
+                        {
+                            this.Adc1SeqBEn = (this.Adc2SeqBEn = (this.Adc3SeqBEn = true));
+                            this.UpdateADCChSeqBEnOB(this.adc1ChCongfigOb, this.Adc1SeqBEn);
+                            this.UpdateADCChSeqBEnOB(this.adc2ChCongfigOb, this.Adc2SeqBEn);
                             this.UpdateADCChSeqBEnOB(this.adc3ChCongfigOb, this.Adc3SeqBEn);
                         }
                         item4.ValueItems = new ObservableCollection<string>
@@ -147,10 +153,10 @@ namespace PinConfig
                 {
                     // The two triggers share the on-chip sources EVT0 and EVT1, so a source must
                     // stay enabled while either sequence uses it. Sequence B is treated as
-                    // claiming nothing when it is disabled or on the pin trigger. In that case
+                    // claiming nothing when it is disabled, SOFTWARE or on the pin trigger. In that case
                     // sequence A's choice alone decides both sources; for example, SOFTWARE leaves
                     // both disabled.
-                    if (!item3.ValueEn || item3.Value == "ADTRG_PIN")
+                    if (!item3.ValueEn || item3.Value == "SOFTWARE" || item3.Value == "ADTRG_PIN")
                     {
                         item6.ValueEn = false;
                         item7.ValueEn = false;
