@@ -216,7 +216,7 @@ namespace PinConfig {
             // Selecting a unit rebinds all four grids to that unit's first sub-channel: UH for
             // output compare, U for PWM, and UH for SC. This keeps the grids in line with the
             // sub-channel combo boxes' defaults.
-            if (cb.SelectedItem.ToString() != string.Empty) {
+            if (cb.SelectedItem != null && cb.SelectedItem.ToString() != string.Empty) {
                 string timer4Name = cb.SelectedItem.ToString();
                 // First() throws if no record carries the selected counter name.
                 M010TIMER4ConfigParameter timer4Config = m010TIMER4ConfigParametersList.Where(ipParameter => ipParameter.CntName == timer4Name).First();
