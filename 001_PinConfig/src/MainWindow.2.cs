@@ -520,6 +520,7 @@ namespace PinConfig
                     bindingModuleConfigListView0Width, bindingModuleConfigListView1Width,
                     bindingModuleConfigListView2Width);
                 this.RegisterName("listView_hrpwmChHWCap", eeListView);
+                chScrollStackPanel.Children.Add(eeListView);
                 tempOb = new GARLATIXOb<IPParameter>();
                 // Indices 2..42 give 41 combo-box rows. The height 6 * 30 * 6 evaluates to 1080
                 // px.
