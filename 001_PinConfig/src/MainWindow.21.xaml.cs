@@ -423,6 +423,7 @@ namespace PinConfig
                 gridViewColumn1.CellTemplate = dt;
                 gridView.Columns.Add(gridViewColumn1);
                 listView1.View = gridView;
+                stackPanel1.Children.Add(listView1);
 
                 listView1 = new ListView();
                 RegisterName("listView_Timer6CntRestPara", listView1);
@@ -781,6 +782,7 @@ namespace PinConfig
                 gridViewColumn1.CellTemplate = dt;
                 gridView.Columns.Add(gridViewColumn1);
                 listView1.View = gridView;
+                stackPanel1.Children.Add(listView1);
 
                 listView1 = new ListView();
                 RegisterName("listView_Timer6GcmRestPara", listView1);
