@@ -193,8 +193,11 @@ namespace PinConfig
                 binding_grid_Usart_Height.Converter = new ModuleConfigHeightConverter(80);
                 binding_grid_Usart_Height.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
                 listView_UsartMode.SetBinding(HeightProperty, binding_grid_Usart_Height);
-                // This list shows only place 1 of the unit's settings.
-                listView_UsartMode.ItemsSource = new GARLATIXOb<IPParameter> { usart1ConfigOb[1] };
+                // This list shows every setting of the unit after place 0.
+                GARLATIXOb<IPParameter> usartParamOb = new GARLATIXOb<IPParameter>();
+                foreach (IPParameter ipParameter in usart1ConfigOb.Skip(1))
+                    usartParamOb.Add(ipParameter);
+                listView_UsartMode.ItemsSource = usartParamOb;
                 listView_UsartMode.SetBinding(ListView.IsEnabledProperty, new Binding("IsChecked") { Source = checkBox_USART_En });
                 gridView_Lptim = new GridView();
                 gridView_Lptim.ColumnHeaderContainerStyle = Resources["myHeaderStyle"] as Style;
@@ -301,6 +304,7 @@ namespace PinConfig
                         UpdateINTCConfigOB("INT_SRC_USART" + usartxConfigOb.Name.Substring(usartxConfigOb.Name.IndexOf("USARTx_") + 7) + "_RI", false);
                         UpdateINTCConfigOB("INT_SRC_USART" + usartxConfigOb.Name.Substring(usartxConfigOb.Name.IndexOf("USARTx_") + 7) + "_RTO", false);
                         UpdateINTCConfigOB("INT_SRC_USART" + usartxConfigOb.Name.Substring(usartxConfigOb.Name.IndexOf("USARTx_") + 7) + "_EI", false);
+                        UpdateINTCConfigOB("INT_SRC_USART" + usartxConfigOb.Name.Substring(usartxConfigOb.Name.IndexOf("USARTx_") + 7) + "_TENDI", false);
 
                         // In this family only units 2, 3 and 4 have a break/wakeup source. Every
                         // unit gets a receive timeout.
@@ -440,7 +444,9 @@ namespace PinConfig
                 var unit = ipConfigObList.Where(ip => ip.Name == "USARTx_" + value.Substring(5)).First();
                 (FindName("dockPanel_Usart") as DockPanel).DataContext = unit;
                 (FindName("listView_UsartMode") as ListView).ItemsSource = new GARLATIXOb<IPParameter>() { unit[0] };
-                (FindName("listView_Usart") as ListView).ItemsSource = new GARLATIXOb<IPParameter>() { unit[1] };
+                GARLATIXOb<IPParameter> unitRows = new GARLATIXOb<IPParameter>();
+                foreach (IPParameter p in unit.Skip(1)) unitRows.Add(p);
+                (FindName("listView_Usart") as ListView).ItemsSource = unitRows;
                 return;
             }
             var usart = (FindName("dockPanel_Usart") as DockPanel).DataContext as GARLATIXOb<IPParameter>;
