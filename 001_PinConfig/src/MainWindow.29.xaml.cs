@@ -352,11 +352,10 @@ namespace PinConfig
                     // CtrlFreq must be parsed and rounded before this line because the period and
                     // every filter gain below use it.
                     dabpara.CtrlTS = (1.0 / Convert.ToDouble(dabpara.CtrlFreq)).ToString("F6");
-                    double V_Temp = Convert.ToDouble(dabpara.CtrlTS);
-                    // The ticks of the control period that fit in 1 ms, minus one. It uses CtrlTS
-                    // after rounding to F6. For example, 20000 Hz gives 0.000050 s, and 0.001 /
-                    // 0.00005 - 1 = 19.
-                    dabpara.Timer1MsPrd = (0.001 / V_Temp - 1).ToString();
+                    double V_Temp = 1.0 / Convert.ToDouble(dabpara.CtrlFreq);
+                    // The ticks of the control period that fit in 1 ms, minus one. It uses the
+                    // unrounded CtrlFreq. For example, 20000 Hz gives 0.001 * 20000 - 1 = 19.
+                    dabpara.Timer1MsPrd = (0.001 * Convert.ToDouble(dabpara.CtrlFreq) - 1).ToString();
                     // This is the first-order low-pass coefficient K = Ts / (Ts + 1/(2*pi*fc)).
                     // For example, Ts = 50e-6 and fc = 1000 Hz give 50e-6 / (50e-6 + 159.15e-6),
                     // which is about 0.239. F12 keeps enough digits for the generated code.
