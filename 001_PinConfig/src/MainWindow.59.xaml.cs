@@ -82,9 +82,11 @@ namespace PinConfig
                     string xmlName = dirChild.Name;
 
 
-                    FileStream type = new FileStream(dirChild.DirectoryName + "\\" + dirChild.Name, FileMode.Open, FileAccess.Read);
-                    XmlSerializer xmlser = new XmlSerializer(typeof(ModuleList));
-                    MCUModuleList.Add((ModuleList)xmlser.Deserialize(type));
+                    using (FileStream type = new FileStream(dirChild.DirectoryName + "\\" + dirChild.Name, FileMode.Open, FileAccess.Read))
+                    {
+                        XmlSerializer xmlser = new XmlSerializer(typeof(ModuleList));
+                        MCUModuleList.Add((ModuleList)xmlser.Deserialize(type));
+                    }
                 }
             }
         }
