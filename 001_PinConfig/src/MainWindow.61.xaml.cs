@@ -49,9 +49,11 @@ namespace PinConfig
             foreach (var file in fdir.GetFiles())
             {
                 string fname = file.Name;
-                FileStream fs = new FileStream(file.DirectoryName + "\\" + file.Name, FileMode.Open, FileAccess.Read);
-                XmlSerializer xs = new XmlSerializer(typeof(FootPrint));
-                MCUFootPrintList.Add((FootPrint)xs.Deserialize(fs));
+                using (FileStream fs = new FileStream(file.DirectoryName + "\\" + file.Name, FileMode.Open, FileAccess.Read))
+                {
+                    XmlSerializer xs = new XmlSerializer(typeof(FootPrint));
+                    MCUFootPrintList.Add((FootPrint)xs.Deserialize(fs));
+                }
             }
 
             // MCUPartNoList keeps the same order as MCUFootPrintList, so index i in one matches
