@@ -359,7 +359,7 @@ namespace PinConfig
                 // rectangle stays centred vertically. The left edge moves by scale / wh to keep
                 // the width change centred too, because width is recomputed from the kept
                 // height-to-width ratio.
-                if (rectangle.Width + scale * 2 > 0)
+                if (rectangle.Height + scale * 2 > 0)
                 {
                     rectangle.Height += scale * 2;
                     rectangle.Width = rectangle.Height / wh;
