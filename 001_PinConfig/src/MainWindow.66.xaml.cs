@@ -197,6 +197,7 @@ namespace PinConfig
                         // A value such as "A|B" yields Value "A" and ValueBuf "B". Tokens after
                         // the second are not stored here, but the multi-select branch below still
                         // reads all of them from the same attribute text.
+                        var previousValue = ipParameter.Value;
                         if (attribute.Value.Contains('|'))
                         {
                             ipParameter.Value = attribute.Value.Split('|')[0];
@@ -230,6 +231,7 @@ namespace PinConfig
                                     // the selection empty after the Clear above.
                                     if (attribute.Value == "ALL")
                                     {
+                                        ipParameter.Value = previousValue;
                                         var garlatixOb = new ObservableCollection<string>(ipParameter.ValueItems);
                                         garlatixOb.Add(ipParameter.Value);
                                         foreach (var value in garlatixOb)
