@@ -440,7 +440,7 @@ namespace PinConfig
         /// </summary>
         public string GetPdscFileFromPack(string packPath)
         {
-            using (FileStream packFile = new FileStream(packPath, FileMode.Open))
+            using (FileStream packFile = new FileStream(packPath, FileMode.Open, FileAccess.Read))
             {
                 using (System.IO.Compression.ZipArchive archive = new System.IO.Compression.ZipArchive(packFile, System.IO.Compression.ZipArchiveMode.Read))
                 {
