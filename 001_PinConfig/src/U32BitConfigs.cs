@@ -589,6 +589,8 @@ namespace PinConfig
             // value is a uint, so the right shift fills with zeros. value >> 31 is therefore
             // exactly 0 or 1, and the top bit is read with no sign extension.
             Bit31 = Convert.ToBoolean(value >> 31 & 1);
+            // An empty property name tells the bindings that every property may have changed.
+            this.NotifyPropertyChanged(string.Empty);
         }
     }
 }
