@@ -373,6 +373,7 @@ namespace PinConfig
                 gridView.Columns.Add(c);
 
                 listView.View = gridView;
+                sp.Children.Add(listView);
 
                 listView = new ListView();
                 RegisterName("listView_TimerACntRestPara", listView);
@@ -676,6 +677,7 @@ namespace PinConfig
                 gridView.Columns.Add(c);
 
                 listView.View = gridView;
+                sp.Children.Add(listView);
 
                 listView = new ListView();
                 RegisterName("listView_TimerACmpINFlt", listView);
@@ -710,6 +712,7 @@ namespace PinConfig
                 gridView.Columns.Add(c);
 
                 listView.View = gridView;
+                sp.Children.Add(listView);
 
                 listView = new ListView();
                 RegisterName("listView_TimerACmpRestPara", listView);
