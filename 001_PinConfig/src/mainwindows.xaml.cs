@@ -220,11 +220,11 @@ namespace PinConfig
                             string pinFunc;
                             if (pin.Tag.ToString().Split(';')[1].Contains("Anal"))
                             {
-                                pinFunc = pin.Tag?.ToString() + "_ANALOG";
+                                pinFunc = pin.Tag.ToString().Split(';')[0] + "_ANALOG";
                             }
                             else if (pin.Content.ToString().Contains("CTRIM"))
                             {
-                                pinFunc = pin.Tag?.ToString() + "_AF_CTRIM_ETR_TOG";
+                                pinFunc = pin.Tag.ToString().Split(';')[0] + "_AF_CTRIM_ETR_TOG";
                             }
                             else
                             {
@@ -320,12 +320,19 @@ namespace PinConfig
 
         /// <summary>
         /// Rewrites the frequency part of the first ICG_RB_HRC_FREQSEL define to freqSel and writes
-        /// the file back. It returns false only when the write fails. A missing file throws from
-        /// ReadAllLines, because that call is outside the try.
+        /// the file back. It returns false when the read or the write fails.
         /// </summary>
         public bool SetICGHFile(string path, string freqSel)
         {
-            string[] lines = File.ReadAllLines(path, Encoding.UTF8);
+            string[] lines;
+            try
+            {
+                lines = File.ReadAllLines(path, Encoding.UTF8);
+            }
+            catch
+            {
+                return false;
+            }
 
             for (int i = 0; i < lines.Length; i++)
             {
@@ -439,11 +446,11 @@ namespace PinConfig
         private void Button_CodeGen_Click(object sender, RoutedEventArgs e)
         {
 
-            // This list of supported parts differs from the list in GetPinFuncList: HC32F002 is
-            // here, and HC32A460 is not.
+            // The supported parts are the ones GetPinFuncList handles.
             if (!selectedFootPrint.Name.Contains("HC32F460") && !selectedFootPrint.Name.Contains("HC32F4A0") && !selectedFootPrint.Name.Contains("HC32F448") && !selectedFootPrint.Name.Contains("HC32M441") &&
                 !selectedFootPrint.Name.Contains("HC32F4A2") && !selectedFootPrint.Name.Contains("HC32F467") && !selectedFootPrint.Name.Contains("HC32F334") && !selectedFootPrint.Name.Contains("HC32A4A0") &&
-                !selectedFootPrint.Name.Contains("HC32A448") && !selectedFootPrint.Name.Contains("HC32F002") && !selectedFootPrint.Name.Contains("HC32F4A8") && !selectedFootPrint.Name.Contains("HC32A4A8"))
+                !selectedFootPrint.Name.Contains("HC32A448") && !selectedFootPrint.Name.Contains("HC32F002") && !selectedFootPrint.Name.Contains("HC32F4A8") && !selectedFootPrint.Name.Contains("HC32A4A8") &&
+                !selectedFootPrint.Name.Contains("HC32A460"))
             {
                 LogInfo("暂不支持生成代码! 敬请期待!", Brushes.Red);
                 return;
