@@ -45,17 +45,10 @@ namespace SOCLib
                 // stay on LConnecter and RConnecter whatever the length.
                 l.ModifyArc(l.Path2, new Point(center.X - length * 1 / 6, center.Y), new Point(center.X + length * 1 / 6, center.Y), new Size(length * 1 / 6, length * 1 / 6));
                 l.ModifyEllipse(l.CenterE, center, length * 1 / 20);
+                l.CenterE.Width = l.CenterE.Height = length * 1 / 10;
             }
-
-            // Scale is relative to a base length of 30, so length 30 gives scale 1 and length 60
-            // gives scale 2. This runs in both modes, so the marker scales on creation as well as
-            // on move.
-            scaleTransform = new ScaleTransform(length / 30, length / 30);
-            var st = new TransformGroup();
-            st.Children.Add(scaleTransform);
-            // Only CenterE receives the scale; Path2 is rebuilt from absolute coordinates, so
-            // scaling it too would enlarge it twice.
-            l.CenterE.RenderTransform = st;
+            // The dot, like the arc, is drawn from absolute coordinates with radius length/20, so
+            // it takes no scale transform on top.
         }
 
         /// <summary>
