@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -37,10 +38,10 @@ namespace SOCLib
                 newPath.StrokeLineJoin = PenLineJoin.Round;
 
                 //始点
-                string content = "M " + startPoint.X.ToString() + " " + startPoint.Y.ToString() + " ";
+                string content = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
                 foreach (System.Windows.Point p in points)
                 {
-                    content = content + "L " + p.X.ToString() + " " + p.Y.ToString() + " ";
+                    content = content + "L " + p.X.ToString(CultureInfo.InvariantCulture) + " " + p.Y.ToString(CultureInfo.InvariantCulture) + " ";
                 }
                 newPath.Data = Geometry.Parse(content);
 
@@ -55,10 +56,10 @@ namespace SOCLib
                 //対象のpathを探す
                 newPath = pathList.Where(pt => pt.Name == name).First();
 
-                string content = "M " + startPoint.X.ToString() + " " + startPoint.Y.ToString() + " ";
+                string content = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
                 foreach (System.Windows.Point p in points)
                 {
-                    content = content + "L " + p.X.ToString() + " " + p.Y.ToString() + " ";
+                    content = content + "L " + p.X.ToString(CultureInfo.InvariantCulture) + " " + p.Y.ToString(CultureInfo.InvariantCulture) + " ";
                 }
                 newPath.Data = Geometry.Parse(content);
             }
@@ -81,10 +82,10 @@ namespace SOCLib
                 newPath.StrokeLineJoin = PenLineJoin.Round;
 
                 //始点
-                string content = "M " + startPoint.X.ToString() + " " + startPoint.Y.ToString() + " ";
+                string content = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
                 foreach (System.Windows.Point p in points)
                 {
-                    content = content + "L " + p.X.ToString() + " " + p.Y.ToString() + " ";
+                    content = content + "L " + p.X.ToString(CultureInfo.InvariantCulture) + " " + p.Y.ToString(CultureInfo.InvariantCulture) + " ";
                 }
                 newPath.Data = Geometry.Parse(content);
 
@@ -99,10 +100,10 @@ namespace SOCLib
                 //対象のpathを探す
                 newPath = pathList.Where(pt => pt.Name == name).First();
 
-                string content = "M " + startPoint.X.ToString() + " " + startPoint.Y.ToString() + " ";
+                string content = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
                 foreach (System.Windows.Point p in points)
                 {
-                    content = content + "L " + p.X.ToString() + " " + p.Y.ToString() + " ";
+                    content = content + "L " + p.X.ToString(CultureInfo.InvariantCulture) + " " + p.Y.ToString(CultureInfo.InvariantCulture) + " ";
                 }
                 newPath.Data = Geometry.Parse(content);
             }
@@ -126,10 +127,10 @@ namespace SOCLib
                 newPath.StrokeDashArray = new DoubleCollection() { 4, 4 };
 
                 //始点
-                string content = "M " + startPoint.X.ToString() + " " + startPoint.Y.ToString() + " ";
+                string content = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
                 foreach (System.Windows.Point p in points)
                 {
-                    content = content + "L " + p.X.ToString() + " " + p.Y.ToString() + " ";
+                    content = content + "L " + p.X.ToString(CultureInfo.InvariantCulture) + " " + p.Y.ToString(CultureInfo.InvariantCulture) + " ";
                 }
                 newPath.Data = Geometry.Parse(content);
 
@@ -144,10 +145,10 @@ namespace SOCLib
                 //対象のpathを探す
                 newPath = pathList.Where(pt => pt.Name == name).First();
 
-                string content = "M " + startPoint.X.ToString() + " " + startPoint.Y.ToString() + " ";
+                string content = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
                 foreach (System.Windows.Point p in points)
                 {
-                    content = content + "L " + p.X.ToString() + " " + p.Y.ToString() + " ";
+                    content = content + "L " + p.X.ToString(CultureInfo.InvariantCulture) + " " + p.Y.ToString(CultureInfo.InvariantCulture) + " ";
                 }
                 newPath.Data = Geometry.Parse(content);
             }
@@ -171,10 +172,10 @@ namespace SOCLib
                 newPath.StrokeDashArray = new DoubleCollection() { 2, 2 };
 
                 //始点
-                string content = "M " + startPoint.X.ToString() + " " + startPoint.Y.ToString() + " ";
+                string content = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
                 foreach (System.Windows.Point p in points)
                 {
-                    content = content + "L " + p.X.ToString() + " " + p.Y.ToString() + " ";
+                    content = content + "L " + p.X.ToString(CultureInfo.InvariantCulture) + " " + p.Y.ToString(CultureInfo.InvariantCulture) + " ";
                 }
                 newPath.Data = Geometry.Parse(content);
 
@@ -189,10 +190,10 @@ namespace SOCLib
                 //対象のpathを探す
                 newPath = pathList.Where(pt => pt.Name == name).First();
 
-                string content = "M " + startPoint.X.ToString() + " " + startPoint.Y.ToString() + " ";
+                string content = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
                 foreach (System.Windows.Point p in points)
                 {
-                    content = content + "L " + p.X.ToString() + " " + p.Y.ToString() + " ";
+                    content = content + "L " + p.X.ToString(CultureInfo.InvariantCulture) + " " + p.Y.ToString(CultureInfo.InvariantCulture) + " ";
                 }
                 newPath.Data = Geometry.Parse(content);
             }
