@@ -96,7 +96,7 @@ namespace SOCLib
             }
         }
 
-        [System.Xml.Serialization.XmlAttribute("ParaList")]
+        [System.Xml.Serialization.XmlArray("ParaList")]
         public List<SchemeParameter> ParaList
         {
             get
