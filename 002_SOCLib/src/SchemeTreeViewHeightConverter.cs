@@ -14,7 +14,7 @@ namespace SOCLib
         {
             // Negative values make ToUInt32 throw.
             uint res = System.Convert.ToUInt32(value);
-            return res > 190 ? res - 190 : 0;
+            return res > 190 ? (double)(res - 190) : 0.0;
         }
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
