@@ -2,6 +2,7 @@ using System.Windows.Shapes;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows;
+using System.Globalization;
 
 namespace SOCLib
 {
@@ -190,12 +191,11 @@ namespace SOCLib
                 StrokeThickness = 2,
                 StrokeLineJoin = PenLineJoin.Round
             };
-            // Numbers are turned into text with the current culture. Where the decimal separator
-            // is a comma, the path string may not parse as Geometry.Parse expects.
-            string ss = "M " + startPoint.X.ToString() + " " + startPoint.Y.ToString() + " ";
+            // Invariant digits, because Geometry.Parse reads '.' as the decimal separator.
+            string ss = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
             // An empty points array gives a move with no line, so nothing is drawn.
             foreach (var point in points)
-                ss = ss + "L " + point.X.ToString() + " " + point.Y.ToString() + " ";
+                ss = ss + "L " + point.X.ToString(CultureInfo.InvariantCulture) + " " + point.Y.ToString(CultureInfo.InvariantCulture) + " ";
             path.Data = Geometry.Parse(ss);
             return path;
         }
@@ -209,9 +209,9 @@ namespace SOCLib
         {
             // Replaces only Data. The existing stroke and join settings of the path stay as they
             // are.
-            string ss = "M " + startPoint.X.ToString() + " " + startPoint.Y.ToString() + " ";
+            string ss = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
             foreach (var point in points)
-                ss = ss + "L " + point.X.ToString() + " " + point.Y.ToString() + " ";
+                ss = ss + "L " + point.X.ToString(CultureInfo.InvariantCulture) + " " + point.Y.ToString(CultureInfo.InvariantCulture) + " ";
             path.Data = Geometry.Parse(ss);
         }
 

@@ -161,10 +161,10 @@ namespace SOCLib
                 StrokeThickness = 2,
                 StrokeLineJoin = PenLineJoin.Round
             };
-            string pathData = $"M {startPoint.X} {startPoint.Y} ";
+            string pathData = FormattableString.Invariant($"M {startPoint.X} {startPoint.Y} ");
             foreach (Point point in points)
             {
-                pathData += $"L {point.X} {point.Y} ";
+                pathData += FormattableString.Invariant($"L {point.X} {point.Y} ");
             }
 
             path.Data = Geometry.Parse(pathData);
@@ -176,10 +176,10 @@ namespace SOCLib
         /// </summary>
         public void ModifyPath(Path path, Point startPoint, params Point[] points)
         {
-            string pathData = $"M {startPoint.X} {startPoint.Y} ";
+            string pathData = FormattableString.Invariant($"M {startPoint.X} {startPoint.Y} ");
             foreach (Point point in points)
             {
-                pathData += $"L {point.X} {point.Y} ";
+                pathData += FormattableString.Invariant($"L {point.X} {point.Y} ");
             }
 
             path.Data = Geometry.Parse(pathData);

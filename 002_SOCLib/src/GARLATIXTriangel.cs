@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
+using System.Globalization;
 
 namespace SOCLib
 {
@@ -154,10 +155,10 @@ namespace SOCLib
                 StrokeThickness = 2,
                 StrokeLineJoin = PenLineJoin.Round
             };
-            string abs = "M " + startPoint.X.ToString() + " " + startPoint.Y.ToString() + " ";
+            string abs = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
             foreach (Point item in points)
             {
-                abs += "L " + item.X.ToString() + " " + item.Y.ToString() + " ";
+                abs += "L " + item.X.ToString(CultureInfo.InvariantCulture) + " " + item.Y.ToString(CultureInfo.InvariantCulture) + " ";
             }
             p.Data = System.Windows.Media.Geometry.Parse(abs);
             return p;
@@ -173,10 +174,10 @@ namespace SOCLib
                 StrokeThickness = 2,
                 StrokeLineJoin = PenLineJoin.Round
             };
-            string abs = "M " + startPoint.X.ToString() + " " + startPoint.Y.ToString() + " ";
+            string abs = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
             foreach (Point item in points)
             {
-                abs += "L " + item.X.ToString() + " " + item.Y.ToString() + " ";
+                abs += "L " + item.X.ToString(CultureInfo.InvariantCulture) + " " + item.Y.ToString(CultureInfo.InvariantCulture) + " ";
             }
             p.Data = System.Windows.Media.Geometry.Parse(abs);
             return p;
@@ -186,10 +187,10 @@ namespace SOCLib
         /// </summary>
         public void ModifyPath(Path path, Point startPoint, params Point[] points)
         {
-            string abs = "M " + startPoint.X.ToString() + " " + startPoint.Y.ToString() + " ";
+            string abs = "M " + startPoint.X.ToString(CultureInfo.InvariantCulture) + " " + startPoint.Y.ToString(CultureInfo.InvariantCulture) + " ";
             foreach (Point item in points)
             {
-                abs += "L " + item.X.ToString() + " " + item.Y.ToString() + " ";
+                abs += "L " + item.X.ToString(CultureInfo.InvariantCulture) + " " + item.Y.ToString(CultureInfo.InvariantCulture) + " ";
             }
             path.Data = System.Windows.Media.Geometry.Parse(abs);
         }
