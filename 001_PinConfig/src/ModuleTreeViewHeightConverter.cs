@@ -14,7 +14,7 @@ namespace PinConfig
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             UInt32 height = System.Convert.ToUInt32(value);
-            return height > 180 ? height - 180 : 0;
+            return height > 180 ? (double)(height - 180) : 0.0;
         }
 
         /// <summary>

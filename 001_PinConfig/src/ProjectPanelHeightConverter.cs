@@ -14,7 +14,7 @@ namespace PinConfig
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             UInt32 height = System.Convert.ToUInt32(value);
-            return height > 210 ? height - 210 : 0;
+            return height > 210 ? (double)(height - 210) : 0.0;
         }
 
         /// <summary>
