@@ -97,7 +97,7 @@ namespace Tests.PinConfig
                 Assert.Equal((string)node.Parent.Attribute("Name"), (string)node.Attribute("ParentName"));
             }
             // IPConfigObListIni names the comparator rows "CMPx", "CMPx_1".. from this module: as
-            // it stands on the 460 families, with "x" added on the others (MainWindow.60.xaml.cs:965-992).
+            // it stands on the 460 families, with "x" added on the others (MainWindow.IPConfigObList.cs:965-992).
             foreach (XElement cmp in root.Elements("Module").Where(m => ((string)m.Attribute("Name")).StartsWith("CMP")))
                 Assert.Equal(file.Contains("460") ? "CMPx" : "CMP", (string)cmp.Attribute("Name"));
         }
@@ -105,7 +105,7 @@ namespace Tests.PinConfig
         [Fact]
         public void EveryUserCodeSectionOfAMainTemplate_HoldsOneLine()
         {
-            // SetUserCodes (MainWindow.71.xaml.cs) puts the saved lines after each BEGIN marker of the
+            // SetUserCodes (MainWindow.MDKAndEclipseProjects.cs) puts the saved lines after each BEGIN marker of the
             // new main.c and removes the one line that followed it; with none there it removes END.
             var mains = Directory.GetFiles(Path.Combine(SrcDir(), "Template"), "main.c", SearchOption.AllDirectories)
                 .Concat(Directory.GetFiles(Path.Combine(SrcDir(), "scheme", "Template"), "main.c", SearchOption.AllDirectories));
@@ -133,7 +133,7 @@ namespace Tests.PinConfig
                     if (signal.Name.Contains("GPIO"))
                     {
                         // GrandModule, then the port group whose name is the longest prefix of the
-                        // pin text, then the GPIO_Input/GPIO_Output node (MainWindow.67.xaml.cs:480-518).
+                        // pin text, then the GPIO_Input/GPIO_Output node (MainWindow.PinMenu.cs:480-518).
                         XElement module = modules.FirstOrDefault(m => m.Elements().Elements().Any(f => (string)f.Attribute("Name") == signal.Name));
                         Assert.True(module != null, pin.Index + ": no module holds " + signal.Name);
                         XElement port = module.Elements()
@@ -144,7 +144,7 @@ namespace Tests.PinConfig
                     }
                     else
                     {
-                        // ParentModule, then the function node (MainWindow.67.xaml.cs:528-538).
+                        // ParentModule, then the function node (MainWindow.PinMenu.cs:528-538).
                         XElement module = modules.FirstOrDefault(m => m.Elements().Any(f => (string)f.Attribute("Name") == signal.Name));
                         Assert.True(module != null, pin.Index + ": no module holds " + signal.Name);
                         function = module.Elements().First(f => (string)f.Attribute("Name") == signal.Name);
@@ -167,10 +167,10 @@ namespace Tests.PinConfig
         [Fact]
         public void HC32F002Part_HasThePC07PD01DebugPairAndTheSPIModuleTheCodeLooksUp()
         {
-            // GenerateMain (MainWindow.69.xaml.cs:1641) always reads the SPI rows that
+            // GenerateMain (MainWindow.GenerateMain.cs:1641) always reads the SPI rows that
             // L022IPParameterIni adds to the object made from the module named "SPI".
             Assert.Contains(LoadIP("HC32F002").Elements("Module"), m => (string)m.Attribute("Name") == "SPI");
-            // MenuItem_Pin_Click (MainWindow.67.xaml.cs:267-330) looks up PD01 when PC07 is set and
+            // MenuItem_Pin_Click (MainWindow.PinMenu.cs:267-330) looks up PD01 when PC07 is set and
             // PC07 when PD01 is set, and their SWD-CLK / SWD-IO menu items, with First().
             foreach (string file in Directory.GetFiles(Path.Combine(SrcDir(), "FP"), "HC32F002*"))
             {

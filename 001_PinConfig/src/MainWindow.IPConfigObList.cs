@@ -1544,7 +1544,7 @@ namespace PinConfig {
             {
 
             }
-            // Cortex-M4 参数行与DMA通道（MainWindow.77.xaml.cs），每个代码生成分组一行
+            // Cortex-M4 参数行与DMA通道（MainWindow.M4Rows.cs），每个代码生成分组一行
             if (selectedFootPrint.Name.Contains("HC32F460") || selectedFootPrint.Name.Contains("HC32A460"))
                 M4IPParameterIni("F460");
             else if (selectedFootPrint.Name.Contains("HC32F4A0") || selectedFootPrint.Name.Contains("HC32A4A0") || selectedFootPrint.Name.Contains("HC32F4A2") || selectedFootPrint.Name.Contains("HC32F467"))
