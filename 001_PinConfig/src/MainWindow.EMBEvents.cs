@@ -22,7 +22,7 @@ namespace PinConfig
             {
                 string module = cb.SelectedItem.ToString();
                 // The unit's number is the text after "EMB" in the selected item, so an item
-                // ending "EMB_1" selects parameter set "EMB_1". First() throws if no set has that
+                // "EMB1" selects parameter set "EMB_1". First() throws if no set has that
                 // name, so every listed unit needs a matching entry in ipConfigObList.
                 GARLATIXOb<IPParameter> ob = ipConfigObList.Where(ip => ip.Name == "EMB_" + module.Substring(module.IndexOf("EMB") + 3)).First();
                 ((DockPanel)FindName("dockPanel_EMB")).DataContext = ob;

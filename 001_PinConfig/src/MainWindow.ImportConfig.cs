@@ -232,9 +232,9 @@ namespace PinConfig
                                     if (attribute.Value == "ALL")
                                     {
                                         ipParameter.Value = previousValue;
-                                        var garlatixOb = new ObservableCollection<string>(ipParameter.ValueItems);
-                                        garlatixOb.Add(ipParameter.Value);
-                                        foreach (var value in garlatixOb)
+                                        var allItems = new ObservableCollection<string>(ipParameter.ValueItems);
+                                        allItems.Add(ipParameter.Value);
+                                        foreach (var value in allItems)
                                             ipParameter.SelectedValueItems.Add(value);
                                     }
                                     else if (attribute.Value != "")

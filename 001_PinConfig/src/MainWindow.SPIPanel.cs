@@ -44,44 +44,44 @@ namespace PinConfig
                 // Grid height follows the config area's ActualHeight through the converter, so the
                 // panel resizes with the window.
                 grid.SetBinding(Grid.HeightProperty, binding);
-                StackPanel stackPanel_I2C = new StackPanel();
+                StackPanel stackPanel_SPI = new StackPanel();
                 //module unit configure
 
-                DockPanel dockPanel_I2C = new DockPanel();
-                this.RegisterName("dockPanel_SPI", dockPanel_I2C);
-                dockPanel_I2C.Background = Brushes.LightSteelBlue;
-                dockPanel_I2C.LastChildFill = false;
+                DockPanel dockPanel_SPI = new DockPanel();
+                this.RegisterName("dockPanel_SPI", dockPanel_SPI);
+                dockPanel_SPI.Background = Brushes.LightSteelBlue;
+                dockPanel_SPI.LastChildFill = false;
                 // The check box and the handler both read the unit parameters from this data
                 // context; the handler casts it back to the parameter collection type.
-                dockPanel_I2C.DataContext = spi1ConfigOb;
-                stackPanel_I2C.Children.Add(dockPanel_I2C);
+                dockPanel_SPI.DataContext = spi1ConfigOb;
+                stackPanel_SPI.Children.Add(dockPanel_SPI);
 
                 TextBlock textBlock1 = new TextBlock();
                 textBlock1.FontSize = 14;
                 textBlock1.Text = "模块单元：";
                 textBlock1.Margin = new Thickness(3, 0, 3, 0);
                 DockPanel.SetDock(textBlock1, Dock.Left);
-                dockPanel_I2C.Children.Add(textBlock1);
-                ComboBox comboBox_I2CMouduleList = new ComboBox();
-                comboBox_I2CMouduleList.FontSize = 12;
-                comboBox_I2CMouduleList.Width = 76;
-                comboBox_I2CMouduleList.Margin = new Thickness(3, 0, 3, 0);
-                DockPanel.SetDock(comboBox_I2CMouduleList, Dock.Left);
-                comboBox_I2CMouduleList.DataContext = spixConfigOb[0];
-                comboBox_I2CMouduleList.SetBinding(FrameworkElement.NameProperty, new Binding("Name"));
-                comboBox_I2CMouduleList.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("ValueItems"));
-                comboBox_I2CMouduleList.SetBinding(ComboBox.TextProperty, new Binding("Value"));
+                dockPanel_SPI.Children.Add(textBlock1);
+                ComboBox comboBox_SPIModuleList = new ComboBox();
+                comboBox_SPIModuleList.FontSize = 12;
+                comboBox_SPIModuleList.Width = 76;
+                comboBox_SPIModuleList.Margin = new Thickness(3, 0, 3, 0);
+                DockPanel.SetDock(comboBox_SPIModuleList, Dock.Left);
+                comboBox_SPIModuleList.DataContext = spixConfigOb[0];
+                comboBox_SPIModuleList.SetBinding(FrameworkElement.NameProperty, new Binding("Name"));
+                comboBox_SPIModuleList.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("ValueItems"));
+                comboBox_SPIModuleList.SetBinding(ComboBox.TextProperty, new Binding("Value"));
                 // Registered with handledEventsToo so that selection changes already handled by
                 // the ComboBox still reach the handler.
-                comboBox_I2CMouduleList.AddHandler(ComboBox.SelectionChangedEvent, new SelectionChangedEventHandler(SPIM010ConfigSelectionChanged), true);
-                dockPanel_I2C.Children.Add(comboBox_I2CMouduleList);
+                comboBox_SPIModuleList.AddHandler(ComboBox.SelectionChangedEvent, new SelectionChangedEventHandler(SPIM010ConfigSelectionChanged), true);
+                dockPanel_SPI.Children.Add(comboBox_SPIModuleList);
 
                 TextBlock textBlock2 = new TextBlock();
                 textBlock2.FontSize = 14;
                 textBlock2.Text = "使能：";
                 textBlock2.Margin = new Thickness(0, 0, 0, 0);
                 DockPanel.SetDock(textBlock2, Dock.Left);
-                dockPanel_I2C.Children.Add(textBlock2);
+                dockPanel_SPI.Children.Add(textBlock2);
                 CheckBox checkBox = new CheckBox();
                 DockPanel.SetDock(checkBox, Dock.Left);
                 checkBox.Margin = new Thickness(0, 2, 3, 0);
@@ -89,7 +89,7 @@ namespace PinConfig
                 checkBox.AddHandler(CheckBox.UncheckedEvent, new RoutedEventHandler(SPIM010EnCheckChanged), true);
                 // The "En" binding resolves against the dock panel's data context, spi1ConfigOb.
                 checkBox.SetBinding(ToggleButton.IsCheckedProperty, new Binding("En"));
-                dockPanel_I2C.Children.Add(checkBox);
+                dockPanel_SPI.Children.Add(checkBox);
 
                 //module configure
                 var listView_I2CMode = new ListView();
@@ -102,12 +102,12 @@ namespace PinConfig
                 listView_I2CMode.ItemsSource = new GARLATIXOb<IPParameter> { spi1ConfigOb[0], spi1ConfigOb[1], spi1ConfigOb[2] };
                 // Both lists are greyed out while the unit is disabled.
                 listView_I2CMode.SetBinding(ListView.IsEnabledProperty, new Binding("IsChecked") { Source = checkBox });
-                GridView gridView_I2CMode = new GridView();
+                GridView gridView_SPIMode = new GridView();
                 GridViewColumn gridViewColumn_name1 = new GridViewColumn();
                 gridViewColumn_name1.Header = "名称";
                 gridViewColumn_name1.Width = 200;
                 gridViewColumn_name1.DisplayMemberBinding = new Binding("Name");
-                gridView_I2CMode.Columns.Add(gridViewColumn_name1);
+                gridView_SPIMode.Columns.Add(gridViewColumn_name1);
                 GridViewColumn gridViewColumn_conf1 = new GridViewColumn();
                 gridViewColumn_conf1.Header = "配置";
                 gridViewColumn_conf1.Width = 233;
@@ -122,10 +122,10 @@ namespace PinConfig
                 comboBoxFactory.AddHandler(ComboBox.SelectionChangedEvent, new SelectionChangedEventHandler(SPIM010ConfigSelectionChanged), true);
                 DataTemplate cellTemplate = new DataTemplate() { VisualTree = comboBoxFactory };
                 gridViewColumn_conf1.CellTemplate = cellTemplate;
-                gridView_I2CMode.Columns.Add(gridViewColumn_conf1);
+                gridView_SPIMode.Columns.Add(gridViewColumn_conf1);
                 listView_I2CMode.Background = Brushes.LightSteelBlue;
-                listView_I2CMode.View = gridView_I2CMode;
-                stackPanel_I2C.Children.Add(listView_I2CMode);
+                listView_I2CMode.View = gridView_SPIMode;
+                stackPanel_SPI.Children.Add(listView_I2CMode);
 
 
                 //config command
@@ -134,7 +134,7 @@ namespace PinConfig
                 listView_I2CMode.Margin = new Thickness(0);
                 listView_I2CMode.FontSize = 12;
                 binding = new Binding("ActualHeight");
-                binding.Source = stackPanel_I2C;
+                binding.Source = stackPanel_SPI;
                 // The command list takes the height that is left over in the stack panel; 130 is
                 // the offset passed to the converter for the rows above it.
                 binding.Converter = new ModuleConfigHeightConverter(130);
@@ -143,15 +143,15 @@ namespace PinConfig
                 listView_I2CMode.ItemsSource = new GARLATIXOb<IPParameter> { spi1ConfigOb[3] };
                 listView_I2CMode.SetBinding(ListView.IsEnabledProperty, new Binding("IsChecked") { Source = checkBox });
                 // 创建ListView中的GridView对象      
-                gridView_I2CMode = new GridView();
+                gridView_SPIMode = new GridView();
                 // The style lookup yields null if "myHeaderStyle" is missing from the window
                 // resources, and the default header style is then used.
-                gridView_I2CMode.ColumnHeaderContainerStyle = this.Resources["myHeaderStyle"] as Style;
+                gridView_SPIMode.ColumnHeaderContainerStyle = this.Resources["myHeaderStyle"] as Style;
                 gridViewColumn_name1 = new GridViewColumn();
                 gridViewColumn_name1.Header = "名称";
                 gridViewColumn_name1.Width = 200;
                 gridViewColumn_name1.DisplayMemberBinding = new Binding("Name");
-                gridView_I2CMode.Columns.Add(gridViewColumn_name1);
+                gridView_SPIMode.Columns.Add(gridViewColumn_name1);
                 gridViewColumn_conf1 = new GridViewColumn();
                 gridViewColumn_conf1.Header = "配置";
                 gridViewColumn_conf1.Width = 233;
@@ -164,11 +164,11 @@ namespace PinConfig
                 comboBoxFactory.AddHandler(ComboBox.SelectionChangedEvent, new SelectionChangedEventHandler(SPIM010ConfigSelectionChanged), true);
                 cellTemplate = new DataTemplate() { VisualTree = comboBoxFactory };
                 gridViewColumn_conf1.CellTemplate = cellTemplate;
-                gridView_I2CMode.Columns.Add(gridViewColumn_conf1);
-                listView_I2CMode.View = gridView_I2CMode;
-                stackPanel_I2C.Children.Add(listView_I2CMode);
+                gridView_SPIMode.Columns.Add(gridViewColumn_conf1);
+                listView_I2CMode.View = gridView_SPIMode;
+                stackPanel_SPI.Children.Add(listView_I2CMode);
 
-                grid.Children.Add(stackPanel_I2C);
+                grid.Children.Add(stackPanel_SPI);
                 stackPanel_ModuleConfig.Children.Add(grid);
 
             }

@@ -153,12 +153,12 @@ namespace PinConfig
                 // height is fixed at 50.
                 listView_UsartMode.ItemsSource = new GARLATIXOb<IPParameter> { usart1ConfigOb[0] };
                 listView_UsartMode.SetBinding(ListView.IsEnabledProperty, new Binding("IsChecked") { Source = checkBox_USART_En });
-                GridView gridView_Lptim = new GridView();
+                GridView gridView_Usart = new GridView();
                 GridViewColumn gridViewColumn_UsartLable = new GridViewColumn();
                 gridViewColumn_UsartLable.Header = "名称";
                 gridViewColumn_UsartLable.Width = 200;
                 gridViewColumn_UsartLable.DisplayMemberBinding = new Binding("Name");
-                gridView_Lptim.Columns.Add(gridViewColumn_UsartLable);
+                gridView_Usart.Columns.Add(gridViewColumn_UsartLable);
                 GridViewColumn gridViewColumn_UsartContent = new GridViewColumn();
                 gridViewColumn_UsartContent.Header = "配置";
                 gridViewColumn_UsartContent.Width = 233;
@@ -174,9 +174,9 @@ namespace PinConfig
                 cell_Factory.AddHandler(ComboBox.SelectionChangedEvent, new SelectionChangedEventHandler(this.USARTConfigSelectionChanged), true);
                 DataTemplate cell_DataTemplate = new DataTemplate() { VisualTree = cell_Factory };
                 gridViewColumn_UsartContent.CellTemplate = cell_DataTemplate;
-                gridView_Lptim.Columns.Add(gridViewColumn_UsartContent);
+                gridView_Usart.Columns.Add(gridViewColumn_UsartContent);
                 listView_UsartMode.Background = Brushes.LightSteelBlue;
-                listView_UsartMode.View = gridView_Lptim;
+                listView_UsartMode.View = gridView_Usart;
                 stackPanel_Usart.Children.Add(listView_UsartMode);
                 #region USART1参数项
                 // The variable is reused for the second list, which is registered as
@@ -199,13 +199,13 @@ namespace PinConfig
                     usartParamOb.Add(ipParameter);
                 listView_UsartMode.ItemsSource = usartParamOb;
                 listView_UsartMode.SetBinding(ListView.IsEnabledProperty, new Binding("IsChecked") { Source = checkBox_USART_En });
-                gridView_Lptim = new GridView();
-                gridView_Lptim.ColumnHeaderContainerStyle = Resources["myHeaderStyle"] as Style;
+                gridView_Usart = new GridView();
+                gridView_Usart.ColumnHeaderContainerStyle = Resources["myHeaderStyle"] as Style;
                 gridViewColumn_UsartLable = new GridViewColumn();
                 gridViewColumn_UsartLable.Header = "名称";
                 gridViewColumn_UsartLable.Width = 200;
                 gridViewColumn_UsartLable.DisplayMemberBinding = new Binding("Name");
-                gridView_Lptim.Columns.Add(gridViewColumn_UsartLable);
+                gridView_Usart.Columns.Add(gridViewColumn_UsartLable);
                 gridViewColumn_UsartContent = new GridViewColumn();
                 gridViewColumn_UsartContent.Header = "配置";
                 gridViewColumn_UsartContent.Width = 233;
@@ -218,8 +218,8 @@ namespace PinConfig
                 cell_Factory.AddHandler(ComboBox.SelectionChangedEvent, new SelectionChangedEventHandler(this.USARTConfigSelectionChanged), true);
                 cell_DataTemplate = new DataTemplate() { VisualTree = cell_Factory };
                 gridViewColumn_UsartContent.CellTemplate = cell_DataTemplate;
-                gridView_Lptim.Columns.Add(gridViewColumn_UsartContent);
-                listView_UsartMode.View = gridView_Lptim;
+                gridView_Usart.Columns.Add(gridViewColumn_UsartContent);
+                listView_UsartMode.View = gridView_Usart;
                 stackPanel_Usart.Children.Add(listView_UsartMode);
                 #endregion
                 // The finished grid is added last, so the panel appears only after all its parts
@@ -244,12 +244,12 @@ namespace PinConfig
             // as it is.
             if (checkBox.IsEnabled == true) // 若是响应由UI动作直接触发
             {
-                DockPanel dockPanel_I2c = (DockPanel)this.FindName("dockPanel_Usart");
+                DockPanel dockPanel_Usart = (DockPanel)this.FindName("dockPanel_Usart");
                 // The unit comes from the panel's DataContext, not from a field, so it follows
                 // whichever unit the panel is showing now. ShowUSARTConfig registers
                 // "dockPanel_Usart", and this handler needs that name to have been registered
                 // first.
-                GARLATIXOb<IPParameter> usartxConfigOb = (GARLATIXOb<IPParameter>)dockPanel_I2c.DataContext;
+                GARLATIXOb<IPParameter> usartxConfigOb = (GARLATIXOb<IPParameter>)dockPanel_Usart.DataContext;
                 if (checkBox.IsChecked.Value == false)
                 {
                     // HC32F460
