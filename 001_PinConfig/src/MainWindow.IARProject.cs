@@ -447,7 +447,7 @@ namespace PinConfig
         {
             string startupFileName = null;
 
-            using (FileStream fs = new FileStream(packPath, FileMode.Open))
+            using (FileStream fs = new FileStream(packPath, FileMode.Open, FileAccess.Read))
             {
                 using (ZipArchive zip = new ZipArchive(fs, ZipArchiveMode.Read))
                 {
@@ -492,7 +492,7 @@ namespace PinConfig
         {
             string startupFileName = null;
 
-            using (FileStream fs = new FileStream(packPath, FileMode.Open))
+            using (FileStream fs = new FileStream(packPath, FileMode.Open, FileAccess.Read))
             {
                 using (ZipArchive zip = new ZipArchive(fs, ZipArchiveMode.Read))
                 {
