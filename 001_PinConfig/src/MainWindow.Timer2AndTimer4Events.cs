@@ -240,7 +240,7 @@ namespace PinConfig {
 
         private void Timer4OCChSelectionChanged(object sender, SelectionChangedEventArgs e) {
             ComboBox cb = sender as ComboBox;
-            if (cb.SelectedItem.ToString() != string.Empty) {
+            if (cb.SelectedItem != null && cb.SelectedItem.ToString() != string.Empty) {
                 // The unit comes from cb_Timer4, so that box must already hold a selection or
                 // SelectedItem is null.
                 ComboBox timer4Cb = FindName("cb_Timer4") as ComboBox;
@@ -257,7 +257,7 @@ namespace PinConfig {
 
         private void Timer4PWMChSelectionChanged(object sender, SelectionChangedEventArgs e) {
             ComboBox cb = sender as ComboBox;
-            if (cb.SelectedItem.ToString() != string.Empty) {
+            if (cb.SelectedItem != null && cb.SelectedItem.ToString() != string.Empty) {
                 ComboBox timer4Cb = FindName("cb_Timer4") as ComboBox;
                 string timer4Name = timer4Cb.SelectedItem.ToString();
                 string timer4PWMCH = cb.SelectedItem.ToString();
@@ -270,7 +270,7 @@ namespace PinConfig {
 
         private void Timer4SCChSelectionChanged(object sender, SelectionChangedEventArgs e) {
             ComboBox cb = sender as ComboBox;
-            if (cb.SelectedItem.ToString() != string.Empty) {
+            if (cb.SelectedItem != null && cb.SelectedItem.ToString() != string.Empty) {
                 ComboBox timer4Cb = FindName("cb_Timer4") as ComboBox;
                 string timer4Name = timer4Cb.SelectedItem.ToString();
                 string timer4SCCH = cb.SelectedItem.ToString();
