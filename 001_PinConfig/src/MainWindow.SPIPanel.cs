@@ -92,16 +92,16 @@ namespace PinConfig
                 dockPanel_SPI.Children.Add(checkBox);
 
                 //module configure
-                var listView_I2CMode = new ListView();
-                this.RegisterName("listView_SPIMode", listView_I2CMode);
-                listView_I2CMode.Margin = new Thickness(0);
-                listView_I2CMode.FontSize = 12;
-                listView_I2CMode.Height = 105;
+                var listView_SPIMode = new ListView();
+                this.RegisterName("listView_SPIMode", listView_SPIMode);
+                listView_SPIMode.Margin = new Thickness(0);
+                listView_SPIMode.FontSize = 12;
+                listView_SPIMode.Height = 105;
                 // Only the first three parameters are shown in the mode list; entry 3 goes to the
                 // command list below, and later entries are handled elsewhere.
-                listView_I2CMode.ItemsSource = new GARLATIXOb<IPParameter> { spi1ConfigOb[0], spi1ConfigOb[1], spi1ConfigOb[2] };
+                listView_SPIMode.ItemsSource = new GARLATIXOb<IPParameter> { spi1ConfigOb[0], spi1ConfigOb[1], spi1ConfigOb[2] };
                 // Both lists are greyed out while the unit is disabled.
-                listView_I2CMode.SetBinding(ListView.IsEnabledProperty, new Binding("IsChecked") { Source = checkBox });
+                listView_SPIMode.SetBinding(ListView.IsEnabledProperty, new Binding("IsChecked") { Source = checkBox });
                 GridView gridView_SPIMode = new GridView();
                 GridViewColumn gridViewColumn_name1 = new GridViewColumn();
                 gridViewColumn_name1.Header = "名称";
@@ -123,25 +123,25 @@ namespace PinConfig
                 DataTemplate cellTemplate = new DataTemplate() { VisualTree = comboBoxFactory };
                 gridViewColumn_conf1.CellTemplate = cellTemplate;
                 gridView_SPIMode.Columns.Add(gridViewColumn_conf1);
-                listView_I2CMode.Background = Brushes.LightSteelBlue;
-                listView_I2CMode.View = gridView_SPIMode;
-                stackPanel_SPI.Children.Add(listView_I2CMode);
+                listView_SPIMode.Background = Brushes.LightSteelBlue;
+                listView_SPIMode.View = gridView_SPIMode;
+                stackPanel_SPI.Children.Add(listView_SPIMode);
 
 
                 //config command
-                listView_I2CMode = new ListView();
-                this.RegisterName("listView_SPI", listView_I2CMode);
-                listView_I2CMode.Margin = new Thickness(0);
-                listView_I2CMode.FontSize = 12;
+                listView_SPIMode = new ListView();
+                this.RegisterName("listView_SPI", listView_SPIMode);
+                listView_SPIMode.Margin = new Thickness(0);
+                listView_SPIMode.FontSize = 12;
                 binding = new Binding("ActualHeight");
                 binding.Source = stackPanel_SPI;
                 // The command list takes the height that is left over in the stack panel; 130 is
                 // the offset passed to the converter for the rows above it.
                 binding.Converter = new ModuleConfigHeightConverter(130);
                 binding.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
-                listView_I2CMode.SetBinding(ListView.HeightProperty, binding);
-                listView_I2CMode.ItemsSource = new GARLATIXOb<IPParameter> { spi1ConfigOb[3] };
-                listView_I2CMode.SetBinding(ListView.IsEnabledProperty, new Binding("IsChecked") { Source = checkBox });
+                listView_SPIMode.SetBinding(ListView.HeightProperty, binding);
+                listView_SPIMode.ItemsSource = new GARLATIXOb<IPParameter> { spi1ConfigOb[3] };
+                listView_SPIMode.SetBinding(ListView.IsEnabledProperty, new Binding("IsChecked") { Source = checkBox });
                 // 创建ListView中的GridView对象      
                 gridView_SPIMode = new GridView();
                 // The style lookup yields null if "myHeaderStyle" is missing from the window
@@ -165,8 +165,8 @@ namespace PinConfig
                 cellTemplate = new DataTemplate() { VisualTree = comboBoxFactory };
                 gridViewColumn_conf1.CellTemplate = cellTemplate;
                 gridView_SPIMode.Columns.Add(gridViewColumn_conf1);
-                listView_I2CMode.View = gridView_SPIMode;
-                stackPanel_SPI.Children.Add(listView_I2CMode);
+                listView_SPIMode.View = gridView_SPIMode;
+                stackPanel_SPI.Children.Add(listView_SPIMode);
 
                 grid.Children.Add(stackPanel_SPI);
                 stackPanel_ModuleConfig.Children.Add(grid);
