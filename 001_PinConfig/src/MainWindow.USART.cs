@@ -444,13 +444,9 @@ namespace PinConfig
                 var unit = ipConfigObList.Where(ip => ip.Name == "USARTx_" + value.Substring(5)).First();
                 (FindName("dockPanel_Usart") as DockPanel).DataContext = unit;
                 (FindName("listView_UsartMode") as ListView).ItemsSource = new GARLATIXOb<IPParameter>() { unit[0] };
-                GARLATIXOb<IPParameter> unitRows = new GARLATIXOb<IPParameter>();
-                foreach (IPParameter p in unit.Skip(1)) unitRows.Add(p);
-                (FindName("listView_Usart") as ListView).ItemsSource = unitRows;
-                return;
             }
             var usart = (FindName("dockPanel_Usart") as DockPanel).DataContext as GARLATIXOb<IPParameter>;
-            if (obj.Name == usart[0].Name)
+            if (obj.Name == usartxConfigOb[0].Name || obj.Name == usart[0].Name)
             {
                 GARLATIXOb<IPParameter> rows = new GARLATIXOb<IPParameter>();
                 foreach (IPParameter p in usart.Skip(1)) rows.Add(p);
