@@ -468,7 +468,7 @@ namespace PinConfig
                         gpioConfig.ExtIItems = new List<string> { "n/a" };
                     }
                     else if (gpioConfig.Signal.Contains("-TOG") || gpioConfig.Signal.Contains("-OUT")
-                        || gpioConfig.Signal.Contains("-CTS"))
+                        || gpioConfig.Signal.Contains("-RTS"))
                     {
                         gpioConfig.Dir = "OUTPUT";
                         gpioConfig.DirItems = new List<string> { "OUTPUT" };
@@ -497,7 +497,7 @@ namespace PinConfig
                         gpioConfig.ExtIItems = new List<string> { "n/a" };
                     }
                     else if (gpioConfig.Signal.Contains("-ETR") || gpioConfig.Signal.Contains("-BK")
-                        || gpioConfig.Signal.Contains("-RTS"))
+                        || gpioConfig.Signal.Contains("-CTS"))
                     {
                         gpioConfig.Dir = "INPUT";
                         gpioConfig.DirItems = new List<string> { "INPUT" };
